@@ -1,0 +1,12 @@
+public partial class functions : UnityEngine.MonoBehaviour
+{
+    public void shopload(object number)
+    {
+        StartCoroutine_Auto(shopload(number, (object)0));
+    }
+
+    public System.Collections.IEnumerator shopload(object number, object shop)
+    {
+        return new functions.av(number, shop, this).GetEnumerator();
+    }
+}

@@ -1,0 +1,410 @@
+using UnityEngine;
+using System;
+using System.IO;
+using System.Collections;
+using System.Collections.Generic;
+using UnityScript.Lang;
+
+public partial class functions : MonoBehaviour
+{
+	public virtual  IEnumerator  preloadoptions (  ) 
+	{
+		Globals.skey = UnityEngine.Random.Range(100000,999999);
+		Globals.ccheck = 0;
+		if(System.IO.File.Exists(System.IO.Path.Combine(Globals.DataPath,"User.xml"))){
+			Globals.usersavedata = ((Component)this).GetComponent<SaveGame>().Loaduser("User.xml",Globals.usersavedata);
+			if(Globals.fullmobile==1){
+				if(Globals.bundleIdentifier=="com.NortaLio.LowriderCarGame" || Globals.bundleIdentifier=="com.NortaLio.LowriderCarGamePremium"){
+					Globals.usersavedata.slots="20";
+				}
+				else if(Globals.bundleIdentifier=="com.NortaLio.LowriderCarGameDeluxe"){
+					Globals.usersavedata.slots="10";
+				}
+				else if(Globals.bundleIdentifier=="com.NortaLio.LowriderCarGamePro"){
+					Globals.usersavedata.slots="5";
+				}
+			}
+			else{
+				Globals.usersavedata.slots="1";
+			}
+			if(Globals.usersavedata.spcar == null || Globals.usersavedata.spcar == string.Empty){
+				Globals.usersavedata.spcar="0";
+			}
+			if(Globals.usersavedata.dpcar == null || Globals.usersavedata.dpcar == string.Empty){
+				Globals.usersavedata.dpcar="0";
+			}
+			if(Globals.lvcheck==66 || Globals.lvcheck==48 || Globals.lvcheck==56 || Globals.lvcheck==42){
+				Globals.usersavedata.pirata="0";
+			}
+			else{
+				Globals.usersavedata.pirata="1";
+			}
+			Globals.logindata["pirata"] = Globals.usersavedata.pirata;
+			((Component)this).GetComponent<SaveGame>().Save("User.xml",Globals.usersavedata);
+		}
+		else{
+			Globals.usersavedata = new user();
+			Globals.usersavedata.username="User1";
+			Globals.usersavedata.tname=string.Empty;
+			Globals.usersavedata.clubname=string.Empty;
+			Globals.usersavedata.cash="20000";
+			Globals.usersavedata.highscoresp="000100";
+			Globals.usersavedata.highscoredp="000100";
+			Globals.usersavedata.highscorest="000100";
+			Globals.usersavedata.backbumperhits="0";
+			Globals.usersavedata.dancingscore="0";
+			Globals.usersavedata.dancingmultiplier="0";
+			Globals.usersavedata.dancingfinalscore="0";
+			if(Globals.fullmobile==1){
+				if(Globals.bundleIdentifier=="com.NortaLio.LowriderCarGame" || Globals.bundleIdentifier=="com.NortaLio.LowriderCarGamePremium"){
+					Globals.usersavedata.slots="20";
+				}
+				else if(Globals.bundleIdentifier=="com.NortaLio.LowriderCarGameDeluxe"){
+					Globals.usersavedata.slots="10";
+				}
+				else if(Globals.bundleIdentifier=="com.NortaLio.LowriderCarGamePro"){
+					Globals.usersavedata.slots="5";
+				}
+			}
+			else{
+				Globals.usersavedata.slots="1";
+			}
+			Globals.usersavedata.checklog="1";
+			Globals.usersavedata.challenge="0";
+			Globals.usersavedata.cid=string.Empty;
+			Globals.usersavedata.challengeup=string.Empty;
+			Globals.usersavedata.challenger=string.Empty;
+			Globals.usersavedata.cdone=string.Empty;
+			Globals.usersavedata.ctype=string.Empty;
+			Globals.usersavedata.cuser=string.Empty;
+			Globals.usersavedata.challengerc=string.Empty;
+			Globals.usersavedata.spcar="0";
+			Globals.usersavedata.dpcar="0";
+			Globals.usersavedata.carexist_1="1";
+			Globals.usersavedata.carexist_2="1";
+			Globals.usersavedata.carexist_3="0";
+			Globals.usersavedata.carexist_4="0";
+			Globals.usersavedata.carexist_5="0";
+			Globals.usersavedata.carexist_6="0";
+			Globals.usersavedata.carexist_7="0";
+			Globals.usersavedata.carexist_8="0";
+			Globals.usersavedata.carexist_9="0";
+			Globals.usersavedata.carexist_10="0";
+			Globals.usersavedata.carexist_11="0";
+			Globals.usersavedata.carexist_12="0";
+			Globals.usersavedata.carexist_13="0";
+			Globals.usersavedata.carexist_14="0";
+			Globals.usersavedata.carexist_15="0";
+			Globals.usersavedata.carexist_16="0";
+			Globals.usersavedata.carexist_17="0";
+			Globals.usersavedata.carexist_18="0";
+			Globals.usersavedata.carexist_19="0";
+			Globals.usersavedata.carexist_20="0";
+			Globals.usersavedata.carclass_1="2";
+			Globals.usersavedata.carclass_2="1";
+			Globals.usersavedata.carclass_3="0";
+			Globals.usersavedata.carclass_4="0";
+			Globals.usersavedata.carclass_5="0";
+			Globals.usersavedata.carclass_6="0";
+			Globals.usersavedata.carclass_7="0";
+			Globals.usersavedata.carclass_8="0";
+			Globals.usersavedata.carclass_9="0";
+			Globals.usersavedata.carclass_10="0";
+			Globals.usersavedata.carclass_11="0";
+			Globals.usersavedata.carclass_12="0";
+			Globals.usersavedata.carclass_13="0";
+			Globals.usersavedata.carclass_14="0";
+			Globals.usersavedata.carclass_15="0";
+			Globals.usersavedata.carclass_16="0";
+			Globals.usersavedata.carclass_17="0";
+			Globals.usersavedata.carclass_18="0";
+			Globals.usersavedata.carclass_19="0";
+			Globals.usersavedata.carclass_20="0";
+			Globals.usersavedata.carmodel_1="6";
+			Globals.usersavedata.carmodel_2="3";
+			Globals.usersavedata.carmodel_3="0";
+			Globals.usersavedata.carmodel_4="0";
+			Globals.usersavedata.carmodel_5="0";
+			Globals.usersavedata.carmodel_6="0";
+			Globals.usersavedata.carmodel_7="0";
+			Globals.usersavedata.carmodel_8="0";
+			Globals.usersavedata.carmodel_9="0";
+			Globals.usersavedata.carmodel_10="0";
+			Globals.usersavedata.carmodel_11="0";
+			Globals.usersavedata.carmodel_12="0";
+			Globals.usersavedata.carmodel_13="0";
+			Globals.usersavedata.carmodel_14="0";
+			Globals.usersavedata.carmodel_15="0";
+			Globals.usersavedata.carmodel_16="0";
+			Globals.usersavedata.carmodel_17="0";
+			Globals.usersavedata.carmodel_18="0";
+			Globals.usersavedata.carmodel_19="0";
+			Globals.usersavedata.carmodel_20="0";
+			Globals.usersavedata.carname_1="StarterChipper";
+			Globals.usersavedata.carname_2="StarterChipper";
+			Globals.usersavedata.carname_3=string.Empty;
+			Globals.usersavedata.carname_4=string.Empty;
+			Globals.usersavedata.carname_5=string.Empty;
+			Globals.usersavedata.carname_6=string.Empty;
+			Globals.usersavedata.carname_7=string.Empty;
+			Globals.usersavedata.carname_8=string.Empty;
+			Globals.usersavedata.carname_9=string.Empty;
+			Globals.usersavedata.carname_10=string.Empty;
+			Globals.usersavedata.carname_11=string.Empty;
+			Globals.usersavedata.carname_12=string.Empty;
+			Globals.usersavedata.carname_13=string.Empty;
+			Globals.usersavedata.carname_14=string.Empty;
+			Globals.usersavedata.carname_15=string.Empty;
+			Globals.usersavedata.carname_16=string.Empty;
+			Globals.usersavedata.carname_17=string.Empty;
+			Globals.usersavedata.carname_18=string.Empty;
+			Globals.usersavedata.carname_19=string.Empty;
+			Globals.usersavedata.carname_20=string.Empty;
+			Globals.usersavedata.betcars="0";
+			Globals.usersavedata.bbchallenge="0";
+			Globals.usersavedata.tournament=string.Empty;
+			Globals.usersavedata.tid=string.Empty;
+			Globals.usersavedata.tbrackets=string.Empty;
+			Globals.usersavedata.tbracket=string.Empty;
+			Globals.usersavedata.c_rsuspension=string.Empty;
+			Globals.usersavedata.ranked=string.Empty;
+			Globals.usersavedata.ctimer=string.Empty;
+			Globals.usersavedata.maxsp="0";
+			Globals.usersavedata.maxdp="0";
+			Globals.usersavedata.maxst="0";
+			Globals.usersavedata.cmaxsp="0";
+			Globals.usersavedata.cmaxdp="0";
+			Globals.usersavedata.cmaxst="0";
+			Globals.usersavedata.championship=string.Empty;
+			Globals.usersavedata.cname=string.Empty;
+			Globals.usersavedata.ruser=string.Empty;
+			Globals.usersavedata.rheight="0";
+			Globals.usersavedata.rclass=string.Empty;
+			Globals.usersavedata.cheats=string.Empty;
+			Globals.usersavedata.forfeits=string.Empty;
+			Globals.usersavedata.giveup=string.Empty;
+			Globals.usersavedata.gamedata="www";
+			Globals.usersavedata.image1="http://" + Globals.usersavedata.gamedata + ".gameserver.example/gscripts/images/" + Globals.usersavedata.carmodel_1 + ".png";
+			Globals.usersavedata.image2="http://" + Globals.usersavedata.gamedata + ".gameserver.example/gscripts/images/" + Globals.usersavedata.carmodel_2 + ".png";
+			Globals.usersavedata.image3="http://" + Globals.usersavedata.gamedata + ".gameserver.example/gscripts/images/" + Globals.usersavedata.carmodel_3 + ".png";
+			Globals.usersavedata.image4="http://" + Globals.usersavedata.gamedata + ".gameserver.example/gscripts/images/" + Globals.usersavedata.carmodel_4 + ".png";
+			Globals.usersavedata.image5="http://" + Globals.usersavedata.gamedata + ".gameserver.example/gscripts/images/" + Globals.usersavedata.carmodel_5 + ".png";
+			Globals.usersavedata.image6="http://" + Globals.usersavedata.gamedata + ".gameserver.example/gscripts/images/" + Globals.usersavedata.carmodel_6 + ".png";
+			Globals.usersavedata.image7="http://" + Globals.usersavedata.gamedata + ".gameserver.example/gscripts/images/" + Globals.usersavedata.carmodel_7 + ".png";
+			Globals.usersavedata.image8="http://" + Globals.usersavedata.gamedata + ".gameserver.example/gscripts/images/" + Globals.usersavedata.carmodel_8 + ".png";
+			Globals.usersavedata.image9="http://" + Globals.usersavedata.gamedata + ".gameserver.example/gscripts/images/" + Globals.usersavedata.carmodel_9 + ".png";
+			Globals.usersavedata.image10="http://" + Globals.usersavedata.gamedata + ".gameserver.example/gscripts/images/" + Globals.usersavedata.carmodel_10 + ".png";
+			Globals.usersavedata.image11="http://" + Globals.usersavedata.gamedata + ".gameserver.example/gscripts/images/" + Globals.usersavedata.carmodel_11 + ".png";
+			Globals.usersavedata.image12="http://" + Globals.usersavedata.gamedata + ".gameserver.example/gscripts/images/" + Globals.usersavedata.carmodel_12 + ".png";
+			Globals.usersavedata.image13="http://" + Globals.usersavedata.gamedata + ".gameserver.example/gscripts/images/" + Globals.usersavedata.carmodel_13 + ".png";
+			Globals.usersavedata.image14="http://" + Globals.usersavedata.gamedata + ".gameserver.example/gscripts/images/" + Globals.usersavedata.carmodel_14 + ".png";
+			Globals.usersavedata.image15="http://" + Globals.usersavedata.gamedata + ".gameserver.example/gscripts/images/" + Globals.usersavedata.carmodel_15 + ".png";
+			Globals.usersavedata.image16="http://" + Globals.usersavedata.gamedata + ".gameserver.example/gscripts/images/" + Globals.usersavedata.carmodel_16 + ".png";
+			Globals.usersavedata.image17="http://" + Globals.usersavedata.gamedata + ".gameserver.example/gscripts/images/" + Globals.usersavedata.carmodel_17 + ".png";
+			Globals.usersavedata.image18="http://" + Globals.usersavedata.gamedata + ".gameserver.example/gscripts/images/" + Globals.usersavedata.carmodel_18 + ".png";
+			Globals.usersavedata.image19="http://" + Globals.usersavedata.gamedata + ".gameserver.example/gscripts/images/" + Globals.usersavedata.carmodel_19 + ".png";
+			Globals.usersavedata.image20="http://" + Globals.usersavedata.gamedata + ".gameserver.example/gscripts/images/" + Globals.usersavedata.carmodel_20 + ".png";
+			((Component)this).GetComponent<SaveGame>().Save("User.xml",Globals.usersavedata);
+		}
+		Globals.logindata["username"] = Globals.usersavedata.username;
+		Globals.logindata["password"] = Globals.usersavedata.password;
+		Globals.logindata["email"] = Globals.usersavedata.email;
+		Globals.logindata["tname"] = Globals.usersavedata.tname;
+		Globals.logindata["clubname"] = Globals.usersavedata.clubname;
+		Globals.logindata["cash"] = Globals.usersavedata.cash;
+		Globals.logindata["slots"] = Globals.usersavedata.slots;
+		Globals.logindata["highscoresp"] = Globals.usersavedata.highscoresp;
+		Globals.logindata["highscoredp"] = Globals.usersavedata.highscoredp;
+		Globals.logindata["highscorest"] = Globals.usersavedata.highscorest;
+		Globals.logindata["backbumperhits"] = Globals.usersavedata.backbumperhits;
+		Globals.logindata["dancingscore"] = Globals.usersavedata.dancingscore;
+		Globals.logindata["dancingmultiplier"] = Globals.usersavedata.dancingmultiplier;
+		Globals.logindata["dancingfinalscore"] = Globals.usersavedata.dancingfinalscore;
+		Globals.logindata["checklog"] = Globals.usersavedata.checklog;
+		Globals.logindata["challenge"] = Globals.usersavedata.challenge;
+		Globals.logindata["cid"] = Globals.usersavedata.cid;
+		Globals.logindata["challengeup"] = Globals.usersavedata.challengeup;
+		Globals.logindata["challenger"] = Globals.usersavedata.challenger;
+		Globals.logindata["cdone"] = Globals.usersavedata.cdone;
+		Globals.logindata["ctype"] = Globals.usersavedata.ctype;
+		Globals.logindata["cuser"] = Globals.usersavedata.cuser;
+		Globals.logindata["challengerc"] = Globals.usersavedata.challengerc;
+		Globals.logindata["spcar"] = Globals.usersavedata.spcar;
+		Globals.logindata["dpcar"] = Globals.usersavedata.dpcar;
+		Globals.logindata["carexist_1"] = Globals.usersavedata.carexist_1;
+		Globals.logindata["carexist_2"] = Globals.usersavedata.carexist_2;
+		Globals.logindata["carexist_3"] = Globals.usersavedata.carexist_3;
+		Globals.logindata["carexist_4"] = Globals.usersavedata.carexist_4;
+		Globals.logindata["carexist_5"] = Globals.usersavedata.carexist_5;
+		Globals.logindata["carexist_6"] = Globals.usersavedata.carexist_6;
+		Globals.logindata["carexist_7"] = Globals.usersavedata.carexist_7;
+		Globals.logindata["carexist_8"] = Globals.usersavedata.carexist_8;
+		Globals.logindata["carexist_9"] = Globals.usersavedata.carexist_9;
+		Globals.logindata["carexist_10"] = Globals.usersavedata.carexist_10;
+		Globals.logindata["carexist_11"] = Globals.usersavedata.carexist_11;
+		Globals.logindata["carexist_12"] = Globals.usersavedata.carexist_12;
+		Globals.logindata["carexist_13"] = Globals.usersavedata.carexist_13;
+		Globals.logindata["carexist_14"] = Globals.usersavedata.carexist_14;
+		Globals.logindata["carexist_15"] = Globals.usersavedata.carexist_15;
+		Globals.logindata["carexist_16"] = Globals.usersavedata.carexist_16;
+		Globals.logindata["carexist_17"] = Globals.usersavedata.carexist_17;
+		Globals.logindata["carexist_18"] = Globals.usersavedata.carexist_18;
+		Globals.logindata["carexist_19"] = Globals.usersavedata.carexist_19;
+		Globals.logindata["carexist_20"] = Globals.usersavedata.carexist_20;
+		Globals.logindata["carname_1"] = Globals.usersavedata.carname_1;
+		Globals.logindata["carname_2"] = Globals.usersavedata.carname_2;
+		Globals.logindata["carname_3"] = Globals.usersavedata.carname_3;
+		Globals.logindata["carname_4"] = Globals.usersavedata.carname_4;
+		Globals.logindata["carname_5"] = Globals.usersavedata.carname_5;
+		Globals.logindata["carname_6"] = Globals.usersavedata.carname_6;
+		Globals.logindata["carname_7"] = Globals.usersavedata.carname_7;
+		Globals.logindata["carname_8"] = Globals.usersavedata.carname_8;
+		Globals.logindata["carname_9"] = Globals.usersavedata.carname_9;
+		Globals.logindata["carname_10"] = Globals.usersavedata.carname_10;
+		Globals.logindata["carname_11"] = Globals.usersavedata.carname_11;
+		Globals.logindata["carname_12"] = Globals.usersavedata.carname_12;
+		Globals.logindata["carname_13"] = Globals.usersavedata.carname_13;
+		Globals.logindata["carname_14"] = Globals.usersavedata.carname_14;
+		Globals.logindata["carname_15"] = Globals.usersavedata.carname_15;
+		Globals.logindata["carname_16"] = Globals.usersavedata.carname_16;
+		Globals.logindata["carname_17"] = Globals.usersavedata.carname_17;
+		Globals.logindata["carname_18"] = Globals.usersavedata.carname_18;
+		Globals.logindata["carname_19"] = Globals.usersavedata.carname_19;
+		Globals.logindata["carname_20"] = Globals.usersavedata.carname_20;
+		Globals.logindata["carmodel_1"] = Globals.usersavedata.carmodel_1;
+		Globals.logindata["carmodel_2"] = Globals.usersavedata.carmodel_2;
+		Globals.logindata["carmodel_3"] = Globals.usersavedata.carmodel_3;
+		Globals.logindata["carmodel_4"] = Globals.usersavedata.carmodel_4;
+		Globals.logindata["carmodel_5"] = Globals.usersavedata.carmodel_5;
+		Globals.logindata["carmodel_6"] = Globals.usersavedata.carmodel_6;
+		Globals.logindata["carmodel_7"] = Globals.usersavedata.carmodel_7;
+		Globals.logindata["carmodel_8"] = Globals.usersavedata.carmodel_8;
+		Globals.logindata["carmodel_9"] = Globals.usersavedata.carmodel_9;
+		Globals.logindata["carmodel_10"] = Globals.usersavedata.carmodel_10;
+		Globals.logindata["carmodel_11"] = Globals.usersavedata.carmodel_11;
+		Globals.logindata["carmodel_12"] = Globals.usersavedata.carmodel_12;
+		Globals.logindata["carmodel_13"] = Globals.usersavedata.carmodel_13;
+		Globals.logindata["carmodel_14"] = Globals.usersavedata.carmodel_14;
+		Globals.logindata["carmodel_15"] = Globals.usersavedata.carmodel_15;
+		Globals.logindata["carmodel_16"] = Globals.usersavedata.carmodel_16;
+		Globals.logindata["carmodel_17"] = Globals.usersavedata.carmodel_17;
+		Globals.logindata["carmodel_18"] = Globals.usersavedata.carmodel_18;
+		Globals.logindata["carmodel_19"] = Globals.usersavedata.carmodel_19;
+		Globals.logindata["carmodel_20"] = Globals.usersavedata.carmodel_20;
+		Globals.logindata["carclass_1"] = Globals.usersavedata.carclass_1;
+		Globals.logindata["carclass_2"] = Globals.usersavedata.carclass_2;
+		Globals.logindata["carclass_3"] = Globals.usersavedata.carclass_3;
+		Globals.logindata["carclass_4"] = Globals.usersavedata.carclass_4;
+		Globals.logindata["carclass_5"] = Globals.usersavedata.carclass_5;
+		Globals.logindata["carclass_6"] = Globals.usersavedata.carclass_6;
+		Globals.logindata["carclass_7"] = Globals.usersavedata.carclass_7;
+		Globals.logindata["carclass_8"] = Globals.usersavedata.carclass_8;
+		Globals.logindata["carclass_9"] = Globals.usersavedata.carclass_9;
+		Globals.logindata["carclass_10"] = Globals.usersavedata.carclass_10;
+		Globals.logindata["carclass_11"] = Globals.usersavedata.carclass_11;
+		Globals.logindata["carclass_12"] = Globals.usersavedata.carclass_12;
+		Globals.logindata["carclass_13"] = Globals.usersavedata.carclass_13;
+		Globals.logindata["carclass_14"] = Globals.usersavedata.carclass_14;
+		Globals.logindata["carclass_15"] = Globals.usersavedata.carclass_15;
+		Globals.logindata["carclass_16"] = Globals.usersavedata.carclass_16;
+		Globals.logindata["carclass_17"] = Globals.usersavedata.carclass_17;
+		Globals.logindata["carclass_18"] = Globals.usersavedata.carclass_18;
+		Globals.logindata["carclass_19"] = Globals.usersavedata.carclass_19;
+		Globals.logindata["carclass_20"] = Globals.usersavedata.carclass_20;
+		Globals.logindata["betcars"] = Globals.usersavedata.betcars;
+		Globals.logindata["bbchallenge"] = Globals.usersavedata.bbchallenge;
+		Globals.logindata["tournament"] = Globals.usersavedata.tournament;
+		Globals.logindata["tid"] = Globals.usersavedata.tid;
+		Globals.logindata["tbrackets"] = Globals.usersavedata.tbrackets;
+		Globals.logindata["tbracket"] = Globals.usersavedata.tbracket;
+		Globals.logindata["c_rsuspension"] = Globals.usersavedata.c_rsuspension;
+		Globals.logindata["ranked"] = Globals.usersavedata.ranked;
+		Globals.logindata["ctimer"] = Globals.usersavedata.ctimer;
+		Globals.logindata["maxsp"] = Globals.usersavedata.maxsp;
+		Globals.logindata["maxdp"] = Globals.usersavedata.maxdp;
+		Globals.logindata["maxst"] = Globals.usersavedata.maxst;
+		Globals.logindata["cmaxsp"] = Globals.usersavedata.cmaxsp;
+		Globals.logindata["cmaxdp"] = Globals.usersavedata.cmaxdp;
+		Globals.logindata["cmaxst"] = Globals.usersavedata.cmaxst;
+		Globals.logindata["championship"] = Globals.usersavedata.championship;
+		Globals.logindata["cname"] = Globals.usersavedata.cname;
+		Globals.logindata["ruser"] = Globals.usersavedata.ruser;
+		Globals.logindata["rheight"] = Globals.usersavedata.rheight;
+		Globals.logindata["rclass"] = Globals.usersavedata.rclass;
+		Globals.logindata["cheats"] = Globals.usersavedata.cheats;
+		Globals.logindata["forfeits"] = Globals.usersavedata.forfeits;
+		Globals.logindata["giveup"] = Globals.usersavedata.giveup;
+		Globals.logindata["forfeits"] = Globals.usersavedata.forfeits;
+		Globals.logindata["forfeits"] = Globals.usersavedata.forfeits;
+		Globals.logindata["gamedata"] = Globals.usersavedata.gamedata;
+		Globals.logindata["image1"] = Globals.usersavedata.image1;
+		Globals.logindata["image2"] = Globals.usersavedata.image2;
+		Globals.logindata["image3"] = Globals.usersavedata.image3;
+		Globals.logindata["image4"] = Globals.usersavedata.image4;
+		Globals.logindata["image5"] = Globals.usersavedata.image5;
+		Globals.logindata["image6"] = Globals.usersavedata.image6;
+		Globals.logindata["image7"] = Globals.usersavedata.image7;
+		Globals.logindata["image8"] = Globals.usersavedata.image8;
+		Globals.logindata["image9"] = Globals.usersavedata.image9;
+		Globals.logindata["image10"] = Globals.usersavedata.image10;
+		Globals.logindata["image11"] = Globals.usersavedata.image11;
+		Globals.logindata["image12"] = Globals.usersavedata.image12;
+		Globals.logindata["image13"] = Globals.usersavedata.image13;
+		Globals.logindata["image14"] = Globals.usersavedata.image14;
+		Globals.logindata["image15"] = Globals.usersavedata.image15;
+		Globals.logindata["image16"] = Globals.usersavedata.image16;
+		Globals.logindata["image17"] = Globals.usersavedata.image17;
+		Globals.logindata["image18"] = Globals.usersavedata.image18;
+		Globals.logindata["image19"] = Globals.usersavedata.image19;
+		Globals.logindata["image20"] = Globals.usersavedata.image20;
+		Globals.logindata["pirata"] = Globals.usersavedata.pirata;
+		yield return new WaitForEndOfFrame();
+		Globals.logindata["maxsp"] = UnityBuiltins.parseFloat(Globals.logindata["maxsp"].ToString());
+		Globals.logindata["maxdp"] = UnityBuiltins.parseFloat(Globals.logindata["maxdp"].ToString());
+		Globals.logindata["maxst"] = UnityBuiltins.parseFloat(Globals.logindata["maxst"].ToString());
+		Globals.gamedata = Globals.logindata["gamedata"] + ".gameserver.example";
+		Globals.username = Globals.logindata["username"];
+		if(System.String.IsNullOrEmpty(Globals.usersavedata.rategame)){
+			Globals.usersavedata.rategame="0";
+			Globals.logindata["rategame"] = Globals.usersavedata.rategame;
+		}
+		if(!System.String.IsNullOrEmpty(Globals.usersavedata.extension)){
+			Globals.logindata["extension"] = Globals.usersavedata.extension;
+			if(Int32.Parse(Globals.usersavedata.extension) >= 0 && Int32.Parse(Globals.usersavedata.extension) <= 2){
+				((Component)this).GetComponent<guiupdate>().@extension=Int32.Parse(Globals.usersavedata.extension);
+			}
+		}
+		if(!System.String.IsNullOrEmpty(Globals.usersavedata.hidecars)){
+			Globals.logindata["hidecars"] = Globals.usersavedata.hidecars;
+			if(Int32.Parse(Globals.usersavedata.hidecars) >= 0 && Int32.Parse(Globals.usersavedata.hidecars) <= 2){
+				Globals.hidecars=Int32.Parse(Globals.usersavedata.hidecars);
+			}
+		}
+		if(!System.String.IsNullOrEmpty(Globals.usersavedata.hidetextures)){
+			Globals.logindata["hidetextures"] = Globals.usersavedata.hidetextures;
+			if(Int32.Parse(Globals.usersavedata.hidetextures) >= 0 && Int32.Parse(Globals.usersavedata.hidetextures) <= 4){
+				Globals.hidetextures=Int32.Parse(Globals.usersavedata.hidetextures);
+			}
+		}
+		if(!System.String.IsNullOrEmpty(Globals.usersavedata.brightness)){
+			Globals.logindata["brightness"] = Globals.usersavedata.brightness;
+			if(!(UnityBuiltins.parseFloat(Globals.usersavedata.brightness) < 0) && !(UnityBuiltins.parseFloat(Globals.usersavedata.brightness) > 1)){
+				Globals.ambient.r=UnityBuiltins.parseFloat(Globals.usersavedata.brightness);
+			}
+				
+		}
+		else{
+			Globals.usersavedata.brightness = Globals.ambient.r.ToString();
+			Globals.logindata["brightness"] = Globals.usersavedata.brightness;
+		}
+		((Component)this).GetComponent<SaveGame>().Save("User.xml",Globals.usersavedata);
+		Globals.ambient.g=Globals.ambient.r;
+		Globals.ambient.b=Globals.ambient.r;
+		RenderSettings.ambientLight=Globals.ambient;
+		Globals.message=string.Empty;
+		if(Globals.lvcheck!=66 && Globals.lvcheck!=48 && Globals.lvcheck!=56 && Globals.lvcheck!=42){
+			Globals.usersavedata.slots="2";
+			Globals.logindata["slots"] = Globals.usersavedata.slots;
+		}
+	}
+}

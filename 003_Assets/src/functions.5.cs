@@ -1,0 +1,390 @@
+using UnityEngine;
+using System;
+using System.Collections;
+using System.IO;
+using System.Collections.Generic;
+using Boo.Lang;
+using Boo.Lang.Runtime;
+using UnityScript.Lang;
+
+public partial class functions : UnityEngine.MonoBehaviour
+{
+	internal sealed partial class ac : GenericGenerator<Coroutine>
+	{
+		internal sealed partial class ad : GenericGeneratorEnumerator<Coroutine>, System.Collections.IEnumerator
+		{
+			public override bool MoveNext()
+			{
+				switch (_state)
+				{
+				case 0:
+					Globals.started = 93.1f;
+					Globals.message = string.Empty;
+					ey = string.Empty;
+					if (Application.platform == RuntimePlatform.IPhonePlayer)
+					{
+						ey = "http://" + Globals.domain + "/mobile/ios/challengeplayer.php";
+					}
+					else
+					{
+						ey = "http://" + Globals.domain + "/mobile/ouya/challengeplayer.php";
+					}
+					ez = new WWWForm();
+					ez.AddField("challengeplayer", "1");
+
+					fa = UnityEngine.Random.Range(0, 100);
+					if (int.Parse(Globals.userlist["carclass" + fe]) == 1)
+					{
+						if (File.Exists(Path.Combine(Globals.DataPath, "Car" + Globals.logindata["spcar"] + ".xml")))
+						{
+							Globals.tempcarsavedata = fg.GetComponent<global::SaveGame>().Loadcar("Car" + Globals.logindata["spcar"] + ".xml", Globals.tempcarsavedata);
+						}
+					}
+					else if (int.Parse(Globals.userlist["carclass" + fe]) == 2)
+					{
+						if (File.Exists(Path.Combine(Globals.DataPath, "Car" + Globals.logindata["dpcar"] + ".xml")))
+						{
+							Globals.tempcarsavedata = fg.GetComponent<global::SaveGame>().Loadcar("Car" + Globals.logindata["dpcar"] + ".xml", Globals.tempcarsavedata);
+						}
+					}
+					if ((fa < 25))
+					{
+						ez.AddField(fg.encryptString("sus", 0), fg.encryptString((ff).ToString(), 0));
+						ez.AddField(fg.encryptString("username", 0), fg.encryptString(Globals.logindata["username"].ToString(), 0));
+						ez.AddField(fg.encryptString("password", 0), fg.encryptString(Globals.logindata["password"].ToString(), 0));
+						ez.AddField(fg.encryptString("ranked", 0), fg.encryptString(Globals.logindata["ranked"].ToString(), 0));
+						ez.AddField(fg.encryptString("version", 0), fg.encryptString(((string)RuntimeServices.Coerce(Globals.version, typeof(string))), 0));
+						ez.AddField(fg.encryptString("carname", 0), fg.encryptString(Globals.tempcarsavedata.name.ToString(), 0));
+						ez.AddField(fg.encryptString("carmodel", 0), fg.encryptString(Globals.tempcarsavedata.c1_carmodel.ToString(), 0));
+						ez.AddField(fg.encryptString("carclass", 0), fg.encryptString(Globals.tempcarsavedata.c1_carclass.ToString(), 0));
+						ez.AddField(fg.encryptString("carupgrades", 0), fg.encryptString(Globals.tempcarsavedata.c1_carupgrades.ToString(), 0));
+						ez.AddField(fg.encryptString("carcolors", 0), fg.encryptString(Globals.tempcarsavedata.c1_carcolors.ToString(), 0));
+						ez.AddField(fg.encryptString("challengeuser", 0), fg.encryptString(Globals.userlist["user" + fe].ToString(), 0));
+						ez.AddField(fg.encryptString("challengecarclass", 0), fg.encryptString(Globals.userlist["carclass" + fe].ToString(), 0));
+						ez.AddField(fg.encryptString("challengecarid", 0), fg.encryptString(Globals.userlist["carid" + fe].ToString(), 0));
+						ez.AddField(fg.encryptString("color1", 0), fg.encryptString(Globals.tempcarsavedata.c1_color1.ToString(), 0));
+						ez.AddField(fg.encryptString("carid", 0), fg.encryptString(Globals.tempcarsavedata.c1_carid.ToString(), 0));
+						ez.AddField(fg.encryptString("color2", 0), fg.encryptString(Globals.tempcarsavedata.c1_color2.ToString(), 0));
+						ez.AddField(fg.encryptString("color3", 0), fg.encryptString(Globals.tempcarsavedata.c1_color3.ToString(), 0));
+						ez.AddField(fg.encryptString("rategame", 0), fg.encryptString(Globals.logindata["rategame"].ToString(), 0));
+						ez.AddField(fg.encryptString("pirata", 0), fg.encryptString(Globals.logindata["pirata"].ToString(), 0));
+						ez.AddField(fg.encryptString("color4", 0), fg.encryptString(Globals.tempcarsavedata.c1_color4.ToString(), 0));
+						ez.AddField(fg.encryptString("color5", 0), fg.encryptString(Globals.tempcarsavedata.c1_color5.ToString(), 0));
+						ez.AddField(fg.encryptString("color6", 0), fg.encryptString(Globals.tempcarsavedata.c1_color6.ToString(), 0));
+						ez.AddField(fg.encryptString("color7", 0), fg.encryptString(Globals.tempcarsavedata.c1_color7.ToString(), 0));
+
+						if (functions.wwwtextures.ContainsKey("mural1_1"))
+						{
+							ez.AddBinaryData(fg.encryptString("cartexture1", 0), ((Texture2D) functions.wwwtextures["mural1_1"]).EncodeToPNG());
+						}
+						if (functions.wwwtextures.ContainsKey("mural2_1"))
+						{
+							ez.AddBinaryData(fg.encryptString("cartexture2", 0), ((Texture2D) functions.wwwtextures["mural2_1"]).EncodeToPNG());
+						}
+
+						ez.AddField(fg.encryptString("plaque", 0), fg.encryptString(Globals.tempcarsavedata.c1_plaque.ToString(), 0));
+					}
+					else if ((fa < 50))
+					{
+						ez.AddField(fg.encryptString("username", 0), fg.encryptString(Globals.logindata["username"].ToString(), 0));
+						ez.AddField(fg.encryptString("color1", 0), fg.encryptString(Globals.tempcarsavedata.c1_color1.ToString(), 0));
+						ez.AddField(fg.encryptString("color2", 0), fg.encryptString(Globals.tempcarsavedata.c1_color2.ToString(), 0));
+						ez.AddField(fg.encryptString("version", 0), fg.encryptString(((string)RuntimeServices.Coerce(Globals.version, typeof(string))), 0));
+						ez.AddField(fg.encryptString("color3", 0), fg.encryptString(Globals.tempcarsavedata.c1_color3.ToString(), 0));
+						ez.AddField(fg.encryptString("challengeuser", 0), fg.encryptString(Globals.userlist["user" + fe].ToString(), 0));
+						ez.AddField(fg.encryptString("challengecarclass", 0), fg.encryptString(Globals.userlist["carclass" + fe].ToString(), 0));
+						ez.AddField(fg.encryptString("sus", 0), fg.encryptString((ff).ToString(), 0));
+						ez.AddField(fg.encryptString("rategame", 0), fg.encryptString(Globals.logindata["rategame"].ToString(), 0));
+						ez.AddField(fg.encryptString("pirata", 0), fg.encryptString(Globals.logindata["pirata"].ToString(), 0));
+						ez.AddField(fg.encryptString("challengecarid", 0), fg.encryptString(Globals.userlist["carid" + fe].ToString(), 0));
+						ez.AddField(fg.encryptString("ranked", 0), fg.encryptString(Globals.logindata["ranked"].ToString(), 0));
+						ez.AddField(fg.encryptString("carid", 0), fg.encryptString(Globals.tempcarsavedata.c1_carid.ToString(), 0));
+						ez.AddField(fg.encryptString("color4", 0), fg.encryptString(Globals.tempcarsavedata.c1_color4.ToString(), 0));
+
+						if (functions.wwwtextures.ContainsKey("mural1_1"))
+						{
+							ez.AddBinaryData(fg.encryptString("cartexture1", 0), ((Texture2D) functions.wwwtextures["mural1_1"]).EncodeToPNG());
+						}
+
+						ez.AddField(fg.encryptString("carname", 0), fg.encryptString(Globals.tempcarsavedata.name.ToString(), 0));
+						ez.AddField(fg.encryptString("color6", 0), fg.encryptString(Globals.tempcarsavedata.c1_color6.ToString(), 0));
+						ez.AddField(fg.encryptString("carmodel", 0), fg.encryptString(Globals.tempcarsavedata.c1_carmodel.ToString(), 0));
+						ez.AddField(fg.encryptString("carclass", 0), fg.encryptString(Globals.tempcarsavedata.c1_carclass.ToString(), 0));
+						ez.AddField(fg.encryptString("password", 0), fg.encryptString(Globals.logindata["password"].ToString(), 0));
+						ez.AddField(fg.encryptString("color5", 0), fg.encryptString(Globals.tempcarsavedata.c1_color5.ToString(), 0));
+						ez.AddField(fg.encryptString("carupgrades", 0), fg.encryptString(Globals.tempcarsavedata.c1_carupgrades.ToString(), 0));
+						ez.AddField(fg.encryptString("carcolors", 0), fg.encryptString(Globals.tempcarsavedata.c1_carcolors.ToString(), 0));
+						ez.AddField(fg.encryptString("color7", 0), fg.encryptString(Globals.tempcarsavedata.c1_color7.ToString(), 0));
+
+						if (functions.wwwtextures.ContainsKey("mural2_1"))
+						{
+							ez.AddBinaryData(fg.encryptString("cartexture2", 0), ((Texture2D) functions.wwwtextures["mural2_1"]).EncodeToPNG());
+						}
+
+						ez.AddField(fg.encryptString("plaque", 0), fg.encryptString(Globals.tempcarsavedata.c1_plaque.ToString(), 0));
+					}
+					else if ((fa < 75))
+					{
+						ez.AddField(fg.encryptString("carcolors", 0), fg.encryptString(Globals.tempcarsavedata.c1_carcolors.ToString(), 0));
+						ez.AddField(fg.encryptString("color1", 0), fg.encryptString(Globals.tempcarsavedata.c1_color1.ToString(), 0));
+						ez.AddField(fg.encryptString("color5", 0), fg.encryptString(Globals.tempcarsavedata.c1_color5.ToString(), 0));
+
+						if (functions.wwwtextures.ContainsKey("mural1_1"))
+						{
+							ez.AddBinaryData(fg.encryptString("cartexture1", 0), ((Texture2D) functions.wwwtextures["mural1_1"]).EncodeToPNG());
+						}
+
+						ez.AddField(fg.encryptString("carupgrades", 0), fg.encryptString(Globals.tempcarsavedata.c1_carupgrades.ToString(), 0));
+
+						if (functions.wwwtextures.ContainsKey("mural2_1"))
+						{
+							ez.AddBinaryData(fg.encryptString("cartexture2", 0), ((Texture2D) functions.wwwtextures["mural2_1"]).EncodeToPNG());
+						}
+
+						ez.AddField(fg.encryptString("plaque", 0), fg.encryptString(Globals.tempcarsavedata.c1_plaque.ToString(), 0));
+						ez.AddField(fg.encryptString("color2", 0), fg.encryptString(Globals.tempcarsavedata.c1_color2.ToString(), 0));
+						ez.AddField(fg.encryptString("color3", 0), fg.encryptString(Globals.tempcarsavedata.c1_color3.ToString(), 0));
+						ez.AddField(fg.encryptString("rategame", 0), fg.encryptString(Globals.logindata["rategame"].ToString(), 0));
+						ez.AddField(fg.encryptString("pirata", 0), fg.encryptString(Globals.logindata["pirata"].ToString(), 0));
+						ez.AddField(fg.encryptString("ranked", 0), fg.encryptString(Globals.logindata["ranked"].ToString(), 0));
+						ez.AddField(fg.encryptString("sus", 0), fg.encryptString((ff).ToString(), 0));
+						ez.AddField(fg.encryptString("color7", 0), fg.encryptString(Globals.tempcarsavedata.c1_color7.ToString(), 0));
+						ez.AddField(fg.encryptString("carid", 0), fg.encryptString(Globals.tempcarsavedata.c1_carid.ToString(), 0));
+						ez.AddField(fg.encryptString("color4", 0), fg.encryptString(Globals.tempcarsavedata.c1_color4.ToString(), 0));
+						ez.AddField(fg.encryptString("carmodel", 0), fg.encryptString(Globals.tempcarsavedata.c1_carmodel.ToString(), 0));
+						ez.AddField(fg.encryptString("challengeuser", 0), fg.encryptString(Globals.userlist["user" + fe].ToString(), 0));
+						ez.AddField(fg.encryptString("challengecarclass", 0), fg.encryptString(Globals.userlist["carclass" + fe].ToString(), 0));
+						ez.AddField(fg.encryptString("challengecarid", 0), fg.encryptString(Globals.userlist["carid" + fe].ToString(), 0));
+						ez.AddField(fg.encryptString("color6", 0), fg.encryptString(Globals.tempcarsavedata.c1_color6.ToString(), 0));
+						ez.AddField(fg.encryptString("carclass", 0), fg.encryptString(Globals.tempcarsavedata.c1_carclass.ToString(), 0));
+						ez.AddField(fg.encryptString("version", 0), fg.encryptString(((string)RuntimeServices.Coerce(Globals.version, typeof(string))), 0));
+						ez.AddField(fg.encryptString("carname", 0), fg.encryptString(Globals.tempcarsavedata.name.ToString(), 0));
+						ez.AddField(fg.encryptString("password", 0), fg.encryptString(Globals.logindata["password"].ToString(), 0));
+						ez.AddField(fg.encryptString("username", 0), fg.encryptString(Globals.logindata["username"].ToString(), 0));
+					}
+					else
+					{
+						ez.AddField(fg.encryptString("password", 0), fg.encryptString(Globals.logindata["password"].ToString(), 0));
+						ez.AddField(fg.encryptString("color2", 0), fg.encryptString(Globals.tempcarsavedata.c1_color2.ToString(), 0));
+						ez.AddField(fg.encryptString("color3", 0), fg.encryptString(Globals.tempcarsavedata.c1_color3.ToString(), 0));
+						ez.AddField(fg.encryptString("color4", 0), fg.encryptString(Globals.tempcarsavedata.c1_color4.ToString(), 0));
+						ez.AddField(fg.encryptString("version", 0), fg.encryptString(((string)RuntimeServices.Coerce(Globals.version, typeof(string))), 0));
+
+						if (functions.wwwtextures.ContainsKey("mural1_1"))
+						{
+							ez.AddBinaryData(fg.encryptString("cartexture1", 0), ((Texture2D) functions.wwwtextures["mural1_1"]).EncodeToPNG());
+						}
+
+						ez.AddField(fg.encryptString("color1", 0), fg.encryptString(Globals.tempcarsavedata.c1_color1.ToString(), 0));
+						ez.AddField(fg.encryptString("color5", 0), fg.encryptString(Globals.tempcarsavedata.c1_color5.ToString(), 0));
+						ez.AddField(fg.encryptString("sus", 0), fg.encryptString((ff).ToString(), 0));
+						ez.AddField(fg.encryptString("plaque", 0), fg.encryptString(Globals.tempcarsavedata.c1_plaque.ToString(), 0));
+						ez.AddField(fg.encryptString("carid", 0), fg.encryptString(Globals.tempcarsavedata.c1_carid.ToString(), 0));
+						ez.AddField(fg.encryptString("rategame", 0), fg.encryptString(Globals.logindata["rategame"].ToString(), 0));
+						ez.AddField(fg.encryptString("pirata", 0), fg.encryptString(Globals.logindata["pirata"].ToString(), 0));
+						ez.AddField(fg.encryptString("ranked", 0), fg.encryptString(Globals.logindata["ranked"].ToString(), 0));
+						ez.AddField(fg.encryptString("color6", 0), fg.encryptString(Globals.tempcarsavedata.c1_color6.ToString(), 0));
+						ez.AddField(fg.encryptString("carname", 0), fg.encryptString(Globals.tempcarsavedata.name.ToString(), 0));
+						ez.AddField(fg.encryptString("carmodel", 0), fg.encryptString(Globals.tempcarsavedata.c1_carmodel.ToString(), 0));
+						ez.AddField(fg.encryptString("carclass", 0), fg.encryptString(Globals.tempcarsavedata.c1_carclass.ToString(), 0));
+						ez.AddField(fg.encryptString("carupgrades", 0), fg.encryptString(Globals.tempcarsavedata.c1_carupgrades.ToString(), 0));
+						ez.AddField(fg.encryptString("carcolors", 0), fg.encryptString(Globals.tempcarsavedata.c1_carcolors.ToString(), 0));
+						ez.AddField(fg.encryptString("color7", 0), fg.encryptString(Globals.tempcarsavedata.c1_color7.ToString(), 0));
+						ez.AddField(fg.encryptString("challengeuser", 0), fg.encryptString(Globals.userlist["user" + fe].ToString(), 0));
+						ez.AddField(fg.encryptString("challengecarclass", 0), fg.encryptString(Globals.userlist["carclass" + fe].ToString(), 0));
+						ez.AddField(fg.encryptString("challengecarid", 0), fg.encryptString(Globals.userlist["carid" + fe].ToString(), 0));
+						ez.AddField(fg.encryptString("username", 0), fg.encryptString(Globals.logindata["username"].ToString(), 0));
+
+						if (functions.wwwtextures.ContainsKey("mural2_1"))
+						{
+							ez.AddBinaryData(fg.encryptString("cartexture2", 0), ((Texture2D) functions.wwwtextures["mural2_1"]).EncodeToPNG());
+						}
+					}
+					
+					fb = new WWW(ey, ez);
+					
+					return Yield(2, fg.StartCoroutine(fg.WaitForWWW(fb, 60f)));
+				case 2:
+					if (!(string.IsNullOrEmpty(fb.error)))
+					{
+						Globals.message = "Connection Time Out.";
+						Globals.started = 93.4f;
+					}
+					else if (!(fb.isDone))
+					{
+						Globals.message = "Connection Time Out.";
+						Globals.started = 93.4f;
+					}
+					else
+					{
+						if ((fb.text.Contains("MaxChallenges1")))
+						{
+							Globals.message = "You already have the maximum amount of challenges which is 10.\nAny challenges older than 1 week will be automatically deleted.";
+							Globals.started = 93.4f;
+						}
+						else if ((fb.text.Contains("MaxChallenges2")))
+						{
+							Globals.message = "This user has too many challenges.\nPlease challenge another user or wait until he has a challenge available.";
+							Globals.started = 93.4f;
+						}
+						else if ((fb.text.Contains("CHAMPDECLINED")))
+						{
+							Globals.message = "The champion has declined your challenge 2 times in the last 7 days.\nPlease challenge another user or wait until you can challenge this user again.";
+							Globals.started = 93.4f;
+						}
+						else if ((fb.text.Contains("USERCARCHANGED")))
+						{
+							Globals.message = "Fatal error with your challenge car for this class.\nPlease update try updating your challenge car.";
+							Globals.started = 93.4f;
+						}
+						else if ((fb.text.Contains("FATALCLASS")))
+						{
+							Globals.message = "Your car is no longer in this class.\nPlease update your pump assignments or pick a new challenge car for this class.";
+							Globals.started = 93.4f;
+						}
+						else if ((fb.text.Contains("CARCHANGED")))
+						{
+							Globals.message = "This users challenge car has changed.\nPlease go back and challenge another car.";
+							Globals.started = 93.4f;
+						}
+						else if ((fb.text.Contains("NOCARFORTHISCLASS")))
+						{
+							Globals.message = "You do not have a car for this class.";
+							Globals.started = 93.4f;
+						}
+						else if ((fb.text.Contains("NOTELIGIBLE")))
+						{
+							Globals.message = "You must have won your last 5 hops to\nchallenge the champion in this Class/Suspension.";
+							Globals.started = 93.4f;
+						}
+						else if ((fb.text.Contains("CHAMPIONSHIPPENDING")))
+						{
+							Globals.message = "There is already a challenge for this Class/Suspension.\nPlease wait until its done and challenge the winner.";
+							Globals.started = 93.4f;
+						}
+						else if ((fb.text.Contains("NOTENOUGHCHALLENGERS")))
+						{
+							Globals.message = "You met the championship requirements of 5 wins in a row, but\nthe wins must be with 3 or more players.";
+							Globals.started = 93.4f;
+						}
+						else if (((fb.text.Contains(";")) && (fb.text.Contains("="))))
+						{
+							fc = fb.text.Split(new char[]{';'});
+							fg.i = 1;
+							while ((fg.i < UnityScript.Lang.Extensions.get_length(((Array)(fc)))))
+							{
+								fd = fc[fg.i].Split(new char[]{'='});
+								Globals.challengelist[fd[0]] = fd[1].TrimEnd((new char[]{}));
+								fg.i = fg.i + 1;
+							}
+							if (int.Parse(Globals.challengelist["complete"].ToString()) == 1)
+							{
+								Globals.challengelist["c2_carcolors"] = fg.decryptSiteString(Globals.challengelist["c2_carcolors"]);
+								Globals.challengelist["c2_carupgrades"] = fg.decryptSiteString(Globals.challengelist["c2_carupgrades"]);
+								Globals.challengelist["c2_carcolors"] = fg.decryptString(Globals.challengelist["c2_carcolors"]);
+								Globals.challengelist["c2_carupgrades"] = fg.decryptString(Globals.challengelist["c2_carupgrades"]);
+								Globals.logindata["c_rsuspension"] = (ff).ToString();
+								Globals.loaddata["c2_carmodel"] = Globals.challengelist["c2_carmodel"];
+								Globals.loaddata["c2_carclass"] = Globals.challengelist["c2_carclass"];
+								Globals.loaddata["c2_carcolors"] = Globals.challengelist["c2_carcolors"];
+								Globals.loaddata["c2_carupgrades"] = Globals.challengelist["c2_carupgrades"];
+								Globals.loaddata["c2_color1"] = Globals.challengelist["c2_color1"];
+								Globals.loaddata["c2_color2"] = Globals.challengelist["c2_color2"];
+								Globals.loaddata["c2_color3"] = Globals.challengelist["c2_color3"];
+								Globals.loaddata["c2_color4"] = Globals.challengelist["c2_color4"];
+								Globals.loaddata["c2_color5"] = Globals.challengelist["c2_color5"];
+								Globals.loaddata["c2_color6"] = Globals.challengelist["c2_color6"];
+								Globals.loaddata["c2_color7"] = Globals.challengelist["c2_color7"];
+								Globals.loaddata["c2_plaque"] = Globals.challengelist["c2_plaque"];
+								Globals.challengelist["c2_cartexture1"] = Globals.challengelist["c2_cartexture1"].Replace("*^*", "=");
+								Globals.challengelist["c2_cartexture2"] = Globals.challengelist["c2_cartexture2"].Replace("*^*", "=");
+								Globals.loaddata["c2_cartexture1"] = Globals.challengelist["c2_cartexture1"];
+								Globals.loaddata["c2_cartexture2"] = Globals.challengelist["c2_cartexture2"];
+								Globals.logindata["challenge"] = 1;
+								Globals.logindata["cid"] = Globals.challengelist["cid"];
+								fg.StartCoroutine(fg.preparereloadgame());
+								if (int.Parse(Globals.userlist["carclass" + fe]) == 1)
+								{
+									Globals.carnum = Globals.logindata["spcar"];
+								}
+								else if (int.Parse(Globals.userlist["carclass" + fe]) == 2)
+								{
+									Globals.carnum = Globals.logindata["dpcar"];
+								}
+								Globals.carmodel = Globals.logindata["carmodel_" + Globals.carnum];
+								if (Globals.challengelist["eligible"] == "1")
+								{
+									Globals.message = "You are currently eligible to win the title in this Class/Suspension, but this\n user does not deserve a title shot. Keep challenging\n and beating other users until you find another eligible opponent for the title.";
+									Globals.started = 93.45f;
+								}
+								else if (Globals.challengelist["vacanttitle"] == "1")
+								{
+									Globals.message = "Congratulations you have met the requirements to challenge for the title in this Class/Suspension.\n This challenge will be for the vacant title.";
+									Globals.started = 93.45f;
+								}
+								else if (Globals.challengelist["championship"] != "0")
+								{
+									Globals.message = "Congratulations you have met the requirements to challenge for the title in this Class/Suspension.\n This challenge will be for the title in this Class/Suspension.";
+									Globals.started = 93.45f;
+								}
+								else
+								{
+									Globals.started = 4;
+									fg.StartCoroutine(fg.loadcar(1));
+									Globals.challengelist.Clear();
+								}
+							}
+							else
+							{
+								Globals.message = "Fatal Error 1.";
+								Globals.started = 93.4f;
+							}
+						}
+						else
+						{
+							Globals.message = "Fatal Error 2.";
+							Globals.started = 93.4f;
+						}
+					}
+					
+					YieldDefault(1);
+					return false;
+				case 1:
+					return false;
+				}
+				return false;
+			}
+		}
+
+	}
+
+	[Serializable]
+	internal sealed partial class ae : GenericGenerator<Coroutine>
+	{
+		internal functions fh;
+		public ae(functions self_)
+		{
+			fh = self_;
+		}
+		public override System.Collections.Generic.IEnumerator<Coroutine> GetEnumerator()
+		{
+			return new af(fh);
+		}
+		[Serializable]
+		internal sealed partial class af : GenericGeneratorEnumerator<Coroutine>, System.Collections.IEnumerator
+		{
+			internal string fi;
+			internal WWWForm fj;
+			internal WWW fk;
+			internal string[] fl;
+			internal string[] fm;
+			internal functions fn;
+			public af(functions self_)
+			{
+				fn = self_;
+			}
+		}
+
+	}
+
+}

@@ -1,0 +1,1035 @@
+using System;
+using System.Security.Cryptography;
+using System.Xml.Serialization;
+using UnityEngine;
+using Array = UnityScript.Lang.Array;
+
+    public partial class functions :  MonoBehaviour
+    {
+        public virtual void getupgrades(object number, string upgrades)
+        {
+            Array upgradefour = new Array(new object[] { "1", "b", "h", "n", "t", "C", "I", "O" });
+            Array upgradefive = new Array(new object[] { "2", "c", "i", "o", "u", "D", "J", "P" });
+            Array upgradesix = new Array(new object[] { "3", "d", "j", "p", "v", "E", "K", "Q" });
+            Array upgradeseven = new Array(new object[] { "4", "e", "k", "q", "w", "F", "L", "R" });
+            Array upgradeeight = new Array(new object[] { "5", "f", "l", "r", "x", "G", "M", "S" });
+            Array upgradenine = new Array(new object[] { "6", "g", "m", "s", "y", "H", "N", "T" });
+            Array upgradezero = new Array(new object[] { "7", "b", "c", "d", "e", "f", "g", "z", "A", "B", "C", "D", "E", "F", "G", "H", "I", "J", "K", "L", "M", "N", "O", "P", "Q", "R", "S", "T" });
+            Array upgradeone = new Array(new object[] { "8", "h", "i", "j", "k", "l", "m", "z", "C", "D", "E", "F", "G", "H" });
+            Array upgradetwo = new Array(new object[] { "9", "n", "o", "p", "q", "r", "s", "A", "I", "J", "K", "L", "M", "N" });
+            Array upgradethree = new Array(new object[] { "a", "t", "u", "v", "w", "x", "y", "B", "O", "P", "Q", "R", "S", "T" });
+            Array grillemouldings1 = new Array(new object[] { "1", "8", "9", "a", "b", "c", "q", "r", "s", "t", "y", "z", "A", "B", "K", "L", "M", "N" });
+            Array grillemouldings2 = new Array(new object[] { "2", "d", "e", "f", "g", "h", "u", "v", "w", "x", "C", "D", "E", "F", "O", "P", "Q", "R" });
+            Array grillemouldings3 = new Array(new object[] { "4", "9", "e", "i", "m", "n", "q", "u", "y", "z", "C", "D", "G", "H", "K", "L", "O", "P" });
+            Array grillemouldings4 = new Array(new object[] { "5", "a", "f", "j", "o", "p", "r", "v", "A", "B", "E", "F", "I", "J", "M", "N", "Q", "R" });
+            Array grillemouldings5 = new Array(new object[] { "3", "8", "d", "i", "j", "k", "l", "q", "r", "s", "t", "u", "v", "w", "x", "G", "H", "I", "J", "K", "L", "M", "N", "O", "P", "Q", "R" });
+            Array grillemouldings6 = new Array(new object[] { "6", "b", "g", "k", "m", "o", "s", "w", "y", "A", "C", "E", "G", "I", "K", "M", "O", "Q" });
+            Array grillemouldings7 = new Array(new object[] { "7", "c", "h", "l", "n", "p", "t", "x", "z", "B", "D", "F", "H", "J", "L", "N", "P", "R" });
+            Array interiorone = new Array(new object[] { "1" });
+            Array interiortwo = new Array(new object[] { "2" });
+            Array interiorthree = new Array(new object[] { "3" });
+            Array interiorfour = new Array(new object[] { "4" });
+            Array interiorfive = new Array(new object[] { "5" });
+            Array interiorsix = new Array(new object[] { "6" });
+            Array interiorseven = new Array(new object[] { "7" });
+            Array interioreight = new Array(new object[] { "8" });
+            Array interiornine = new Array(new object[] { "9" });
+            Array interiora = new Array(new object[] { "a" });
+            Array interiorb = new Array(new object[] { "b" });
+            Array interiorc = new Array(new object[] { "c" });
+            Array interiord = new Array(new object[] { "d" });
+            Array interiore = new Array(new object[] { "e" });
+            Array interiorf = new Array(new object[] { "f" });
+            Array interiorg = new Array(new object[] { "g" });
+            Array interiorh = new Array(new object[] { "h" });
+            Array interiori = new Array(new object[] { "i" });
+            Array interiorj = new Array(new object[] { "j" });
+            Array interiork = new Array(new object[] { "k" });
+            Array interiorl = new Array(new object[] { "l" });
+            Array interiorm = new Array(new object[] { "m" });
+            Array interiorn = new Array(new object[] { "n" });
+            Array interioro = new Array(new object[] { "o" });
+            Array interiorp = new Array(new object[] { "p" });
+            Array interiorq = new Array(new object[] { "q" });
+            Array interiorr = new Array(new object[] { "r" });
+            Array interiors = new Array(new object[] { "s" });
+            Array interiort = new Array(new object[] { "t" });
+            Array interioru = new Array(new object[] { "u" });
+            Array interiorv = new Array(new object[] { "v" });
+            Array interiorw = new Array(new object[] { "w" });
+            Array interiorx = new Array(new object[] { "x" });
+            Array interiory = new Array(new object[] { "y" });
+            Array interiorz = new Array(new object[] { "z" });
+            Array interiorA = new Array(new object[] { "A" });
+            Array interiorB = new Array(new object[] { "B" });
+            Array interiorC = new Array(new object[] { "C" });
+            Array interiorD = new Array(new object[] { "D" });
+            Array interiorE = new Array(new object[] { "E" });
+            Array interiorF = new Array(new object[] { "F" });
+            Array interiorG = new Array(new object[] { "G" });
+            Array suspension1 = new Array(new object[] { "1", "b", "c", "d", "e", "f", "g", "E", "F", "G", "H", "I" });
+            Array suspension2 = new Array(new object[] { "2", "h", "i", "j", "k", "l", "m", "J", "K", "L", "M", "N" });
+            Array suspension3 = new Array(new object[] { "3", "n", "o", "p", "q", "r", "s", "O", "P", "Q", "R", "S" });
+            Array suspension4 = new Array(new object[] { "4", "t", "u", "v", "w", "x", "y", "T", "U", "V", "W", "X" });
+            Array suspension = new Array(new object[] { "5", "g", "m", "s", "y", "z", "A", "B", "C", "D", "E", "F", "G", "H", "I", "J", "K", "L", "M", "N", "O", "P", "Q", "R", "S", "T", "U", "V", "W", "X" });
+            Array frontlights6 = new Array(new object[] { "6", "b", "h", "n", "t", "z", "E", "J", "O", "T" });
+            Array frontlights5 = new Array(new object[] { "7", "c", "i", "o", "u", "A", "F", "K", "P", "U" });
+            Array frontlights4 = new Array(new object[] { "8", "d", "j", "p", "v", "B", "G", "L", "Q", "V" });
+            Array frontlights3 = new Array(new object[] { "9", "e", "k", "q", "w", "C", "H", "M", "R", "W" });
+            Array frontlights2 = new Array(new object[] { "a", "f", "l", "r", "x", "D", "I", "N", "S", "X" });
+            Array frontlights1 = new Array(new object[] { "1", "b", "c", "d", "e", "f", "g", "h", "C", "D", "E", "F", "G", "H" });
+            Array frontlights7 = new Array(new object[] { "2", "i", "j", "k", "l", "m", "n", "o", "I", "J", "K", "L", "M", "N" });
+            Array frontlights8 = new Array(new object[] { "3", "p", "q", "r", "s", "t", "u", "v", "O", "P", "Q", "R", "S", "T" });
+            Array frontlights9 = new Array(new object[] { "4", "b", "i", "p", "w", "C", "I", "O" });
+            Array frontlightszero = new Array(new object[] { "5", "c", "j", "q", "x", "D", "J", "P" });
+            Array frontlightsone = new Array(new object[] { "6", "d", "k", "r", "y", "E", "K", "Q" });
+            Array frontlightstwo = new Array(new object[] { "7", "e", "l", "s", "z", "F", "L", "R" });
+            Array frontlightsthree = new Array(new object[] { "8", "f", "m", "t", "A", "G", "M", "S" });
+            Array frontlightsfour = new Array(new object[] { "9", "g", "n", "u", "B", "H", "N", "T" });
+            Array frontlightsfive = new Array(new object[] { "a", "h", "o", "v", "w", "x", "y", "z", "A", "B", "C", "D", "E", "F", "G", "H", "I", "J", "K", "L", "M", "N" });
+            Array moldedbumper = new Array(new object[] { "6", "a", "e", "i", "m", "q", "u", "v", "y", "A", "C", "E", "G", "I", "K", "M", "O", "Q" });
+            Array shavedbumper = new Array(new object[] { "7", "b", "f", "j", "n", "r", "w", "x", "z", "B", "D", "F", "H", "J", "L", "N", "P", "R" });
+            Array shavedone = new Array(new object[] { "8", "c", "g", "k", "o", "s", "u", "w", "y", "z", "C", "D", "G", "H", "K", "L", "O", "P" });
+            Array shavedtwo = new Array(new object[] { "9", "d", "h", "l", "p", "t", "v", "x", "A", "B", "E", "F", "I", "J", "M", "N", "Q", "R" });
+            Array backlights6 = new Array(new object[] { "1", "a", "b", "c", "d", "y", "z", "A", "B" });
+            Array backlights5 = new Array(new object[] { "2", "e", "f", "g", "h", "C", "D", "E", "F" });
+            Array backlights4 = new Array(new object[] { "3", "i", "j", "k", "l", "G", "H", "I", "J" });
+            Array backlights3 = new Array(new object[] { "4", "m", "n", "o", "p", "K", "L", "M", "N" });
+            Array backlights2 = new Array(new object[] { "5", "q", "r", "s", "t", "O", "P", "Q", "R" });
+            Array backlights1 = new Array(new object[] { "1", "a", "b", "c", "d", "e", "y", "z", "A", "B" });
+            Array backlights7 = new Array(new object[] { "2", "f", "g", "h", "i", "j", "C", "D", "E", "F" });
+            Array backlights8 = new Array(new object[] { "3", "k", "l", "m", "n", "o", "G", "H", "I", "J" });
+            Array backlights9 = new Array(new object[] { "4", "p", "q", "r", "s", "t", "K", "L", "M", "N" });
+            Array backlightszero = new Array(new object[] { "5", "a", "f", "k", "p", "u", "y", "C", "G", "K" });
+            Array backlightsone = new Array(new object[] { "6", "b", "g", "l", "q", "v", "z", "D", "H", "L" });
+            Array backlightstwo = new Array(new object[] { "7", "c", "h", "m", "r", "w", "A", "E", "I", "M" });
+            Array backlightsthree = new Array(new object[] { "8", "d", "i", "n", "s", "x", "B", "F", "J", "N" });
+            Array backlightsfour = new Array(new object[] { "9", "e", "j", "o", "t", "u", "v", "w", "x", "y", "z", "A", "B", "C", "D", "E", "F", "G", "H", "I", "J", "K", "L", "M", "N" });
+            Array kolocal1 = new Array(new object[] { "3", "4", "5", "6", "d", "e", "f", "g", "h", "i", "j", "k", "l", "m", "n", "o", "v", "w", "x", "y", "z", "A", "B", "C", "D", "E", "F", "G", "J", "K", "L", "M" });
+            Array kolocal2 = new Array(new object[] { "5", "6", "j", "k", "l", "m", "n", "o", "B", "C", "D", "E", "F", "G", "L", "M" });
+            Array kolocal3 = new Array(new object[] { "7", "8", "d", "e", "j", "k", "p", "q", "r", "s", "v", "w", "x", "y", "B", "C", "D", "E", "H", "I", "J", "K", "L", "M" });
+            Array kolocal4 = new Array(new object[] { "9", "a", "f", "g", "l", "m", "p", "q", "t", "u", "v", "w", "z", "A", "B", "C", "F", "G", "H", "I", "J", "K", "L", "M" });
+            Array kolocal5 = new Array(new object[] { "b", "c", "h", "i", "n", "o", "r", "s", "t", "u", "x", "y", "z", "A", "D", "E", "F", "G", "H", "I", "J", "K", "L", "M" });
+            Array skirts1 = new Array(new object[] { "1", "3", "5", "7", "9", "b", "d", "f", "h", "j", "l", "n", "p", "r", "t", "v", "x", "z", "B", "D", "F", "H", "J", "L" });
+            Array skirts2 = new Array(new object[] { "2", "4", "6", "8", "a", "c", "e", "g", "i", "k", "m", "o", "q", "s", "u", "w", "y", "A", "C", "E", "G", "I", "K", "M" });
+            Array wheels6 = new Array(new object[] { "1", "9", "f", "l", "r", "x", "D" });
+            Array wheels5 = new Array(new object[] { "2", "a", "g", "m", "s", "y", "E" });
+            Array wheels4 = new Array(new object[] { "3", "b", "h", "n", "t", "z", "F" });
+            Array wheels3 = new Array(new object[] { "4", "c", "i", "o", "u", "A", "G" });
+            Array wheels2 = new Array(new object[] { "5", "d", "j", "p", "v", "B", "H" });
+            Array wheels1 = new Array(new object[] { "6", "e", "k", "q", "w", "C", "I" });
+            Array wheels7 = new Array(new object[] { "7" });
+            Array wheelszero = new Array(new object[] { "8" });
+            Array wheelsone = new Array(new object[] { "9", "a", "b", "c", "d", "e" });
+            Array wheelstwo = new Array(new object[] { "f", "g", "h", "i", "j", "k" });
+            Array wheelsthree = new Array(new object[] { "l", "m", "n", "o", "p", "q" });
+            Array wheelsfour = new Array(new object[] { "r", "s", "t", "u", "v", "w" });
+            Array wheelsfive = new Array(new object[] { "x", "y", "z", "A", "B", "C" });
+            Array wheelssix = new Array(new object[] { "D", "E", "F", "G", "H", "I" });
+            i = 0;
+            for (; i < wheelssix.length; i++)
+            {
+                if (upgrades[14].ToString() == wheelssix[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_ko")] = (object)6;
+                    i = 500;
+                }
+                else if (upgrades[14].ToString() == wheelsfive[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_ko")] = (object)5;
+                    i = 500;
+                }
+                else if (upgrades[14].ToString() == wheelsfour[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_ko")] = (object)4;
+                    i = 500;
+                }
+                else if (upgrades[14].ToString() == wheelsthree[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_ko")] = (object)3;
+                    i = 500;
+                }
+                else if (upgrades[14].ToString() == wheelstwo[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_ko")] = (object)2;
+                    i = 500;
+                }
+                else if (upgrades[14].ToString() == wheelsone[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_ko")] = (object)1;
+                    i = 500;
+                }
+                else
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_ko")] = (object)0;
+                }
+            }
+            i = 0;
+            for (; i < wheels1.length; i++)
+            {
+                if (upgrades[14].ToString() == wheels1[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_wheels")] = (object)6;
+                    i = 500;
+                }
+                else if (upgrades[14].ToString() == wheels2[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_wheels")] = (object)5;
+                    i = 500;
+                }
+                else if (upgrades[14].ToString() == wheels3[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_wheels")] = (object)4;
+                    i = 500;
+                }
+                else if (upgrades[14].ToString() == wheels4[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_wheels")] = (object)3;
+                    i = 500;
+                }
+                else if (upgrades[14].ToString() == wheels5[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_wheels")] = (object)2;
+                    i = 500;
+                }
+                else if (upgrades[14].ToString() == wheels6[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_wheels")] = (object)1;
+                    i = 500;
+                }
+                else
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_wheels")] = (object)0;
+                }
+            }
+            if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(number, (object)1))
+            {
+                Globals.flpump = 1;
+                Globals.frpump = 1;
+                Globals.blpump = 3;
+                Globals.brpump = 3;
+                i = 0;
+                for (; i < skirts2.length; i++)
+                {
+                    if (upgrades[0].ToString() == skirts2[i].ToString())
+                    {
+                        Globals.flpump = 2;
+                        i = 5000;
+                    }
+                }
+                i = 0;
+                for (; i < skirts2.length; i++)
+                {
+                    if (upgrades[1].ToString() == skirts2[i].ToString())
+                    {
+                        Globals.frpump = 2;
+                        i = 5000;
+                    }
+                }
+                i = 0;
+                for (; i < skirts2.length; i++)
+                {
+                    if (upgrades[2].ToString() == skirts2[i].ToString())
+                    {
+                        Globals.blpump = 4;
+                        i = 5000;
+                    }
+                }
+                i = 0;
+                for (; i < skirts2.length; i++)
+                {
+                    if (upgrades[3].ToString() == skirts2[i].ToString())
+                    {
+                        Globals.brpump = 4;
+                        i = 5000;
+                    }
+                }
+            }
+            i = 0;
+
+            while (i < kolocal1.length)
+            {
+                if (upgrades[0].ToString() == kolocal1[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_flcylinderupgrade")] = (object)1;
+                }
+                if (upgrades[1].ToString() == kolocal1[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_frcylinderupgrade")] = (object)1;
+                }
+                if (upgrades[2].ToString() == kolocal1[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_blcylinderupgrade")] = (object)1;
+                }
+                if (upgrades[3].ToString() == kolocal1[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_brcylinderupgrade")] = (object)1;
+                }
+                i++;
+            }
+            i = 0;
+
+            while (i < kolocal2.length)
+            {
+                if (upgrades[0].ToString() == kolocal2[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_flhoseupgrade")] = (object)1;
+                }
+                if (upgrades[1].ToString() == kolocal2[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_frhoseupgrade")] = (object)1;
+                }
+                if (upgrades[2].ToString() == kolocal2[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_blhoseupgrade")] = (object)1;
+                }
+                if (upgrades[3].ToString() == kolocal2[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_brhoseupgrade")] = (object)1;
+                }
+                i++;
+            }
+            i = 0;
+
+            while (i < kolocal3.length)
+            {
+                if (upgrades[0].ToString() == kolocal3[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_flfittingupgrade")] = (object)1;
+                }
+                if (upgrades[1].ToString() == kolocal3[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_frfittingupgrade")] = (object)1;
+                }
+                if (upgrades[2].ToString() == kolocal3[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_blfittingupgrade")] = (object)1;
+                }
+                if (upgrades[3].ToString() == kolocal3[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_brfittingupgrade")] = (object)1;
+                }
+                i++;
+            }
+            i = 0;
+
+            while (i < kolocal4.length)
+            {
+                if (upgrades[0].ToString() == kolocal4[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_flspringsupgrade")] = (object)1;
+                }
+                if (upgrades[1].ToString() == kolocal4[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_frspringsupgrade")] = (object)1;
+                }
+                if (upgrades[2].ToString() == kolocal4[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_blspringsupgrade")] = (object)1;
+                }
+                if (upgrades[3].ToString() == kolocal4[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_brspringsupgrade")] = (object)1;
+                }
+                i++;
+            }
+            i = 0;
+
+            while (i < kolocal5.length)
+            {
+                if (upgrades[0].ToString() == kolocal5[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_fladexupgrade")] = (object)1;
+                }
+                if (upgrades[1].ToString() == kolocal5[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_fradexupgrade")] = (object)1;
+                }
+                if (upgrades[2].ToString() == kolocal5[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_bladexupgrade")] = (object)1;
+                }
+                if (upgrades[3].ToString() == kolocal5[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_bradexupgrade")] = (object)1;
+                }
+                i++;
+            }
+            Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_top")] = (object)0;
+            i = 0;
+            for (; i < upgradefour.length; i++)
+            {
+                if (upgrades[8].ToString() == upgradefour[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_top")] = (object)1;
+                    i = 500;
+                }
+                else if (upgrades[8].ToString() == upgradefive[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_top")] = (object)2;
+                    i = 500;
+                }
+                else if (upgrades[8].ToString() == upgradesix[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_top")] = (object)3;
+                    i = 500;
+                }
+                else if (upgrades[8].ToString() == upgradeseven[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_top")] = (object)4;
+                    i = 500;
+                }
+                else if (upgrades[8].ToString() == upgradeeight[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_top")] = (object)5;
+                    i = 500;
+                }
+                else if (upgrades[8].ToString() == upgradenine[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_top")] = (object)6;
+                    i = 500;
+                }
+            }
+            Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_shavedjams")] = (object)0;
+            i = 0;
+            for (; i < upgradezero.length; i++)
+            {
+                if (upgrades[8].ToString() == upgradezero[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_shavedjams")] = (object)1;
+                    i = 500;
+                }
+            }
+            Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_thickwhites")] = (object)0;
+            Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_fatwhites")] = (object)0;
+            Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_vougue")] = (object)0;
+            i = 0;
+            for (; i < upgradetwo.length; i++)
+            {
+                if (upgrades[8].ToString() == upgradetwo[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_thickwhites")] = (object)1;
+                    i = 500;
+                }
+            }
+            i = 0;
+            for (; i < upgradethree.length; i++)
+            {
+                if (upgrades[8].ToString() == upgradethree[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_fatwhites")] = (object)1;
+                    i = 500;
+                }
+            }
+            i = 0;
+            for (; i < upgradeone.length; i++)
+            {
+                if (upgrades[8].ToString() == upgradeone[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_vougue")] = (object)1;
+                    i = 500;
+                }
+            }
+            Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_moulding")] = (object)1;
+            i = 0;
+            for (; i < grillemouldings2.length; i++)
+            {
+                if (upgrades[9].ToString() == grillemouldings2[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_moulding")] = (object)3;
+                    i = 500;
+                }
+                else if (upgrades[9].ToString() == grillemouldings1[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_moulding")] = (object)2;
+                    i = 500;
+                }
+            }
+            Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_bumperkit")] = (object)0;
+            i = 0;
+            for (; i < grillemouldings3.length; i++)
+            {
+                if (upgrades[9].ToString() == grillemouldings3[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_bumperkit")] = (object)1;
+                    i = 500;
+                }
+                else if (upgrades[9].ToString() == grillemouldings4[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_bumperkit")] = (object)2;
+                    i = 500;
+                }
+            }
+            Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_skirts")] = (object)0;
+            i = 0;
+            for (; i < grillemouldings6.length; i++)
+            {
+                if (upgrades[9].ToString() == grillemouldings6[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_skirts")] = (object)1;
+                    i = 500;
+                }
+                else if (upgrades[9].ToString() == grillemouldings7[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_skirts")] = (object)2;
+                    i = 500;
+                }
+            }
+            Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_exhaust")] = (object)1;
+            i = 0;
+            for (; i < grillemouldings5.length; i++)
+            {
+                if (upgrades[9].ToString() == grillemouldings5[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_exhaust")] = (object)2;
+                    i = 500;
+                }
+            }
+            Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = (object)0;
+            i = 0;
+            for (; i < interiori.length; i++)
+            {
+                if (upgrades[10].ToString() == interiorG[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = (object)42;
+                    i = 500;
+                }
+                else if (upgrades[10].ToString() == interiorF[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = (object)41;
+                    i = 500;
+                }
+                else if (upgrades[10].ToString() == interiorE[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = (object)40;
+                    i = 500;
+                }
+                else if (upgrades[10].ToString() == interiorD[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = (object)39;
+                    i = 500;
+                }
+                else if (upgrades[10].ToString() == interiorC[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = (object)38;
+                    i = 500;
+                }
+                else if (upgrades[10].ToString() == interiorB[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = (object)37;
+                    i = 500;
+                }
+                else if (upgrades[10].ToString() == interiorA[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = (object)36;
+                    i = 500;
+                }
+                else if (upgrades[10].ToString() == interiorz[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = (object)35;
+                    i = 500;
+                }
+                else if (upgrades[10].ToString() == interiory[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = (object)34;
+                    i = 500;
+                }
+                else if (upgrades[10].ToString() == interiorx[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = (object)33;
+                    i = 500;
+                }
+                else if (upgrades[10].ToString() == interiorw[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = (object)32;
+                    i = 500;
+                }
+                else if (upgrades[10].ToString() == interiorv[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = (object)31;
+                    i = 500;
+                }
+                else if (upgrades[10].ToString() == interioru[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = (object)30;
+                    i = 500;
+                }
+                else if (upgrades[10].ToString() == interiort[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = (object)29;
+                    i = 500;
+                }
+                else if (upgrades[10].ToString() == interiors[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = (object)28;
+                    i = 500;
+                }
+                else if (upgrades[10].ToString() == interiorr[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = (object)27;
+                    i = 500;
+                }
+                else if (upgrades[10].ToString() == interiorq[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = (object)26;
+                    i = 500;
+                }
+                else if (upgrades[10].ToString() == interiorp[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = (object)25;
+                    i = 500;
+                }
+                else if (upgrades[10].ToString() == interioro[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = (object)24;
+                    i = 500;
+                }
+                else if (upgrades[10].ToString() == interiorn[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = (object)23;
+                    i = 500;
+                }
+                else if (upgrades[10].ToString() == interiorm[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = (object)22;
+                    i = 500;
+                }
+                else if (upgrades[10].ToString() == interiorl[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = (object)21;
+                    i = 500;
+                }
+                else if (upgrades[10].ToString() == interiork[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = (object)20;
+                    i = 500;
+                }
+                else if (upgrades[10].ToString() == interiorj[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = (object)19;
+                    i = 500;
+                }
+                else if (upgrades[10].ToString() == interiori[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = (object)18;
+                    i = 500;
+                }
+                else if (upgrades[10].ToString() == interiorh[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = (object)17;
+                    i = 500;
+                }
+                else if (upgrades[10].ToString() == interiorg[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = (object)16;
+                    i = 500;
+                }
+                else if (upgrades[10].ToString() == interiorf[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = (object)15;
+                    i = 500;
+                }
+                else if (upgrades[10].ToString() == interiore[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = (object)14;
+                    i = 500;
+                }
+                else if (upgrades[10].ToString() == interiord[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = (object)13;
+                    i = 500;
+                }
+                else if (upgrades[10].ToString() == interiorc[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = (object)12;
+                    i = 500;
+                }
+                else if (upgrades[10].ToString() == interiorb[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = (object)11;
+                    i = 500;
+                }
+                else if (upgrades[10].ToString() == interiora[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = (object)10;
+                    i = 500;
+                }
+                else if (upgrades[10].ToString() == interiornine[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = (object)9;
+                    i = 500;
+                }
+                else if (upgrades[10].ToString() == interioreight[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = (object)8;
+                    i = 500;
+                }
+                else if (upgrades[10].ToString() == interiorseven[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = (object)7;
+                    i = 500;
+                }
+                else if (upgrades[10].ToString() == interiorsix[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = (object)6;
+                    i = 500;
+                }
+                else if (upgrades[10].ToString() == interiorfive[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = (object)5;
+                    i = 500;
+                }
+                else if (upgrades[10].ToString() == interiorfour[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = (object)4;
+                    i = 500;
+                }
+                else if (upgrades[10].ToString() == interiorthree[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = (object)3;
+                    i = 500;
+                }
+                else if (upgrades[10].ToString() == interiortwo[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = (object)2;
+                    i = 500;
+                }
+                else if (upgrades[10].ToString() == interiorone[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = (object)1;
+                    i = 500;
+                }
+            }
+            Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_grill")] = (object)1;
+            i = 0;
+            for (; i < suspension4.length; i++)
+            {
+                if (upgrades[11].ToString() == suspension4[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_grill")] = (object)5;
+                    i = 500;
+                }
+                else if (upgrades[11].ToString() == suspension3[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_grill")] = (object)4;
+                    i = 500;
+                }
+                else if (upgrades[11].ToString() == suspension2[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_grill")] = (object)3;
+                    i = 500;
+                }
+                else if (upgrades[11].ToString() == suspension1[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_grill")] = (object)2;
+                    i = 500;
+                }
+            }
+            Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_moldedgrill")] = (object)0;
+            i = 0;
+            for (; i < suspension.length; i++)
+            {
+                if (upgrades[11].ToString() == suspension[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_moldedgrill")] = (object)1;
+                    i = 500;
+                }
+            }
+            Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_shavedmouldings")] = (object)0;
+            i = 0;
+            for (; i < frontlights6.length; i++)
+            {
+                if (upgrades[11].ToString() == frontlights2[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_shavedmouldings")] = (object)5;
+                    i = 500;
+                }
+                else if (upgrades[11].ToString() == frontlights3[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_shavedmouldings")] = (object)4;
+                    i = 500;
+                }
+                else if (upgrades[11].ToString() == frontlights4[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_shavedmouldings")] = (object)3;
+                    i = 500;
+                }
+                else if (upgrades[11].ToString() == frontlights5[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_shavedmouldings")] = (object)2;
+                    i = 500;
+                }
+                else if (upgrades[11].ToString() == frontlights6[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_shavedmouldings")] = (object)1;
+                    i = 500;
+                }
+            }
+            Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_battery")] = (object)1;
+            i = 0;
+            for (; i < frontlights9.length; i++)
+            {
+                if (upgrades[12].ToString() == frontlights9[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_battery")] = (object)2;
+                    i = 500;
+                }
+                else if (upgrades[12].ToString() == frontlightszero[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_battery")] = (object)3;
+                    i = 500;
+                }
+                else if (upgrades[12].ToString() == frontlightsone[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_battery")] = (object)4;
+                    i = 500;
+                }
+                else if (upgrades[12].ToString() == frontlightstwo[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_battery")] = (object)5;
+                    i = 500;
+                }
+                else if (upgrades[12].ToString() == frontlightsthree[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_battery")] = (object)6;
+                    i = 500;
+                }
+                else if (upgrades[12].ToString() == frontlightsfour[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_battery")] = (object)7;
+                    i = 500;
+                }
+            }
+            Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_toptype")] = (object)1;
+            i = 0;
+            for (; i < frontlights8.length; i++)
+            {
+                if (upgrades[12].ToString() == frontlights8[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_toptype")] = (object)4;
+                    i = 500;
+                }
+                else if (upgrades[12].ToString() == frontlights7[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_toptype")] = (object)3;
+                    i = 500;
+                }
+                else if (upgrades[12].ToString() == frontlights1[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_toptype")] = (object)2;
+                    i = 500;
+                }
+            }
+            Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_shavedbackwindow")] = (object)0;
+            i = 0;
+            for (; i < frontlightsfive.length; i++)
+            {
+                if (upgrades[12].ToString() == frontlightsfive[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_shavedbackwindow")] = (object)1;
+                    i = 500;
+                }
+            }
+            Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_moldedbumper")] = (object)0;
+            Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_shavedbumper")] = (object)0;
+            i = 0;
+            for (; i < moldedbumper.length; i++)
+            {
+                if (upgrades[13].ToString() == moldedbumper[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_moldedbumper")] = (object)1;
+                    i = 500;
+                }
+                else if (upgrades[13].ToString() == shavedbumper[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_shavedbumper")] = (object)1;
+                    i = 500;
+                }
+            }
+            Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_shaved")] = (object)0;
+            i = 0;
+            for (; i < shavedtwo.length; i++)
+            {
+                if (upgrades[13].ToString() == shavedtwo[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_shaved")] = (object)2;
+                    i = 500;
+                }
+                else if (upgrades[13].ToString() == shavedone[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_shaved")] = (object)1;
+                    i = 500;
+                }
+            }
+            Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_flipper")] = (object)0;
+            Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_suspension")] = (object)0;
+            i = 0;
+            for (; i < backlights2.length; i++)
+            {
+                if (upgrades[13].ToString() == backlights2[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_flipper")] = (object)1;
+                    i = 500;
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_suspension")] = (object)4;
+                }
+                else if (upgrades[13].ToString() == backlights3[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_suspension")] = (object)4;
+                    i = 500;
+                }
+                else if (upgrades[13].ToString() == backlights4[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_suspension")] = (object)3;
+                    i = 500;
+                }
+                else if (upgrades[13].ToString() == backlights5[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_suspension")] = (object)2;
+                    i = 500;
+                }
+                else if (upgrades[13].ToString() == backlights6[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_suspension")] = (object)1;
+                    i = 500;
+                }
+            }
+            Globals.loaddata[(object)"c1_suspension"] = (object)Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_suspension")].ToString();
+            Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_frontlights")] = (object)0;
+            i = 0;
+            for (; i < backlights1.length; i++)
+            {
+                if (upgrades[15].ToString() == backlights9[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_frontlights")] = (object)4;
+                    i = 500;
+                }
+                else if (upgrades[15].ToString() == backlights8[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_frontlights")] = (object)3;
+                    i = 500;
+                }
+                else if (upgrades[15].ToString() == backlights7[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_frontlights")] = (object)2;
+                    i = 500;
+                }
+                else if (upgrades[15].ToString() == backlights1[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_frontlights")] = (object)1;
+                    i = 500;
+                }
+            }
+            Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_backlights")] = (object)0;
+            i = 0;
+            for (; i < backlightszero.length; i++)
+            {
+                if (upgrades[15].ToString() == backlightsthree[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_backlights")] = (object)4;
+                    i = 500;
+                }
+                else if (upgrades[15].ToString() == backlightstwo[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_backlights")] = (object)3;
+                    i = 500;
+                }
+                else if (upgrades[15].ToString() == backlightsone[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_backlights")] = (object)2;
+                    i = 500;
+                }
+                else if (upgrades[15].ToString() == backlightszero[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_backlights")] = (object)1;
+                    i = 500;
+                }
+            }
+            Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_splitbumper")] = (object)0;
+            i = 0;
+            for (; i < backlightsfour.length; i++)
+            {
+                if (upgrades[15].ToString() == backlightsfour[i].ToString())
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_splitbumper")] = (object)1;
+                    i = 500;
+                }
+            }
+            int adf;
+            if (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Globals.logindata[(object)"challenge"], (object)"1") && Boo.Lang.Runtime.RuntimeServices.EqualityOperator(number, (object)2))
+            {
+                if (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Globals.loaddata[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_carmodel")], (object)6) || !Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Globals.loaddata[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_carmodel")], (object)1) || !Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Globals.loaddata[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_carmodel")], (object)2))
+                {
+                    if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Globals.loaddata[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_carmodel")], (object)3) || Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Globals.loaddata[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_carmodel")], (object)4))
+                    {
+                        Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_toptype")] = (object)UnityEngine.Random.Range(1, 5);
+                    }
+                    else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Globals.loaddata[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_carmodel")], (object)3))
+                    {
+                        Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_toptype")] = (object)UnityEngine.Random.Range(1, 3);
+                    }
+                }
+                Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_shavedbackwindow")] = (object)UnityEngine.Random.Range(0, 2);
+                Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_shaved")] = (object)UnityEngine.Random.Range(0, 3);
+                Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_frontlights")] = (object)UnityEngine.Random.Range(0, 5);
+                Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_backlights")] = (object)UnityEngine.Random.Range(0, 5);
+                Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_splitbumper")] = (object)UnityEngine.Random.Range(0, 2);
+                Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_moldedbumper")] = (object)UnityEngine.Random.Range(0, 2);
+                if (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_moldedbumper")], (object)1))
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_shavedbumper")] = (object)UnityEngine.Random.Range(0, 2);
+                }
+                Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_moldedgrill")] = (object)UnityEngine.Random.Range(0, 2);
+                Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_shavedmouldings")] = (object)UnityEngine.Random.Range(0, 6);
+                if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Globals.loaddata[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_carmodel")], (object)6))
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_grill")] = (object)UnityEngine.Random.Range(1, 5);
+                }
+                else if (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Globals.loaddata[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_carmodel")], (object)1))
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_grill")] = (object)UnityEngine.Random.Range(1, 4);
+                }
+                else
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_grill")] = (object)UnityEngine.Random.Range(1, 3);
+                }
+                Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = (object)UnityEngine.Random.Range(0, 36);
+                Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_bumperkit")] = (object)UnityEngine.Random.Range(0, 3);
+                Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_skirts")] = (object)UnityEngine.Random.Range(0, 3);
+                Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_moulding")] = (object)UnityEngine.Random.Range(1, 3);
+                Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_shavedjams")] = (object)UnityEngine.Random.Range(0, 2);
+                Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_ko")] = (object)UnityEngine.Random.Range(0, 7);
+                Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_wheels")] = (object)UnityEngine.Random.Range(0, 5);
+                Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_top")] = (object)UnityEngine.Random.Range(0, 7);
+                if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Globals.loaddata[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_carmodel")], (object)2))
+                {
+                    if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_top")], (object)1) || Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_top")], (object)5) || Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_top")], (object)2))
+                    {
+                        Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_top")] = (object)0;
+                    }
+                }
+                adf = UnityEngine.Random.Range(0, 4);
+                if (adf == 3)
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_vougue")] = (object)1;
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_fatwhites")] = (object)0;
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_thickwhites")] = (object)0;
+                }
+                else if (adf == 2)
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_vougue")] = (object)0;
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_fatwhites")] = (object)1;
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_thickwhites")] = (object)0;
+                }
+                else if (adf == 1)
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_vougue")] = (object)0;
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_fatwhites")] = (object)0;
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_thickwhites")] = (object)1;
+                }
+                if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_moldedbumper")], (object)1) || Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_moldedbumper")], (object)1))
+                {
+                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_bumperkit")] = (object)0;
+                }
+            }
+        }
+    }
