@@ -1,6 +1,11 @@
 using UnityEngine;
 using System.Collections;
 public partial class functions : MonoBehaviour {
+	public bool boutwon;
+	// The challenge whose result loadcar has applied is done, as decline marks a declined one.
+	 virtual public void finalizechallenge (  )  {
+		Globals.logindata [ ("challengedone" + Globals.logindata [ "currentchallenge"])] = "1";
+	}
 	 virtual public IEnumerator  loadcar ( object number  )  {
 		string line;
 		string wwwlink = "";

@@ -80,7 +80,7 @@ public partial class functions : UnityEngine.MonoBehaviour
     //startgame stuff
     public virtual IEnumerator ccheck()
     {
-        return new functions.bl(this).GetEnumerator();
+        return new functions.ChallengeCheckGenerator(this).GetEnumerator();
     }
 
     public virtual IEnumerator startgame(object oktogo)
@@ -427,7 +427,7 @@ public partial class functions : UnityEngine.MonoBehaviour
         i = 0;
         while (i < Acarnames.length)
         {
-            if (((string)(carupgrades[0])).ToString() == ((string)(Acarnames[i])).ToString())
+            if (carupgrades[0].ToString() == ((string)(Acarnames[i])).ToString())
             {
                 {
                     ca = 1;
@@ -440,7 +440,7 @@ public partial class functions : UnityEngine.MonoBehaviour
         i = 0;
         while (i < Ccarnames.length)
         {
-            if (((string)(carupgrades[0])).ToString() == ((string)(Ccarnames[i])).ToString())
+            if (carupgrades[0].ToString() == ((string)(Ccarnames[i])).ToString())
             {
                 {
                     ca = 2;
@@ -453,7 +453,7 @@ public partial class functions : UnityEngine.MonoBehaviour
         i = 0;
         while (i < Acarnames.length)
         {
-            if (((string)(carupgrades[1])).ToString() == ((string)(Acarnames[i])).ToString())
+            if (carupgrades[1].ToString() == ((string)(Acarnames[i])).ToString())
             {
                 {
                     cb = 1;
@@ -466,7 +466,7 @@ public partial class functions : UnityEngine.MonoBehaviour
         i = 0;
         while (i < Ccarnames.length)
         {
-            if (((string)(carupgrades[1])).ToString() == ((string)(Ccarnames[i])).ToString())
+            if (carupgrades[1].ToString() == ((string)(Ccarnames[i])).ToString())
             {
                 {
                     cb = 2;

@@ -11,8 +11,36 @@ public partial class functions : UnityEngine.MonoBehaviour
 {
 	internal sealed partial class ac : GenericGenerator<Coroutine>
 	{
+		internal object fe;
+		internal object ff;
+		internal functions fg;
+		public ac(object v, object sustype, functions self_)
+		{
+			fe = v;
+			ff = sustype;
+			fg = self_;
+		}
+		public override System.Collections.Generic.IEnumerator<Coroutine> GetEnumerator()
+		{
+			return new ad(fe, ff, fg);
+		}
 		internal sealed partial class ad : GenericGeneratorEnumerator<Coroutine>, System.Collections.IEnumerator
 		{
+			internal string ey;
+			internal WWWForm ez;
+			internal int fa;
+			internal WWW fb;
+			internal string[] fc;
+			internal string[] fd;
+			internal object fe;
+			internal object ff;
+			internal functions fg;
+			public ad(object v, object sustype, functions self_)
+			{
+				fe = v;
+				ff = sustype;
+				fg = self_;
+			}
 			public override bool MoveNext()
 			{
 				switch (_state)
@@ -271,7 +299,7 @@ public partial class functions : UnityEngine.MonoBehaviour
 						{
 							fc = fb.text.Split(new char[]{';'});
 							fg.i = 1;
-							while ((fg.i < UnityScript.Lang.Extensions.get_length(((Array)(fc)))))
+							while ((fg.i < UnityScript.Lang.Extensions.get_length(((System.Array)(fc)))))
 							{
 								fd = fc[fg.i].Split(new char[]{'='});
 								Globals.challengelist[fd[0]] = fd[1].TrimEnd((new char[]{}));

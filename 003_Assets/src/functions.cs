@@ -598,7 +598,7 @@ public partial class functions : MonoBehaviour
 	}
 	public virtual IEnumerator retrieveaccount(object user, object password, object resetcode)
 	{
-		return new functions.Closure132(user, password, resetcode, this).GetEnumerator();
+		return retrieveAccount(user, password, resetcode);
 	}
 	public virtual IEnumerator resetpassword(object user, object password)
 	{
@@ -708,14 +708,18 @@ public partial class functions : MonoBehaviour
 	}
 	public virtual IEnumerator challengeplayer(object v, object sustype)
 	{
-		return new functions.Closure130(v, sustype, this).GetEnumerator();
+		return new functions.ac(v, sustype, this).GetEnumerator();
+	}
+	public virtual IEnumerator getchallenges(object user, object carname, object password, object email, object type)
+	{
+		return new functions.ao(this).GetEnumerator();
 	}
 	public virtual IEnumerator pullhighscores()
 	{
-		return new functions.Closure133(this).GetEnumerator();
+		return GetHighscoreList();
 	}
 	public virtual IEnumerator savescore(object user, object carname, object password, object email, object newfield)
 	{
-		return new functions.Closure131(user, carname, password, email, newfield, this).GetEnumerator();
+		return PushScore(user, carname, password, email, newfield);
 	}
 }

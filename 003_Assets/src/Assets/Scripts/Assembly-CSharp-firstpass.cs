@@ -7,6 +7,12 @@ using Boo.Lang.Runtime;
 
 public partial class functions : MonoBehaviour
 {
+	public Color HexToRGB(string hex)
+	{
+		int rgb = Convert.ToInt32(hex, 16);
+		return new Color((rgb >> 16 & 255) / 255f, (rgb >> 8 & 255) / 255f, (rgb & 255) / 255f, 1);
+	}
+
 	public IEnumerator LoadShop(object mode, object shop)
 	{
 		int are_we_good = 0;

@@ -780,6 +780,42 @@ public class Globals : MonoBehaviour  {
 	[NonSerialized]
 	public static string lastbutton;
 	
+	[NonSerialized]
+	public static string url;
+	
+	[NonSerialized]
+	public static string usecarkit;
+	
+	[NonSerialized]
+	public static string carkit;
+	
+	[NonSerialized]
+	public static CarSelector carselector = new CarSelector();
+	
+	[NonSerialized]
+	public static string steal;
+	
+	[NonSerialized]
+	public static int pirata;
+	
+	[NonSerialized]
+	public static MetadataPanel panel = new MetadataPanel();
+	
+	// The car selector of the menu; its tuner is the car kit a won challenge car comes with.
+	public class CarSelector {
+		public string tuner = string.Empty;
+	}
+	
+	// The menu panel of the two cars' details; loadmetadata(car) has it read that car's details again.
+	public class MetadataPanel {
+		public System.Collections.Generic.List<int> reload = new System.Collections.Generic.List<int>();
+		
+		public virtual void loadmetadata(int car)
+		{
+			reload.Add(car);
+		}
+	}
+	
 	public virtual void Main()
 	{
 	}

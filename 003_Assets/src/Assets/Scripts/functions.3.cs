@@ -11,6 +11,12 @@ public partial class functions : MonoBehaviour
 {
 	internal sealed partial class bf : Boo.Lang.GenericGenerator<System.Object> {
 		internal sealed partial class bg : Boo.Lang.GenericGeneratorEnumerator<System.Object>, System.Collections.IEnumerator {
+			internal string xk;
+			internal int xl;
+			internal string xm;
+			internal UnityEngine.WWW xn;
+			internal string xo;
+			internal functions xp;
 			public override bool MoveNext() {
 				switch (_state) {
 				case 1:

@@ -15,6 +15,7 @@ public partial class functions : MonoBehaviour
 		[Serializable]
 		internal sealed partial class bi : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.WaitForEndOfFrame>, System.Collections.IEnumerator
 		{
+			internal functions xr;
 			public override bool MoveNext()
 			{
 				if (_state == 1)

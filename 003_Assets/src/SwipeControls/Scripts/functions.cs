@@ -11,8 +11,44 @@ public partial class functions : MonoBehaviour
 {
 	internal sealed partial class bp : Boo.Lang.GenericGenerator<Coroutine>
 	{
+		internal functions zj;
+		public bp(functions self_)
+		{
+			zj = self_;
+		}
+		public override IEnumerator<Coroutine> GetEnumerator()
+		{
+			return new bq(zj);
+		}
 		internal sealed partial class bq : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, IEnumerator
 		{
+			internal int yn;
+			internal string yo;
+			internal WWWForm yp;
+			internal int yq;
+			internal WWW yr;
+			internal int ys;
+			internal UnlockedItems yt;
+			internal UnlockedItems yu;
+			internal TextAsset yv;
+			internal XmlReader yw;
+			internal int yx;
+			internal int yy;
+			internal string yz;
+			internal int za;
+			internal int zb;
+			internal string zc;
+			internal string zd;
+			internal int ze;
+			internal int zf;
+			internal int zg;
+			internal SaleItems zh;
+			internal Dictionary<int, int> zi;
+			internal functions zj;
+			public bq(functions self_)
+			{
+				zj = self_;
+			}
 			public override bool MoveNext()
 			{
 				switch (_state)

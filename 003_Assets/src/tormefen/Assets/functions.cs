@@ -5,12 +5,19 @@ using System.Collections.Generic;
 using System.IO;
 using Boo.Lang.Runtime;
 
-[Serializable]
 public partial class functions : MonoBehaviour
 {
     public virtual void Main()
     {
         Globals.domain = "www.app-server.example";
+    }
+
+    // The launch: the data folder, the game's version, then the profile load.
+    public virtual IEnumerator Start()
+    {
+        startup();
+        Globals.version = "1.0";
+        return checklogin();
     }
 
     [Serializable]

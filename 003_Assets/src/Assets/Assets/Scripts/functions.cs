@@ -7,7 +7,6 @@ using System.Collections;
 
 using System.Collections.Generic;
 
-[System.Serializable]
 public partial class functions : MonoBehaviour {
 	
 	public Dictionary<string, Material> carcolors = new Dictionary<string, Material> ();

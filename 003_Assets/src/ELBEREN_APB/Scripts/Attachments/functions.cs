@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System;
 
-[Serializable]
 public partial class functions : MonoBehaviour
 {
 	public virtual IEnumerator GetHighscoreList()

@@ -9,6 +9,15 @@ public partial class functions : MonoBehaviour
 	{
 		internal sealed partial class aj : GenericGeneratorEnumerator<Coroutine>, System.Collections.IEnumerator
 		{
+			internal string gi;
+			internal WWWForm gj;
+			internal int gk;
+			internal string gl;
+			internal string gm;
+			internal WWW gn;
+			internal object go;
+			internal object gp;
+			internal functions gq;
 			public override bool MoveNext()
 			{
 				bool result;

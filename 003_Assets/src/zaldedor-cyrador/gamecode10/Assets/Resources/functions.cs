@@ -6,7 +6,7 @@ using System.IO;
 
 public partial class functions : MonoBehaviour {
 
-	public override IEnumerator checklogin ()
+	public virtual IEnumerator checklogin ()
 	{
 		Globals.skey = Random.Range(100000 ,999999);
 

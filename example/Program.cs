@@ -1,0 +1,19 @@
+using System;
+using UnityEngine;
+
+// Starts the game in the stand-in engine and prints the state the launch leaves.
+public static class Program
+{
+	public static int Main(string[] args)
+	{
+		GameObject lowrider = LowriderScene.Build();
+		LowriderScene.Launch(lowrider);
+		Console.WriteLine("started: " + Globals.started);
+		Console.WriteLine("username: " + Globals.username);
+		Console.WriteLine("cash: " + Globals.cash);
+		Console.WriteLine("slots: " + Globals.logindata["slots"]);
+		Console.WriteLine("pirata: " + Globals.logindata["pirata"]);
+		Console.WriteLine("DataPath: " + Globals.DataPath);
+		return 0;
+	}
+}

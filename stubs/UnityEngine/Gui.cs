@@ -1,0 +1,110 @@
+// Stand-in for the Unity engine's immediate-mode GUI (UnityEngine.dll): nothing is drawn; GUI records
+// what each frame's OnGUI calls drew, and a button returns true when a click on its text was queued.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public static class GUI
+	{
+		static readonly List<string> clicks = new List<string>();
+		static List<string> drawing = new List<string>();
+
+		// What the last complete frame drew, in order: "label:<text>", "button:<text>", "texture:<name>", ...
+		public static List<string> drawn = new List<string>();
+
+		public static bool changed;
+
+		public static GUISkin skin = new GUISkin();
+
+		// Queues a click on the button with this text, taken by the next frame that draws it.
+		public static void Click(string buttonText)
+		{
+			clicks.Add(buttonText);
+		}
+
+		internal static void Reset()
+		{
+			clicks.Clear();
+			drawing = new List<string>();
+			drawn = new List<string>();
+		}
+
+		internal static void BeginFrame()
+		{
+			drawing = new List<string>();
+		}
+
+		internal static void EndFrame()
+		{
+			drawn = drawing;
+		}
+
+		public static void Label(Rect position, string text)
+		{
+			drawing.Add("label:" + text);
+		}
+
+		public static bool Button(Rect position, string text)
+		{
+			drawing.Add("button:" + text);
+			return clicks.Remove(text);
+		}
+
+		public static void DrawTexture(Rect position, Texture image)
+		{
+			if (image == null)
+				Debug.Log("null texture passed to GUI.DrawTexture");
+			drawing.Add("texture:" + (image == null ? "null" : image.name));
+		}
+
+		public static string TextField(Rect position, string text)
+		{
+			drawing.Add("textfield:" + text);
+			return text;
+		}
+
+		public static float HorizontalSlider(Rect position, float value, float leftValue, float rightValue)
+		{
+			drawing.Add("slider:" + value);
+			return value;
+		}
+	}
+
+	public class GUISkin : Object
+	{
+		readonly Dictionary<string, GUIStyle> styles = new Dictionary<string, GUIStyle>();
+
+		public GUIStyle GetStyle(string styleName)
+		{
+			GUIStyle style;
+			if (!styles.TryGetValue(styleName, out style))
+				styles[styleName] = style = new GUIStyle();
+			return style;
+		}
+	}
+
+	public class GUIStyle
+	{
+		public TextAnchor alignment;
+	}
+
+	public enum TextAnchor
+	{
+		UpperLeft,
+		UpperCenter
+	}
+
+	public enum EventType
+	{
+		MouseDown,
+		Repaint
+	}
+
+	// OnGUI runs once a frame, as the repaint pass.
+	public class Event
+	{
+		public EventType type = EventType.Repaint;
+
+		public static Event current = new Event();
+	}
+}
