@@ -4,6 +4,14 @@ using UnityEngine;
 // components, and the frames that run the launch.
 public static class LowriderScene
 {
+	// The game server stand-in, in this process on 127.0.0.1, with the WWW setting pointed at it.
+	public static GameServer StartServer()
+	{
+		GameServer server = GameServer.Start(0);
+		System.Environment.SetEnvironmentVariable("GAME_SERVER", server.address);
+		return server;
+	}
+
 	// Creates the objects the game's code finds by name, as the game's scene holds them.
 	public static GameObject Build()
 	{

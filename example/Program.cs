@@ -1,19 +1,23 @@
 using System;
 using UnityEngine;
 
-// Starts the game in the stand-in engine and prints the state the launch leaves.
+// Starts the game server stand-in and the game in the stand-in engine, and prints the state the launch leaves.
 public static class Program
 {
 	public static int Main(string[] args)
 	{
+		GameServer server = LowriderScene.StartServer();
 		GameObject lowrider = LowriderScene.Build();
 		LowriderScene.Launch(lowrider);
+		Console.WriteLine("game server: " + server.address);
 		Console.WriteLine("started: " + Globals.started);
 		Console.WriteLine("username: " + Globals.username);
 		Console.WriteLine("cash: " + Globals.cash);
 		Console.WriteLine("slots: " + Globals.logindata["slots"]);
 		Console.WriteLine("pirata: " + Globals.logindata["pirata"]);
+		Console.WriteLine("site version: " + Globals.siteversion);
 		Console.WriteLine("DataPath: " + Globals.DataPath);
+		server.Stop();
 		return 0;
 	}
 }

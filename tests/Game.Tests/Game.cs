@@ -12,6 +12,25 @@ using Xunit;
 // statics as a new process has them, the example's scene and its launch.
 public static class Game
 {
+	static GameServer server;
+
+	// The game server stand-in of the test run, started once, in this process.
+	public static GameServer Server
+	{
+		get
+		{
+			if (server == null)
+				server = LowriderScene.StartServer();
+			return server;
+		}
+	}
+
+	// Points the game's requests at the server stand-in, or at a closed port (the server down).
+	public static void ServerUp(bool up)
+	{
+		Environment.SetEnvironmentVariable("GAME_SERVER", up ? Server.address : "http://127.0.0.1:9");
+	}
+
 	public static string NewDataFolder()
 	{
 		string folder = Path.Combine(Path.GetTempPath(), "lowrider-tests", Guid.NewGuid().ToString("N"));
@@ -28,9 +47,47 @@ public static class Game
 		else
 			Environment.SetEnvironmentVariable("GAME_DATA_PATH", dataFolder);
 		ResetStatics();
+		ServerUp(true);
 		GameObject lowrider = LowriderScene.Build();
 		LowriderScene.Launch(lowrider);
 		return lowrider.GetComponent<functions>();
+	}
+
+	// Puts a car in the garage as the missing menu does: Globals.carnum, carsavedata and loaddata's
+	// fields (named as Car's), and its decoded upgrades.
+	public static Car LoadCar(functions game, int carnum, string name, string model, string carclass, string upgrades = "1111000000000000")
+	{
+		Car car = new Car { name = name, username = Globals.username.ToString(), c1_carmodel = model, c1_carclass = carclass, c1_carid = (1000 + carnum).ToString(), c1_carcolors = "1222331312777766666", c1_color1 = "9999990", c1_color2 = "cccccc2", c1_color3 = "FFFFFF0", c1_color4 = "FFFFFF0", c1_color5 = "0000000", c1_color6 = "3737370", c1_color7 = "0000000", c1_cartexture1 = "http://www.blankassets.example/blank.png", c1_cartexture2 = "http://www.blankassets.example/blank.png", c1_plaque = "0", c1_carupgrades = upgrades, sp = "000100", dp = "000100", st = "000100", backbumperhits = "0", dancingscore = "0", dancingmultiplier = "0", dancingfinalscore = "0" };
+		Globals.carnum = carnum;
+		Globals.carsavedata = car;
+		foreach (FieldInfo f in typeof(Car).GetFields())
+			Globals.loaddata[f.Name] = f.GetValue(car);
+		game.getupgrades(1, upgrades);
+		return car;
+	}
+
+	// Starts a coroutine of the game as its menu would, and runs frames until everything has settled.
+	public static void Run(functions game, IEnumerator routine)
+	{
+		game.StartCoroutine(routine);
+		Settle();
+	}
+
+	// A challenge car as the server keeps it after an account uploaded it.
+	public static GameServer.ChallengeCar ChallengeCar(string user, string name, string carclass, string model)
+	{
+		GameServer.ChallengeCar car = new GameServer.ChallengeCar();
+		foreach (string[] f in new[] { new[] { "username", user }, new[] { "carname", name }, new[] { "carclass", carclass }, new[] { "carmodel", model }, new[] { "carid", "77" + model } })
+			car.fields[f[0]] = f[1];
+		return car;
+	}
+
+	static int counter;
+
+	// A name part no other test uses, for accounts on the shared server.
+	public static string Unique()
+	{
+		return (++counter).ToString() + Guid.NewGuid().ToString("N").Substring(0, 4);
 	}
 
 	// Runs frames until the coroutines the test started have all finished.

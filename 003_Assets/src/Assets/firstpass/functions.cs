@@ -7,6 +7,6 @@ public partial class functions : UnityEngine.MonoBehaviour
 
     public System.Collections.IEnumerator shopload(object number, object shop)
     {
-        return new functions.av(number, shop, this).GetEnumerator();
+        return LoadShop(number, shop);
     }
 }

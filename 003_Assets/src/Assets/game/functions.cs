@@ -117,7 +117,7 @@ public partial class functions : MonoBehaviour
           }
           ip.i = ip.i + 1;
         }
-        if (int.Parse(Globals.challengelist["complete"].ToString()) != 1)
+        if (int.Parse(Globals.userlist["complete"].ToString()) != 1)
         {
           Globals.message = "Timed out.";
           Globals.started = 93.4f;

@@ -17,6 +17,7 @@ public partial class functions : MonoBehaviour
     {
         startup();
         Globals.version = "1.0";
+        StartCoroutine_Auto(new aq(this).GetEnumerator());
         return checklogin();
     }
 

@@ -155,6 +155,7 @@ public partial class functions : MonoBehaviour {
     }
 	
 	public virtual IEnumerator  pullfaq (){
+        yield return StartCoroutine_Auto(new LoadFaqGenerator(this).GetEnumerator());
         {
             String fName = "faq.txt";
             if (Globals.faqstring.Contains("{NEW}")) {
