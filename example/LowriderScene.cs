@@ -22,8 +22,8 @@ public static class LowriderScene
 		lowrider.AddComponent<SaveGame>();
 		lowrider.AddComponent<fixedupdate>();
 		lowrider.AddComponent<updategui>();
-		new GameObject("c1_pcar").AddComponent<controlstouch>();
-		new GameObject("c2_pcar");
+		Car("c1").AddComponent<controlstouch>();
+		Car("c2");
 		GameObject ui = new GameObject("UI");
 		ui.AddComponent<UI>();
 		foreach (string toolkit in new[] { "UIToolkit - Text", "UIToolkit - Buttons" })
@@ -38,11 +38,27 @@ public static class LowriderScene
 		return lowrider;
 	}
 
+	// A car with the named parts the game reads (placeholders: no meshes, no physics).
+	static GameObject Car(string prefix)
+	{
+		GameObject car = new GameObject(prefix + "_pcar");
+		foreach (string part in new[] { "frame", "back", "frontl", "fbumper", "bbumper", "flwheel", "frwheel", "blwheel", "brwheel", "flcylinder", "frcylinder", "bljoint1", "brjoint1", "bjoint" })
+		{
+			GameObject go = new GameObject(prefix + "_" + part);
+			go.transform.parent = car.transform;
+			if (!part.Contains("joint") && part != "back" && part != "frontl")
+				go.AddComponent<Rigidbody>();
+			if (part.Contains("joint") || part.Contains("cylinder"))
+				go.AddComponent<ConfigurableJoint>();
+		}
+		return car;
+	}
+
 	// Runs frames until the launch (functions.Start and what it starts) has finished; updates.Start
 	// reads the loaded profile, so updates joins Lowrider then.
 	public static void Launch(GameObject lowrider)
 	{
-		if (!Engine.RunUntil(() => Engine.frameCount > 0 && Engine.coroutineCount == 0, 100000))
+		if (!Engine.RunUntil(() => Engine.frameCount > 0 && Engine.coroutineCount == 0, 120))
 			throw new System.TimeoutException("the launch did not finish");
 		lowrider.AddComponent<updates>();
 		Engine.Frame();

@@ -57,6 +57,18 @@ public class fixedupdate : MonoBehaviour
     [System.NonSerialized] public static object flipit;
     [System.NonSerialized] public static int radicalsus;
 
+    // The registries FixedUpdate reads: the cars' named parts with their rigidbodies and joints; no
+    // wheel contact has been reported yet, so every body stands on the ground.
+    public virtual void Start () {
+        foreach (string car in new string[] { "c1_pcar", "c2_pcar" }) {
+            foreach (Transform part in GameObject.Find(car).GetComponentsInChildren<Transform>()) {
+                gameobjects[part.name] = part.gameObject;
+                if (part.rigidbody != null) { rigidbodies[part.name] = part.rigidbody; Globals.onground[part.name] = 1; }
+                if (part.GetComponent<ConfigurableJoint>() != null) joints[part.name] = part.GetComponent<ConfigurableJoint>();
+            }
+        }
+    }
+
     public virtual void FixedUpdate () {
         Vector3 c1_lastbumperpos = default(Vector3);
         Vector3 c2_lastbumperpos = default(Vector3);

@@ -48,7 +48,7 @@ public partial class functions : MonoBehaviour {
 		}
 		WWW download = new WWW ( wwwlink , form );
 		yield return StartCoroutine ( WaitForWWW ( download , 60f ) );
-		if (System.String.IsNullOrEmpty ( download.error ) && download.isDone && download.text.Contains ( "Win" )) {
+		if (System.String.IsNullOrEmpty ( download.error ) && download.isDone && download.text.Contains ( ";" )) {
 			line = download.text;
 			string[] tokens = line.Split ( ';' );
 			if ((((tokens.Length > 10) && download.isDone))) {
@@ -171,7 +171,7 @@ public partial class functions : MonoBehaviour {
 		WWW download = new WWW ( wwwlink , form );
 		yield return StartCoroutine ( WaitForWWW ( download , 60f ) );
 		if (System.String.IsNullOrEmpty ( download.error ) && download.isDone && download.text.Contains ( "Saved" )) {
-			Globals.logindata [ ("challengedone" + Globals.challengelist [ "currentchallenge"])] = "1";
+			Globals.logindata [ ("challengedone" + Globals.logindata [ "currentchallenge"])] = "1";
 		}
 		else {
 			Globals.message = "Connection Time Out.";

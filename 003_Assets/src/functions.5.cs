@@ -328,7 +328,7 @@ public partial class functions : UnityEngine.MonoBehaviour
 								Globals.challengelist["c2_cartexture2"] = Globals.challengelist["c2_cartexture2"].Replace("*^*", "=");
 								Globals.loaddata["c2_cartexture1"] = Globals.challengelist["c2_cartexture1"];
 								Globals.loaddata["c2_cartexture2"] = Globals.challengelist["c2_cartexture2"];
-								Globals.logindata["challenge"] = 1;
+								Globals.logindata["challenge"] = "1";
 								Globals.logindata["cid"] = Globals.challengelist["cid"];
 								fg.StartCoroutine(fg.preparereloadgame());
 								if (int.Parse(Globals.userlist["carclass" + fe]) == 1)

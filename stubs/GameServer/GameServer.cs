@@ -177,6 +177,33 @@ public class GameServer
 				return "{Complete}";
 			case "pullusers":
 				return Users(f);
+			case "savechallengecar":
+			case "savechallengecarBIG":
+				return SaveCar(f, files);
+			case "challengeplayer":
+				return ChallengePlayer(f);
+			case "ccheck":
+				bool waiting = challenges.Any(c => c.challenged == Get(f, "user") && !c.declined && !c.scores.ContainsKey(c.challenged));
+				return "ccheck&challenge=" + (waiting ? 1 : 0) + "&user=" + Get(f, "user") + "&skey=" + Get(f, "skey");
+		}
+		Account player = Login(f);
+		Challenge challenge = player == null ? null : challenges.FirstOrDefault(c => c.cid.ToString() == Get(f, "cid") && (c.challenger == player.name || c.challenged == player.name));
+		switch (page)
+		{
+			case "startedchallenge":
+				if (challenge == null)
+					return "NOCHALLENGE";
+				challenge.started = true;
+				return "Saved";
+			case "declinechallenge":
+				if (challenge == null || challenge.challenged != player.name)
+					return "NOCHALLENGE";
+				challenge.declined = true;
+				return "Saved";
+			case "savechallenge":
+				return SaveChallenge(challenge, player, f);
+			case "loadcar":
+				return Result(player);
 		}
 		return null;
 	}
@@ -249,6 +276,80 @@ public class GameServer
 			foreach (string key in new[] { "user", "carname", "carmodel", "carclass", "carid" })
 				answer.Append(";" + key + i + "=" + list[i].fields[key == "user" ? "username" : key]);
 		return answer + ";complete=1";
+	}
+
+	// The car an account hops challenges with in its class; the BIG upload adds the full picture.
+	string SaveCar(Dictionary<string, string> f, Dictionary<string, byte[]> files)
+	{
+		Account account = Login(f);
+		if (account == null)
+			return "NOUSER";
+		ChallengeCar car;
+		if (!cars.TryGetValue(account.name + "|" + Get(f, "carclass"), out car))
+			cars[account.name + "|" + Get(f, "carclass")] = car = new ChallengeCar();
+		foreach (KeyValuePair<string, string> field in f.Where(x => x.Key != "password"))
+			car.fields[field.Key] = field.Value;
+		car.fields["username"] = account.name;
+		if (files.ContainsKey("thumb"))
+			car.thumb = files["thumb"];
+		if (files.ContainsKey("image"))
+			car.image = files["image"];
+		return "Saved";
+	}
+
+	// A challenge against the opponent's car of the class, which must be the one the caller saw in the list.
+	string ChallengePlayer(Dictionary<string, string> f)
+	{
+		Account account = Login(f);
+		ChallengeCar car;
+		if (account == null)
+			return "NOUSER";
+		if (!cars.TryGetValue(Get(f, "challengeuser") + "|" + Get(f, "challengecarclass"), out car))
+			return "NOCARFORTHISCLASS";
+		if (car.fields["carid"] != Get(f, "challengecarid"))
+			return "CARCHANGED";
+		if (Get(f, "carclass") != Get(f, "challengecarclass"))
+			return "FATALCLASS";
+		if (challenges.Count(c => c.challenger == account.name && c.scores.Count < 2 && !c.declined) >= 10)
+			return "MaxChallenges1";
+		if (challenges.Count(c => c.challenged == car.fields["username"] && c.scores.Count < 2 && !c.declined) >= 10)
+			return "MaxChallenges2";
+		Challenge challenge = new Challenge { cid = challenges.Count + 1, challenger = account.name, challenged = car.fields["username"], carclass = Get(f, "carclass") };
+		challenges.Add(challenge);
+		StringBuilder answer = new StringBuilder("OK;complete=1;cid=" + challenge.cid);
+		foreach (string key in new[] { "carmodel", "carclass", "carcolors", "carupgrades", "color1", "color2", "color3", "color4", "color5", "color6", "color7", "plaque", "cartexture1", "cartexture2" })
+		{
+			string value = Get(car.fields, key);
+			answer.Append(";c2_" + key + "=" + (key == "carcolors" || key == "carupgrades" ? Encode(value) : value.Replace("=", "*^*")));
+		}
+		return answer + ";eligible=0;vacanttitle=0;championship=0";
+	}
+
+	// The caller's score; with both scores in, the result from the caller's side.
+	static string SaveChallenge(Challenge challenge, Account player, Dictionary<string, string> f)
+	{
+		if (challenge == null)
+			return "NOCHALLENGE";
+		challenge.scores[player.name] = float.Parse(Get(f, "score"), CultureInfo.InvariantCulture);
+		string other = challenge.challenger == player.name ? challenge.challenged : challenge.challenger;
+		if (!challenge.scores.ContainsKey(other))
+			return "SAVEDSCORE";
+		float mine = challenge.scores[player.name], theirs = challenge.scores[other];
+		return mine > theirs ? "WIN" : mine < theirs ? "LOSS" : "TIE";
+	}
+
+	// The result of the caller's latest hopped challenge: id;Win or Loss;message;challenger;challenged;...
+	string Result(Account player)
+	{
+		Challenge challenge = player == null ? null : challenges.LastOrDefault(c => c.challenger == player.name && c.scores.Count == 2);
+		if (challenge == null)
+			return "NORESULT";
+		bool won = challenge.scores[challenge.challenger] > challenge.scores[challenge.challenged];
+		ChallengeCar car;
+		if (!cars.TryGetValue(challenge.challenged + "|" + challenge.carclass, out car))
+			car = new ChallengeCar();
+		string[] tokens = { challenge.cid.ToString(), won ? "Win" : "Loss", challenge.scores[challenge.challenger] + " to " + challenge.scores[challenge.challenged], challenge.challenger, challenge.challenged, "0", "0", Get(car.fields, "color1"), string.Empty, Get(car.fields, "cartexture1"), "0", "0" };
+		return string.Join(";", tokens);
 	}
 
 	// A car's icon, /mobileimages/<user>_<carname>_<car model>_sm.png, from its challenge car upload.

@@ -55,16 +55,17 @@ namespace UnityEngine
 			Time.time += Time.deltaTime;
 		}
 
-		// Runs frames until the condition holds; false when maxFrames pass first.
-		public static bool RunUntil(Func<bool> condition, int maxFrames)
+		// Runs frames until the condition holds; false when that takes more than the seconds given.
+		public static bool RunUntil(Func<bool> condition, float seconds)
 		{
-			for (int i = 0; i < maxFrames; i++)
+			float until = Time.realtimeSinceStartup + seconds;
+			while (!condition())
 			{
-				if (condition())
-					return true;
+				if (Time.realtimeSinceStartup > until)
+					return false;
 				Frame();
 			}
-			return condition();
+			return true;
 		}
 
 		static List<T> Live<T>() where T : Component
@@ -143,9 +144,9 @@ namespace UnityEngine
 			{
 				foreach (Transform child in go.transform)
 					Destroy(child.gameObject);
+				go.transform.parent = null;
 				foreach (Component c in go.components.ToList())
 					Destroy(c);
-				go.transform.parent = null;
 				objects.Remove(go);
 			}
 			else if (obj is Component)

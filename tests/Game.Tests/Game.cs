@@ -93,7 +93,7 @@ public static class Game
 	// Runs frames until the coroutines the test started have all finished.
 	public static void Settle()
 	{
-		Assert.True(Engine.RunUntil(() => Engine.coroutineCount == 0, 100000), "coroutines still running");
+		Assert.True(Engine.RunUntil(() => Engine.coroutineCount == 0, 120), "coroutines still running");
 	}
 
 	static Dictionary<FieldInfo, object> initial;
