@@ -46,11 +46,10 @@ namespace UnityEngine
 				if (b.enabled && b.started)
 					Run(b, "Update");
 			Resume(false);
-			GUI.BeginFrame();
+			GUI.drawn.Clear();
 			foreach (MonoBehaviour b in Live<MonoBehaviour>())
 				if (b.enabled && b.started)
 					Run(b, "OnGUI");
-			GUI.EndFrame();
 			Resume(true);
 			Time.time += Time.deltaTime;
 		}

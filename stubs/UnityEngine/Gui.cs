@@ -7,10 +7,9 @@ namespace UnityEngine
 	public static class GUI
 	{
 		static readonly List<string> clicks = new List<string>();
-		static List<string> drawing = new List<string>();
 
-		// What the last complete frame drew, in order: "label:<text>", "button:<text>", "texture:<name>", ...
-		public static List<string> drawn = new List<string>();
+		// What this frame's OnGUI calls drew so far, in order: "label:<text>", "button:<text>", ...
+		public static readonly List<string> drawn = new List<string>();
 
 		public static bool changed;
 
@@ -25,28 +24,17 @@ namespace UnityEngine
 		internal static void Reset()
 		{
 			clicks.Clear();
-			drawing = new List<string>();
-			drawn = new List<string>();
-		}
-
-		internal static void BeginFrame()
-		{
-			drawing = new List<string>();
-		}
-
-		internal static void EndFrame()
-		{
-			drawn = drawing;
+			drawn.Clear();
 		}
 
 		public static void Label(Rect position, string text)
 		{
-			drawing.Add("label:" + text);
+			drawn.Add("label:" + text);
 		}
 
 		public static bool Button(Rect position, string text)
 		{
-			drawing.Add("button:" + text);
+			drawn.Add("button:" + text);
 			return clicks.Remove(text);
 		}
 
@@ -54,18 +42,18 @@ namespace UnityEngine
 		{
 			if (image == null)
 				Debug.Log("null texture passed to GUI.DrawTexture");
-			drawing.Add("texture:" + (image == null ? "null" : image.name));
+			drawn.Add("texture:" + (image == null ? "null" : image.name));
 		}
 
 		public static string TextField(Rect position, string text)
 		{
-			drawing.Add("textfield:" + text);
+			drawn.Add("textfield:" + text);
 			return text;
 		}
 
 		public static float HorizontalSlider(Rect position, float value, float leftValue, float rightValue)
 		{
-			drawing.Add("slider:" + value);
+			drawn.Add("slider:" + value);
 			return value;
 		}
 	}

@@ -4,13 +4,10 @@ using UnityEngine;
 public partial class functions : MonoBehaviour
 {
     // The power of the pump whose item id (TLG) stands at one of positions 4-7 of the upgrade code:
-    // 400 for the stock pump (0), and 100 more for each grade of a bought pump's quality in the item data.
+    // 400, and 100 more for each grade of the pump's quality in the item data (the stock pump's is 0).
     public virtual float pumppower(string code)
     {
-        object quality = Globals.allitems[TLGToInt(code[0]) + "-quality"];
-        if (code == "0" || quality == null)
-            return 400;
-        return 400 + 100 * int.Parse(quality.ToString());
+        return 400 + 100 * int.Parse((Globals.allitems[TLGToInt(code[0]) + "-quality"] ?? "0").ToString());
     }
 
     public virtual void updatepower(object save, object ignore)

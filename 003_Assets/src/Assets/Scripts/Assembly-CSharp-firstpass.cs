@@ -546,7 +546,7 @@ public partial class functions : MonoBehaviour
 						Globals.buyingresults["itemstatus" + v] = 0;
 					}
 				}
-			} else if (RuntimeServices.EqualityOperator(shop, 5)) { 
+			} else if (RuntimeServices.EqualityOperator(shop, "5")) { 
 				print("Starting to send car buy data");
 				for (v = 0; v < int.Parse(Globals.items["items"].ToString()); v++) { 
 					if (Globals.lvcheck != 66 && Globals.lvcheck != 48 && Globals.lvcheck != 56 && Globals.lvcheck != 42) { 

@@ -15,34 +15,34 @@ public class SaveGame : MonoBehaviour {
 			serializer.Serialize(writer, obj);
 	}
 
-	// The saved object, or obj as it is when nothing has been saved under that name yet.
-	public virtual object Load(object fileName, object obj)
+	// The object saved under that name; a new, empty one when nothing has been saved under it yet.
+	object Load(object fileName, Type type)
 	{
 		string path = Path.Combine(Globals.DataPath, fileName.ToString());
 		if (!File.Exists(path))
-			return obj;
+			return Activator.CreateInstance(type);
 		using (StreamReader reader = new StreamReader(path, Encoding.UTF8))
-			return new XmlSerializer(obj.GetType()).Deserialize(reader);
+			return new XmlSerializer(type).Deserialize(reader);
 	}
 
 	public virtual user Loaduser(string fileName, user obj)
 	{
-		return (user)Load(fileName, obj ?? new user());
+		return (user)Load(fileName, typeof(user));
 	}
 
 	public virtual Car Loadcar(string fileName, Car obj)
 	{
-		return (Car)Load(fileName, obj ?? new Car());
+		return (Car)Load(fileName, typeof(Car));
 	}
 
 	public virtual SaleItems Loadsaleitems(object fileName, SaleItems obj)
 	{
-		return (SaleItems)Load(fileName, obj ?? new SaleItems());
+		return (SaleItems)Load(fileName, typeof(SaleItems));
 	}
 
 	public virtual UnlockedItems Loadunlockeditems(object fileName, UnlockedItems obj)
 	{
-		return (UnlockedItems)Load(fileName, obj ?? new UnlockedItems());
+		return (UnlockedItems)Load(fileName, typeof(UnlockedItems));
 	}
 
 	// An object of obj's type read from a TextAsset in Resources (e.g. "data/UnlockedItems").
