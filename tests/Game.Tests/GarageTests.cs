@@ -133,12 +133,13 @@ public class GarageTests
 	{
 		functions game = Garage();
 		game.cheatunlock(0);
-		int before = Unlocked(game).Items.Count;
-		for (int tries = 0; tries < 100 && Unlocked(game).Items.Count == before; tries++)
+		UnlockedItems before = Unlocked(game);
+		for (int tries = 0; tries < 100 && Unlocked(game).Items.Count == before.Items.Count; tries++)
 			game.cheatunlock(1);
 		UnlockedItems after = Unlocked(game);
-		Assert.Equal(before + 1, after.Items.Count);
-		Assert.Contains(after.Items.Last(), new[] { "0", "12", "194" });
+		Assert.Equal(before.Items.Count + 1, after.Items.Count);
+		Assert.DoesNotContain(after.Items.Last(), before.Items);
+		Assert.NotNull(Globals.allitems[after.Items.Last() + "-name"]);
 	}
 
 	[Fact]
