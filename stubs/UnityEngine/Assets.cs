@@ -305,7 +305,6 @@ namespace UnityEngine
 	public class Material : Object
 	{
 		readonly Dictionary<string, Texture> textures = new Dictionary<string, Texture>();
-		readonly Dictionary<string, Color> colors = new Dictionary<string, Color>();
 		public Shader shader;
 
 		public Material(Shader shader)
@@ -324,15 +323,11 @@ namespace UnityEngine
 			textures[propertyName] = texture;
 		}
 
+		// The scripts set no colours on materials: every colour property reads as unset.
 		public Color GetColor(string propertyName)
 		{
-			Color c;
-			return colors.TryGetValue(propertyName, out c) ? c : new Color(0, 0, 0, 0);
+			return new Color(0, 0, 0, 0);
 		}
 
-		public void SetColor(string propertyName, Color color)
-		{
-			colors[propertyName] = color;
-		}
 	}
 }

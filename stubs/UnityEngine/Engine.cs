@@ -13,6 +13,7 @@ namespace UnityEngine
 		internal static readonly List<GameObject> objects = new List<GameObject>();
 		static readonly List<Coroutine> coroutines = new List<Coroutine>();
 		static readonly HashSet<Component> awakened = new HashSet<Component>();
+		static readonly List<Object> destroying = new List<Object>();
 		public static int frameCount;
 
 		// Coroutines still running.
@@ -24,6 +25,7 @@ namespace UnityEngine
 			objects.Clear();
 			coroutines.Clear();
 			awakened.Clear();
+			destroying.Clear();
 			frameCount = 0;
 			Time.time = 0;
 			GUI.Reset();
@@ -46,11 +48,13 @@ namespace UnityEngine
 				if (b.enabled && b.started)
 					Run(b, "Update");
 			Resume(false);
+			DestroyNow();
 			GUI.drawn.Clear();
 			foreach (MonoBehaviour b in Live<MonoBehaviour>())
 				if (b.enabled && b.started)
 					Run(b, "OnGUI");
 			Resume(true);
+			DestroyNow();
 			Time.time += Time.deltaTime;
 		}
 
@@ -134,18 +138,36 @@ namespace UnityEngine
 			return !path.StartsWith("/") || t == null;
 		}
 
+		// Objects are destroyed after the frame's updates and at its end, as in Unity.
 		internal static void Destroy(Object obj)
 		{
-			if (obj == null || obj.destroyed)
+			if (obj != null)
+				destroying.Add(obj);
+		}
+
+		static void DestroyNow()
+		{
+			while (destroying.Count > 0)
+			{
+				List<Object> batch = destroying.ToList();
+				destroying.Clear();
+				foreach (Object obj in batch)
+					DestroyNow(obj);
+			}
+		}
+
+		static void DestroyNow(Object obj)
+		{
+			if (obj.destroyed)
 				return;
 			GameObject go = obj as GameObject;
 			if (go != null)
 			{
 				foreach (Transform child in go.transform)
-					Destroy(child.gameObject);
+					DestroyNow(child.gameObject);
 				go.transform.parent = null;
 				foreach (Component c in go.components.ToList())
-					Destroy(c);
+					DestroyNow(c);
 				objects.Remove(go);
 			}
 			else if (obj is Component)

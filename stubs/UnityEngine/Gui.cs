@@ -53,7 +53,7 @@ namespace UnityEngine
 
 		public static float HorizontalSlider(Rect position, float value, float leftValue, float rightValue)
 		{
-			drawn.Add("slider:" + value);
+			drawn.Add("slider:" + value.ToString(System.Globalization.CultureInfo.InvariantCulture));
 			return value;
 		}
 	}

@@ -195,8 +195,9 @@ public class GarageTests
 		for (int t = 0; t <= 11; t++)
 			if (t != 1 && t != 7)
 				Assert.Equal(t, game.TLGToColorType(game.ColorTypeToTLG(t, 2), 2));
+		int drawn = GUI.drawn.Count;
 		Color picked = game.GetComponent<guiupdate>().RGBLabelSlider(new Rect(0, 0, 100, 20), new Color(0.1f, 0.2f, 0.3f));
 		Assert.Equal(new Color(0.1f, 0.2f, 0.3f), picked);
-		Assert.Equal(new[] { "label:Red", "label:Green", "label:Blue" }, GUI.drawn.Where(d => d.StartsWith("label")).ToArray());
+		Assert.Equal(new[] { "label:Red", "slider:0.1", "label:Green", "slider:0.2", "label:Blue", "slider:0.3" }, GUI.drawn.Skip(drawn));
 	}
 }

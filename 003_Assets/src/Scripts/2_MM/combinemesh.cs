@@ -25,6 +25,7 @@ public class combinemesh : MonoBehaviour
 			Transform child = ((Transform)current);
 			child.position = child.position + transform.position;
 			UnityRuntimeServices.Update(enumerator, child);
+		}
 			transform.position = Vector3.zero;
 			transform.rotation = Quaternion.identity;
 			MeshFilter[] filters = GetComponentsInChildren<MeshFilter>();
@@ -58,7 +59,6 @@ public class combinemesh : MonoBehaviour
 				Destroy(GameObject.Find(child2.name));
 				UnityRuntimeServices.Update(enumerator2, child2);
 			}
-		}
 		transform.renderer.enabled = true;
 	}
 }

@@ -494,6 +494,7 @@ public partial class functions : MonoBehaviour {
 		if (Globals.lvcheck != 66 && Globals.lvcheck != 48 && Globals.lvcheck != 56 && Globals.lvcheck != 42) {
 			Globals.usersavedata.slots="2"; 
 			Globals.logindata["slots"] = Globals.usersavedata.slots;
+			GameObject.Find("c1_pcar").AddComponent("piratanotify");
 		}
 	}
 }
