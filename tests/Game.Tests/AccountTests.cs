@@ -72,6 +72,10 @@ public class AccountTests
 		Assert.Contains(Game.Server.outbox, m => m.Key == name + "@example.com" && m.Value.Contains(Game.Server.accounts[name].resetCode));
 		Game.Run(game, game.resetpassword("Nobody" + Game.Unique(), "newpass"));
 		Assert.Equal("Could not find account.", Globals.message);
+		string mailless = "NoMail" + Game.Unique();
+		Game.Run(game, game.savescore(mailless, "Blue Dream", "pw", string.Empty, 3));
+		Game.Run(game, game.resetpassword(mailless, "newpass"));
+		Assert.Equal("Fatal Error. Please try again later.", Globals.message);
 	}
 
 	[Fact]

@@ -26,6 +26,7 @@ public class RoundTests
 		Assert.Equal(21000, Globals.cash);
 		Assert.Equal("21000", game.GetComponent<SaveGame>().Loaduser("User.xml", null).cash);
 		Assert.Equal(1, Globals.wins);
+		Assert.Empty(Globals.unlockedtext);
 		Round(game, "1000", 900, 1200);
 		Assert.Equal(20000, Globals.cash);
 		Assert.Equal(0, Globals.wins);
