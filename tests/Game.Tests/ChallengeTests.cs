@@ -47,11 +47,7 @@ public class ChallengeTests
 		Globals.logindata["challenge"] = "1";
 		Globals.logindata["cid"] = cid;
 		Globals.c1_maxheightc = score;
-		Globals.started = 32;
-		Globals.timer5 = 0;
-		Engine.Frame();
-		Assert.Equal(33f, Globals.started);
-		Game.Settle();
+		Game.EndRound();
 		return game;
 	}
 

@@ -90,6 +90,16 @@ public static class Game
 		return (++counter).ToString() + Guid.NewGuid().ToString("N").Substring(0, 4);
 	}
 
+	// The time of a round (Globals.started 32) runs out: updategui sends gameend and moves to 33.
+	public static void EndRound()
+	{
+		Globals.started = 32;
+		Globals.timer5 = 0;
+		Engine.Frame();
+		Assert.Equal(33f, Globals.started);
+		Settle();
+	}
+
 	// Runs frames until the coroutines the test started have all finished.
 	public static void Settle()
 	{

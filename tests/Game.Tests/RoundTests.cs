@@ -11,11 +11,7 @@ public class RoundTests
 		Game.Run(game, game.startgame(1));
 		Globals.c1_maxheightc = mine;
 		Globals.c2_maxheightc = ai;
-		Globals.started = 32;
-		Globals.timer5 = 0;
-		Engine.Frame();
-		Assert.Equal(33f, Globals.started);
-		Game.Settle();
+		Game.EndRound();
 	}
 
 	[Fact]
@@ -47,10 +43,7 @@ public class RoundTests
 		Globals.betamount = "0";
 		Game.Run(game, game.startgame(1));
 		Globals.c1_maxheightd = "150";
-		Globals.started = 32;
-		Globals.timer5 = 0;
-		Engine.Frame();
-		Game.Settle();
+		Game.EndRound();
 		Assert.Equal(20600, Globals.cash);
 	}
 }

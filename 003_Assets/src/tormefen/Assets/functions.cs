@@ -12,7 +12,7 @@ public partial class functions : MonoBehaviour
         Globals.domain = "www.app-server.example";
     }
 
-    // The launch: the data folder, the game's version, then the profile load.
+    // The launch: the data folder, the game's version, the site's version check, then the profile load.
     public virtual IEnumerator Start()
     {
         startup();
