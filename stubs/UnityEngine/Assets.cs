@@ -113,11 +113,6 @@ namespace UnityEngine
 			return block;
 		}
 
-		public Color GetPixel(int x, int y)
-		{
-			return pixels[Math.Clamp(y, 0, height - 1) * width + Math.Clamp(x, 0, width - 1)];
-		}
-
 		public void SetPixel(int x, int y, Color color)
 		{
 			if (x >= 0 && y >= 0 && x < width && y < height)

@@ -76,11 +76,6 @@ namespace UnityEngine
 			return new Vector3(v.x * d, v.y * d, v.z * d);
 		}
 
-		public static Vector3 operator /(Vector3 v, float d)
-		{
-			return new Vector3(v.x / d, v.y / d, v.z / d);
-		}
-
 		public override string ToString()
 		{
 			return "(" + x.ToString("F1") + ", " + y.ToString("F1") + ", " + z.ToString("F1") + ")";
@@ -147,7 +142,6 @@ namespace UnityEngine
 		public static Color green { get { return new Color(0, 1, 0, 1); } }
 		public static Color blue { get { return new Color(0, 0, 1, 1); } }
 		public static Color grey { get { return new Color(0.5f, 0.5f, 0.5f, 1); } }
-		public static Color clear { get { return new Color(0, 0, 0, 0); } }
 
 		public static bool operator ==(Color lhs, Color rhs)
 		{

@@ -69,7 +69,6 @@ namespace UnityEngine
 		public ConfigurableJointMotion angularXMotion = ConfigurableJointMotion.Free;
 		public ConfigurableJointMotion angularYMotion = ConfigurableJointMotion.Free;
 		public ConfigurableJointMotion angularZMotion = ConfigurableJointMotion.Free;
-		public JointDrive xDrive;
 		public JointDrive yDrive;
 		public JointDrive angularXDrive;
 		public Vector3 targetPosition;

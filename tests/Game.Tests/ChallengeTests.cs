@@ -40,6 +40,13 @@ public class ChallengeTests
 		return game;
 	}
 
+	// A new player with a challenge car, challenged by another new player.
+	static functions Duel(string opponent, string challenger, out string cid)
+	{
+		Player(opponent, "Blue Dream", "5");
+		return Challenge(challenger, opponent, out cid);
+	}
+
 	// Ends a round of the challenge cid with this score, as updategui does when the time is up.
 	static functions Hop(string name, string cid, int score)
 	{
@@ -110,8 +117,7 @@ public class ChallengeTests
 	public void Ccheck_tells_whether_a_challenge_waits_for_the_player()
 	{
 		string opponent = "Waiter" + Game.Unique(), challenger = "Caller" + Game.Unique(), cid;
-		Player(opponent, "Blue Dream", "5");
-		functions game = Challenge(challenger, opponent, out cid);
+		functions game = Duel(opponent, challenger, out cid);
 		Game.Run(game, game.ccheck());
 		Assert.Equal(1, Globals.ccheck);
 		Assert.Equal(120f, Globals.timer6);
@@ -124,8 +130,7 @@ public class ChallengeTests
 	public void Startgame_starts_a_challenge_on_the_server_or_takes_the_bet()
 	{
 		string opponent = "Starter" + Game.Unique(), cid;
-		Player(opponent, "Blue Dream", "5");
-		functions game = Challenge("Bettor" + Game.Unique(), opponent, out cid);
+		functions game = Duel(opponent, "Bettor" + Game.Unique(), out cid);
 		Globals.c1_maxheightc = 1234;
 		Game.Run(game, game.startgame(1));
 		Assert.True(OnServer(cid).started);
@@ -143,8 +148,7 @@ public class ChallengeTests
 	public void Decline_marks_the_challenge_declined_and_done()
 	{
 		string opponent = "Decliner" + Game.Unique(), cid;
-		Player(opponent, "Blue Dream", "5");
-		Challenge("Pusher" + Game.Unique(), opponent, out cid);
+		Duel(opponent, "Pusher" + Game.Unique(), out cid);
 		functions game = Login(opponent);
 		Globals.logindata["cid"] = cid;
 		Globals.logindata["currentchallenge"] = cid;
@@ -157,8 +161,7 @@ public class ChallengeTests
 	public void The_second_score_decides_a_loss_or_a_tie()
 	{
 		string first = "Even" + Game.Unique(), second = "Odd" + Game.Unique(), cid;
-		Player(first, "Blue Dream", "5");
-		Challenge(second, first, out cid);
+		Duel(first, second, out cid);
 		Hop(first, cid, 700);
 		Hop(second, cid, 600);
 		Assert.Equal("You lost this challenge.\nPlease check the multiplayer page for final scores.", Globals.message);
@@ -171,8 +174,7 @@ public class ChallengeTests
 	public void The_round_end_saves_the_challenge_score_and_loadcar_brings_the_result()
 	{
 		string opponent = "Champ" + Game.Unique(), challenger = "Rookie" + Game.Unique(), cid;
-		Player(opponent, "Blue Dream", "5");
-		Challenge(challenger, opponent, out cid);
+		Duel(opponent, challenger, out cid);
 		Hop(challenger, cid, 900);
 		Assert.Equal("Your score has been recorded, but the other player has not hopped.\nPlease check the multiplayer page later to view the challenge results.", Globals.message);
 		Hop(opponent, cid, 1200);
