@@ -35,6 +35,7 @@ public static class LowriderScene
 		new GameObject("Sparks1");
 		new GameObject("Sparks2");
 		new GameObject("cameratrack");
+		new GameObject("OUYA").AddComponent<InputHandlerPattern>();
 		return lowrider;
 	}
 

@@ -124,7 +124,7 @@ public class GameServer
 		for (int i = 0; i < coded.Length; i += 3)
 		{
 			int c = int.Parse(coded.Substring(i, 3)) - 82;
-			if (c < 32)
+			if (c < 32 && c != '\n' && c != '\r' && c != '\t')
 				return null;
 			text.Append((char)c);
 		}
@@ -221,7 +221,7 @@ public class GameServer
 			accounts[user] = account = new Account { name = user, password = Get(f, "password") };
 		if (Get(f, "email") != "EMPTYEMAIL" && Get(f, "email") != string.Empty)
 			account.email = Get(f, "email");
-		Score score = new Score { user = account.name, carname = Get(f, "carname"), carmodel = Get(f, "carmodel"), carclass = Get(f, "carclass"), gametype = Get(f, "gametype"), score = float.Parse(Get(f, "maxheightc"), CultureInfo.InvariantCulture) };
+		Score score = new Score { user = account.name, carname = Get(f, "carname"), carmodel = Get(f, "carmodel"), carclass = Get(f, "carclass"), gametype = Get(f, "gametype") == "3" ? "0" : Get(f, "gametype"), score = float.Parse(Get(f, "maxheightc"), CultureInfo.InvariantCulture) };
 		Score best = scores.FirstOrDefault(s => s.user == score.user && s.carname == score.carname && s.carclass == score.carclass && s.gametype == score.gametype);
 		if (best == null)
 			scores.Add(score);
@@ -338,17 +338,19 @@ public class GameServer
 		return mine > theirs ? "WIN" : mine < theirs ? "LOSS" : "TIE";
 	}
 
-	// The result of the caller's latest hopped challenge: id;Win or Loss;message;challenger;challenged;...
+	// The caller's latest challenge as challenger: id;result;message;challenger;challenged;... with an empty
+	// result before the caller has hopped it, Win or Loss once both have; NORESULT while only the caller has.
 	string Result(Account player)
 	{
-		Challenge challenge = player == null ? null : challenges.LastOrDefault(c => c.challenger == player.name && c.scores.Count == 2);
-		if (challenge == null)
+		Challenge challenge = player == null ? null : challenges.LastOrDefault(c => c.challenger == player.name);
+		if (challenge == null || (challenge.scores.ContainsKey(player.name) && challenge.scores.Count < 2))
 			return "NORESULT";
-		bool won = challenge.scores[challenge.challenger] > challenge.scores[challenge.challenged];
+		bool hopped = challenge.scores.Count == 2;
+		string result = !hopped ? string.Empty : challenge.scores[challenge.challenger] > challenge.scores[challenge.challenged] ? "Win" : "Loss";
 		ChallengeCar car;
 		if (!cars.TryGetValue(challenge.challenged + "|" + challenge.carclass, out car))
 			car = new ChallengeCar();
-		string[] tokens = { challenge.cid.ToString(), won ? "Win" : "Loss", challenge.scores[challenge.challenger] + " to " + challenge.scores[challenge.challenged], challenge.challenger, challenge.challenged, "0", "0", Get(car.fields, "color1"), string.Empty, Get(car.fields, "cartexture1"), "0", "0" };
+		string[] tokens = { challenge.cid.ToString(), result, hopped ? challenge.scores[challenge.challenger] + " to " + challenge.scores[challenge.challenged] : "Challenge to " + challenge.challenged, challenge.challenger, challenge.challenged, "0", "0", Get(car.fields, "color1"), string.Empty, Get(car.fields, "cartexture1"), "0", "0" };
 		return string.Join(";", tokens);
 	}
 

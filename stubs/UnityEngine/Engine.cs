@@ -89,9 +89,24 @@ namespace UnityEngine
 			MethodInfo m = FindMethod(b.GetType(), method);
 			if (m == null)
 				return;
-			object result = m.Invoke(b, null);
+			object result;
+			try
+			{
+				result = m.Invoke(b, null);
+			}
+			catch (TargetInvocationException e)
+			{
+				LogException(e.InnerException);
+				return;
+			}
 			if (result is IEnumerator)
 				StartCoroutine(b, (IEnumerator)result);
+		}
+
+		// An exception thrown in a script's callback or coroutine step is printed and ends only that, as in Unity.
+		static void LogException(Exception e)
+		{
+			Console.WriteLine(e);
 		}
 
 		// Main (the body of a UnityScript class) and Awake, once, when the component exists on an active object.
@@ -215,7 +230,17 @@ namespace UnityEngine
 				if (co.owner.destroyed)
 					break;
 				IEnumerator routine = co.routines.Peek();
-				if (!routine.MoveNext())
+				bool more;
+				try
+				{
+					more = routine.MoveNext();
+				}
+				catch (Exception e)
+				{
+					LogException(e);
+					break;
+				}
+				if (!more)
 				{
 					co.routines.Pop();
 					continue;

@@ -57,6 +57,11 @@ public class AccountTests
 		Assert.Equal("99,000", Globals.highscores["score0"]);
 		Assert.Equal("1", Globals.highscores["usertitles0"]);
 		Assert.Equal("Class 2 Champion", Globals.highscores["usertitlenames0"]);
+		string third = "Dancer" + Game.Unique();
+		Globals.gametype = 3;
+		Globals.c1_maxheightc = 99500;
+		Game.Run(game, game.savescore(third, "Slow Poke", "pw", third + "@example.com", 3));
+		Assert.Equal(third, Globals.highscores["user0"]);
 		Game.ServerUp(false);
 		Game.Run(game, game.pullhighscores());
 		Assert.Equal(93.3f, Globals.started);
@@ -115,7 +120,7 @@ public class AccountTests
 	[Fact]
 	public void Reportissue_sends_the_text_and_save_files_or_says_it_failed()
 	{
-		string text = "The car fell through the floor " + Game.Unique();
+		string text = "The car fell through the floor\n\tand the wheels spun " + Game.Unique();
 		functions game = Game.Start();
 		Game.Run(game, game.reportissue(text, "me@example.com"));
 		Assert.Equal("Your issue has been reported. You will receive an email response after we review it.", Globals.message);

@@ -94,6 +94,9 @@ public class ChallengeTests
 		Assert.Equal(new[] { "5", "1", "3311c00000000000", "1222331312777766666" }, new[] { Globals.loaddata["c2_carmodel"], Globals.loaddata["c2_carclass"], Globals.loaddata["c2_carupgrades"], Globals.loaddata["c2_carcolors"] });
 		Assert.Null(GameObject.Find("c1_pcar"));
 		Assert.Equal(opponent, OnServer(cid).challenged);
+		Assert.Equal(4f, Globals.started);
+		Assert.Equal(string.Empty, Globals.message);
+		Assert.Equal(cid, Globals.logindata["currentchallenge"]);
 	}
 
 	[Fact]

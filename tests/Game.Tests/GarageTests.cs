@@ -184,6 +184,7 @@ public class GarageTests
 		Globals.tempdata["carcolors"] = "2222331312777766666";
 		Globals.tempcash = 19000;
 		game.updatecolor(1);
+		Game.Settle();
 		Car car = game.GetComponent<SaveGame>().Loadcar("Car1.xml", null);
 		Assert.Equal(new[] { "00ff101", "00ff701" }, new[] { car.c1_color1, car.c1_color7 });
 		Assert.Equal("2222331312777766666", game.decryptString(car.c1_carcolors));

@@ -229,10 +229,9 @@ public class SceneTests
 	public void The_OUYA_input_handler_sets_the_controller_up_and_scans_it_every_frame()
 	{
 		Game.Start();
-		new GameObject("OUYA").AddComponent<InputHandlerPattern>();
 		int scans = OuyaInput.scans;
 		Frames(3);
 		Assert.Equal(new object[] { DeadzoneType.Rescaled, 0.25f, 0.2f, true }, new object[] { OuyaInput.deadzoneType, OuyaInput.deadzone, OuyaInput.triggerThreshold, OuyaInput.continuousScanning });
-		Assert.Equal(scans + 4, OuyaInput.scans);
+		Assert.Equal(scans + 3, OuyaInput.scans);
 	}
 }
