@@ -1,6 +1,5 @@
 // Stand-in for the UIToolkit plug-in (UIToolkit, UIText, UITextInstance, UI): bitmap-font text on a
-// sprite sheet. Nothing is drawn; each text instance keeps its text, colour and place on the screen.
-using System.Collections.Generic;
+// sprite sheet. Nothing is drawn or placed; each text instance keeps its text and colour.
 using UnityEngine;
 
 public class UIToolkit : MonoBehaviour
@@ -36,20 +35,13 @@ public enum UITextVerticalAlignMode
 
 public class UIText
 {
-	public readonly UIToolkit manager;
-	public readonly List<UITextInstance> instances = new List<UITextInstance>();
-
 	public UIText(UIToolkit manager, string fontName, string textureFilename)
 	{
-		this.manager = manager;
 	}
 
 	public UITextInstance addTextInstance(string text, float xPos, float yPos, float scale, int depth, Color color, UITextAlignMode alignMode, UITextVerticalAlignMode verticalAlignMode)
 	{
-		UITextInstance instance = new UITextInstance { text = text, color = color, alignMode = alignMode, verticalAlignMode = verticalAlignMode };
-		instance.position = new Vector2(xPos, yPos);
-		instances.Add(instance);
-		return instance;
+		return new UITextInstance { text = text, color = color };
 	}
 }
 
@@ -57,11 +49,6 @@ public class UITextInstance
 {
 	public string text;
 	public Color color;
-	public UITextAlignMode alignMode;
-	public UITextVerticalAlignMode verticalAlignMode;
-
-	// Where the text stands, as fractions of the screen from the top left.
-	public Vector2 position;
 
 	public void clear()
 	{
@@ -75,21 +62,17 @@ public class UITextInstance
 
 	public void positionFromTopLeft(float percentFromTop, float percentFromLeft)
 	{
-		position = new Vector2(percentFromLeft, percentFromTop);
 	}
 
 	public void positionFromTopRight(float percentFromTop, float percentFromRight)
 	{
-		position = new Vector2(1 - percentFromRight, percentFromTop);
 	}
 
 	public void positionFromBottom(float percentFromBottom, float percentFromLeft)
 	{
-		position = new Vector2(percentFromLeft, 1 - percentFromBottom);
 	}
 
 	public void positionFromBottomRight(float percentFromBottom, float percentFromRight)
 	{
-		position = new Vector2(1 - percentFromRight, 1 - percentFromBottom);
 	}
 }

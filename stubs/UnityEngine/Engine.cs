@@ -216,8 +216,6 @@ namespace UnityEngine
 					continue;
 				if (co.waitingFor is WWW && !((WWW)co.waitingFor).isDone)
 					continue;
-				if (co.waitingFor is WaitForSeconds && Time.time < co.resumeAt)
-					continue;
 				Step(co);
 			}
 			coroutines.RemoveAll(co => co.done);
@@ -253,8 +251,6 @@ namespace UnityEngine
 				}
 				co.waitingFor = current;
 				co.resumeFrame = frameCount + 1;
-				if (current is WaitForSeconds)
-					co.resumeAt = Time.time + ((WaitForSeconds)current).seconds;
 				if (current is WaitForEndOfFrame || current is Coroutine || current is WWW)
 					co.resumeFrame = frameCount;
 				return;

@@ -31,11 +31,6 @@ namespace UnityEngine
 		{
 			return obj != null && !obj.destroyed;
 		}
-
-		public override string ToString()
-		{
-			return name + " (" + GetType().Name + ")";
-		}
 	}
 
 	public class GameObject : Object
@@ -43,10 +38,6 @@ namespace UnityEngine
 		internal readonly List<Component> components = new List<Component>();
 		internal bool activeSelf = true;
 		public int layer;
-
-		public GameObject() : this("New Game Object")
-		{
-		}
 
 		public GameObject(string name)
 		{
@@ -229,7 +220,6 @@ namespace UnityEngine
 		readonly List<Transform> children = new List<Transform>();
 		Transform parentTransform;
 		public Vector3 position;
-		public Vector3 localScale = new Vector3(1, 1, 1);
 		public Quaternion rotation = Quaternion.identity;
 
 		public Transform parent
@@ -247,7 +237,7 @@ namespace UnityEngine
 
 		public int childCount { get { return children.Count; } }
 
-		public Matrix4x4 localToWorldMatrix { get { return Matrix4x4.TRS(position, rotation, localScale); } }
+		public Matrix4x4 localToWorldMatrix { get { return Matrix4x4.TRS(position, rotation, new Vector3(1, 1, 1)); } }
 
 		public IEnumerator GetEnumerator()
 		{
@@ -261,27 +251,12 @@ namespace UnityEngine
 		internal MonoBehaviour owner;
 		internal Stack<IEnumerator> routines = new Stack<IEnumerator>();
 		internal object waitingFor;
-		internal float resumeAt;
 		internal int resumeFrame;
 		internal bool done;
 	}
 
-	public class YieldInstruction
+	public class WaitForEndOfFrame
 	{
-	}
-
-	public class WaitForEndOfFrame : YieldInstruction
-	{
-	}
-
-	public class WaitForSeconds : YieldInstruction
-	{
-		internal float seconds;
-
-		public WaitForSeconds(float seconds)
-		{
-			this.seconds = seconds;
-		}
 	}
 
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]

@@ -6,18 +6,13 @@ namespace UnityEngine
 	{
 		public Vector3 velocity;
 		public Vector3 angularVelocity;
-		public float mass = 1;
 
-		public Vector3 position
-		{
-			get { return transform.position; }
-			set { transform.position = value; }
-		}
+		public Vector3 position { get { return transform.position; } }
 
 		// A continuous force over one physics step of Time.deltaTime.
 		public void AddForce(Vector3 force)
 		{
-			velocity = velocity + force * (Time.deltaTime / mass);
+			velocity = velocity + force * Time.deltaTime;
 		}
 
 		public void AddForce(float x, float y, float z)

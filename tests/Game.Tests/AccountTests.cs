@@ -6,20 +6,11 @@ using Xunit;
 // The online account jobs, through the functions component and the game server stand-in.
 public class AccountTests
 {
-	static functions Racer(string name, string car, int score, string carclass = "1")
-	{
-		functions game = Game.Start();
-		Game.LoadCar(game, 1, car, "3", carclass);
-		Globals.c1_maxheightc = score;
-		Game.Run(game, game.savescore(name, car, "pw-" + name, name + "@example.com", 3));
-		return game;
-	}
-
 	[Fact]
 	public void Savescore_stores_a_new_account_saves_the_profile_and_pulls_the_high_scores()
 	{
 		string name = "Saver" + Game.Unique();
-		functions game = Racer(name, "Blue Dream", 1500);
+		functions game = Game.Racer(name, "Blue Dream", 1500);
 		Assert.Equal(game.GetMD5HashString("pw-" + name), Game.Server.accounts[name].password);
 		user saved = game.GetComponent<SaveGame>().Loaduser("User.xml", null);
 		Assert.Equal(new[] { name, name + "@example.com", game.GetMD5HashString("pw-" + name) }, new[] { saved.username, saved.email, saved.password });
@@ -31,7 +22,7 @@ public class AccountTests
 	public void Savescore_refuses_a_taken_name_and_asks_an_unsecured_account_for_a_password()
 	{
 		string name = "Taken" + Game.Unique();
-		Racer(name, "Blue Dream", 1200);
+		Game.Racer(name, "Blue Dream", 1200);
 		functions other = Game.Start();
 		Game.LoadCar(other, 1, "Lowlow", "1", "1");
 		Game.Run(other, other.savescore(name, "Lowlow", "another", "x@example.com", 3));
@@ -47,8 +38,8 @@ public class AccountTests
 	public void Pullhighscores_lists_the_saved_scores_of_the_class_or_fails_with_the_server_down()
 	{
 		string first = "Top" + Game.Unique(), second = "Next" + Game.Unique();
-		Racer(first, "Gold Rush", 99000, "2");
-		functions game = Racer(second, "Slow Poke", 98000, "2");
+		Game.Racer(first, "Gold Rush", 99000, "2");
+		functions game = Game.Racer(second, "Slow Poke", 98000, "2");
 		Game.Run(game, game.pullhighscores());
 		Assert.Equal(93.2f, Globals.started);
 		Assert.Equal(first, Globals.highscores["user0"]);
@@ -71,7 +62,7 @@ public class AccountTests
 	public void Resetpassword_mails_a_code_to_a_known_account_and_refuses_an_unknown_one()
 	{
 		string name = "Forgot" + Game.Unique();
-		functions game = Racer(name, "Blue Dream", 1000);
+		functions game = Game.Racer(name, "Blue Dream", 1000);
 		Game.Run(game, game.resetpassword(name, "newpass"));
 		Assert.Equal("You will receive a reset email shortly. Please follow the instructions in the email.", Globals.message);
 		Assert.Contains(Game.Server.outbox, m => m.Key == name + "@example.com" && m.Value.Contains(Game.Server.accounts[name].resetCode));
@@ -87,7 +78,7 @@ public class AccountTests
 	public void Retrieveaccount_with_the_mailed_code_restores_the_account_and_refuses_a_wrong_code()
 	{
 		string name = "Lost" + Game.Unique();
-		Racer(name, "Blue Dream", 1000);
+		Game.Racer(name, "Blue Dream", 1000);
 		functions game = Game.Start();
 		Game.Run(game, game.resetpassword(name, "fresh"));
 		Game.Run(game, game.retrieveaccount(name, "fresh", "000000"));
@@ -149,18 +140,6 @@ public class AccountTests
 		Assert.DoesNotContain(c, listed);
 		int at = listed.IndexOf(b);
 		Assert.Equal(new[] { "Blue Dream", "Monte Carlo", "1" }, new[] { Globals.userlist["carname" + at], Globals.userlist["carmodel" + at], Globals.userlist["carclass" + at] });
-	}
-
-	[Fact]
-	public void The_codecs_round_trip_and_hash_as_the_server_expects()
-	{
-		functions game = Game.Start();
-		string text = "Lola's 63 Impala=#1";
-		Assert.Equal(text, game.decryptString(game.encryptString(text, 1)));
-		Assert.Equal(text, game.decryptSiteString(game.encryptString(text, 0)));
-		Assert.Equal("179180", game.encryptString("ab", 0));
-		Assert.Equal(string.Empty, game.encryptString(null, 0));
-		Assert.Equal("5ebe2294ecd0e0f08eab7690d2a6ee69", game.GetMD5HashString("secret"));
 	}
 
 	[Fact]

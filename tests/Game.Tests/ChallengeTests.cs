@@ -6,20 +6,10 @@ using Xunit;
 // Challenges and the round, through the functions and updategui components and the game server stand-in.
 public class ChallengeTests
 {
-	// The player's account on this device: the profile signed in through savescore, with car 1 loaded.
-	static functions Login(string name, string carname = "Hopper", string model = "3", string upgrades = "1111000000000000")
-	{
-		functions game = Game.Start();
-		Game.LoadCar(game, 1, carname, model, "1", upgrades);
-		Globals.c1_maxheightc = 500;
-		Game.Run(game, game.savescore(name, carname, "pw", name + "@example.com", 3));
-		return game;
-	}
-
 	// A player with a class 1 challenge car uploaded from car 1 (UploadPNG).
 	static functions Player(string name, string carname, string model, string upgrades = "1111000000000000")
 	{
-		functions game = Login(name, carname, model, upgrades);
+		functions game = Game.Racer(name, carname, 500, "1", model, upgrades);
 		Globals.selectchallengecar = 1;
 		Game.Run(game, game.UploadPNG());
 		return game;
@@ -50,7 +40,7 @@ public class ChallengeTests
 	// Ends a round of the challenge cid with this score, as updategui does when the time is up.
 	static functions Hop(string name, string cid, int score)
 	{
-		functions game = Login(name);
+		functions game = Game.Racer(name, "Hopper");
 		Globals.logindata["challenge"] = "1";
 		Globals.logindata["cid"] = cid;
 		Globals.c1_maxheightc = score;
@@ -124,7 +114,7 @@ public class ChallengeTests
 		Game.Run(game, game.ccheck());
 		Assert.Equal(1, Globals.ccheck);
 		Assert.Equal(120f, Globals.timer6);
-		game = Login(opponent);
+		game = Game.Racer(opponent, "Hopper");
 		Game.Run(game, game.ccheck());
 		Assert.Equal(2, Globals.ccheck);
 	}
@@ -152,7 +142,7 @@ public class ChallengeTests
 	{
 		string opponent = "Decliner" + Game.Unique(), cid;
 		Duel(opponent, "Pusher" + Game.Unique(), out cid);
-		functions game = Login(opponent);
+		functions game = Game.Racer(opponent, "Hopper");
 		Globals.logindata["cid"] = cid;
 		Globals.logindata["currentchallenge"] = cid;
 		Game.Run(game, game.decline());
@@ -182,13 +172,13 @@ public class ChallengeTests
 		Assert.Equal("Your score has been recorded, but the other player has not hopped.\nPlease check the multiplayer page later to view the challenge results.", Globals.message);
 		Hop(opponent, cid, 1200);
 		Assert.Equal("You won this challenge.\nPlease check the multiplayer page for final scores.", Globals.message);
-		functions game = Login(challenger);
+		functions game = Game.Racer(challenger, "Hopper");
 		Globals.started = 100;
 		Game.Run(game, game.loadcar(1));
 		Assert.Equal("You Just lost the Quarter Mile!", Globals.message);
 		Assert.Equal(99f, Globals.started);
 		Assert.Equal("1", Globals.logindata["challengedone" + cid]);
-		game = Login("Newcomer" + Game.Unique());
+		game = Game.Racer("Newcomer" + Game.Unique(), "Hopper");
 		Globals.started = 100;
 		Game.Run(game, game.loadcar(1));
 		Assert.Equal("Connection Time Out.", Globals.message);

@@ -66,6 +66,17 @@ public static class Game
 		return car;
 	}
 
+	// A player signed in on this device through savescore (password "pw-" + name), with car 1 loaded
+	// and its score saved.
+	public static functions Racer(string name, string car, int score = 500, string carclass = "1", string model = "3", string upgrades = "1111000000000000")
+	{
+		functions game = Start();
+		LoadCar(game, 1, car, model, carclass, upgrades);
+		Globals.c1_maxheightc = score;
+		Run(game, game.savescore(name, car, "pw-" + name, name + "@example.com", 3));
+		return game;
+	}
+
 	// Starts a coroutine of the game as its menu would, and runs frames until everything has settled.
 	public static void Run(functions game, IEnumerator routine)
 	{

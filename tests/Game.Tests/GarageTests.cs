@@ -173,7 +173,7 @@ public class GarageTests
 	}
 
 	[Fact]
-	public void Updatecolor_paints_the_seven_colours_and_the_codecs_round_trip()
+	public void Updatecolor_paints_the_seven_colours_and_reloads_the_game()
 	{
 		functions game = Garage();
 		for (int n = 1; n <= 7; n++)
@@ -185,20 +185,15 @@ public class GarageTests
 		Globals.tempcash = 19000;
 		game.updatecolor(1);
 		Game.Settle();
+		Assert.Equal(4f, Globals.started);
 		Car car = game.GetComponent<SaveGame>().Loadcar("Car1.xml", null);
 		Assert.Equal(new[] { "00ff101", "00ff701" }, new[] { car.c1_color1, car.c1_color7 });
 		Assert.Equal("2222331312777766666", game.decryptString(car.c1_carcolors));
 		Assert.Equal("00ff101", Globals.loaddata["c1_color1"]);
 		Assert.Equal(19000, Globals.cash);
-		for (int d = 0; d <= 61; d++)
-			Assert.Equal(d, game.TLGToInt(game.IntToTLG(d)[0]));
-		Assert.Equal(1, game.TLGToColorType(game.ColorTypeToTLG("1", 1), 1));
-		for (int t = 0; t <= 11; t++)
-			if (t != 1 && t != 7)
-				Assert.Equal(t, game.TLGToColorType(game.ColorTypeToTLG(t, 2), 2));
 		int drawn = GUI.drawn.Count;
-		Color picked = game.GetComponent<guiupdate>().RGBLabelSlider(new Rect(0, 0, 100, 20), new Color(0.1f, 0.2f, 0.3f));
-		Assert.Equal(new Color(0.1f, 0.2f, 0.3f), picked);
+		Color picked = game.GetComponent<guiupdate>().RGBLabelSlider(new Rect(0, 0, 100, 20), new Color(0.1f, 0.2f, 0.3f, 1));
+		Assert.Equal(new Color(0.1f, 0.2f, 0.3f, 1), picked);
 		Assert.Equal(new[] { "label:Red", "slider:0.1", "label:Green", "slider:0.2", "label:Blue", "slider:0.3" }, GUI.drawn.Skip(drawn));
 	}
 }

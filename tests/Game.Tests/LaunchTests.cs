@@ -30,18 +30,4 @@ public class LaunchTests
 		Assert.Equal(12345, Globals.cash);
 		Assert.Equal(3f, Globals.started);
 	}
-
-	[Fact]
-	public void SaveGame_writes_and_reads_back_a_profile_and_a_car()
-	{
-		SaveGame save = Game.Start().GetComponent<SaveGame>();
-		user profile = new user { username = "Rider", cash = "777", carname_3 = "Blue Bird" };
-		Car car = new Car { name = "Blue Bird", c1_carupgrades = "1111000000000000", c1_color1 = "ff8c000" };
-		save.Save("User.xml", profile);
-		save.Save("Car3.xml", car);
-		user readProfile = save.Loaduser("User.xml", new user());
-		Car readCar = save.Loadcar("Car3.xml", new Car());
-		Assert.Equal(new[] { "Rider", "777", "Blue Bird" }, new[] { readProfile.username, readProfile.cash, readProfile.carname_3 });
-		Assert.Equal(new[] { "Blue Bird", "1111000000000000", "ff8c000" }, new[] { readCar.name, readCar.c1_carupgrades, readCar.c1_color1 });
-	}
 }

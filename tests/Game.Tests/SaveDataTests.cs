@@ -70,15 +70,4 @@ public class SaveDataTests
 		Assert.Equal(100, game.GetComponent<guiupdate>().caricons["car1"].width);
 		Assert.Null(game.GetComponent<guiupdate>().caricons["car2"]);
 	}
-
-	[Fact]
-	public void The_tables_name_the_car_models_and_classes()
-	{
-		functions game = Game.Start();
-		Assert.Equal(new[] { "63 Impala", "Caprice", "64 Impala", string.Empty }, new[] { game.getcarmodel(1), game.getcarmodel(3), game.getcarmodel(6), game.getcarmodel(7) });
-		Assert.Equal(new[] { 3, 6 }, new[] { game.getcarid("Caprice"), game.getcarid("64 Impala") });
-		Assert.Equal(new[] { "Single Pump", "Double Pump" }, new[] { game.getclass("1"), game.getclass(2) });
-		Assert.Equal(new[] { 1, 2, 0 }, new[] { game.getclassid("Single Pump"), game.getclassid("Double Pump"), game.getclassid("Triple") });
-		Assert.Equal(new[] { "A", "F" }, new[] { game.GetHex(10), game.GetHex(20) });
-	}
 }

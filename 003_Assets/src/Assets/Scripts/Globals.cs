@@ -808,11 +808,9 @@ public class Globals : MonoBehaviour  {
 	
 	// The menu panel of the two cars' details; loadmetadata(car) has it read that car's details again.
 	public class MetadataPanel {
-		public System.Collections.Generic.List<int> reload = new System.Collections.Generic.List<int>();
-		
 		public virtual void loadmetadata(int car)
 		{
-			reload.Add(car);
+			// The panel is the missing menu's: nothing here to read again.
 		}
 	}
 	
