@@ -23,6 +23,8 @@ public class fixedupdate : MonoBehaviour
     [System.NonSerialized] public static float c2_max;
     [System.NonSerialized] public static object c2_fbumperpos;
     [System.NonSerialized] public static object c1_fbumperpos;
+    [System.NonSerialized] public static Vector3 c1_lastbumperpos;
+    [System.NonSerialized] public static Vector3 c2_lastbumperpos;
     [System.NonSerialized] public static float c2_boostamount = 50f;
     [System.NonSerialized] public static object fixtype;
     [System.NonSerialized] public static object c1_hpressed;
@@ -70,8 +72,6 @@ public class fixedupdate : MonoBehaviour
     }
 
     public virtual void FixedUpdate () {
-        Vector3 c1_lastbumperpos = default(Vector3);
-        Vector3 c2_lastbumperpos = default(Vector3);
         if (Globals.started == 9 || (Globals.started >= 30 && Globals.started <= 32)) {
             if (Globals.started == 32 && Globals.gametype != 2) {
                 if (!(Globals.c2_maxheightc >= Globals.c1_maxheightc) && !(aimaxvelocity >= maxvelocity)) { 
@@ -113,7 +113,7 @@ public class fixedupdate : MonoBehaviour
                 if ((aihop == 1 || Random.Range(0, 100) <= Random.Range(70, 95))) {
                     if (Globals.onground["c2_flwheel"] == 1)
                     if (Globals.flpump == 1) rigidbodies["c2_flcylinder"].AddForce(Vector3.up * c2_flcarpower); else if (Globals.flpump == 2) rigidbodies["c2_flcylinder"].AddForce(Vector3.up * c2_frcarpower);
-                    if (Globals.onground["c2_flwheel"] == 1)
+                    if (Globals.onground["c2_frwheel"] == 1)
                     if (Globals.frpump == 1) rigidbodies["c2_frcylinder"].AddForce(Vector3.up * c2_flcarpower); else if (Globals.frpump == 2) rigidbodies["c2_frcylinder"].AddForce(Vector3.up * c2_frcarpower);
                     aihop = 1;
                 }

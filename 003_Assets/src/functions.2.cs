@@ -13,11 +13,11 @@ public partial class functions : MonoBehaviour
         string wwwlink = string.Empty;
         if (Application.platform == RuntimePlatform.IPhonePlayer)
         {
-            wwwlink = RuntimeServices.op_Addition(RuntimeServices.op_Addition("http://", Globals.domain), "/mobile/ios/savechallengecar.php");
+            wwwlink = RuntimeServices.op_Addition(RuntimeServices.op_Addition("https://", Globals.domain), "/mobile/ios/savechallengecar.php");
         }
         else
         {
-            wwwlink = RuntimeServices.op_Addition(RuntimeServices.op_Addition("http://", Globals.domain), "/mobile/ouya/savechallengecar.php");
+            wwwlink = RuntimeServices.op_Addition(RuntimeServices.op_Addition("https://", Globals.domain), "/mobile/ouya/savechallengecar.php");
         }
         WWWForm form = new WWWForm();
         form.AddField("savechallengecar", "1");
@@ -237,11 +237,11 @@ public partial class functions : MonoBehaviour
         string wwwlink = string.Empty;
         if (Application.platform == RuntimePlatform.IPhonePlayer)
         {
-            wwwlink = RuntimeServices.op_Addition(RuntimeServices.op_Addition("http://", Globals.domain), "/mobile/ios/savechallengecarBIG.php");
+            wwwlink = RuntimeServices.op_Addition(RuntimeServices.op_Addition("https://", Globals.domain), "/mobile/ios/savechallengecarBIG.php");
         }
         else
         {
-            wwwlink = RuntimeServices.op_Addition(RuntimeServices.op_Addition("http://", Globals.domain), "/mobile/ouya/savechallengecarBIG.php");
+            wwwlink = RuntimeServices.op_Addition(RuntimeServices.op_Addition("https://", Globals.domain), "/mobile/ouya/savechallengecarBIG.php");
         }
         WWWForm form = new WWWForm();
         form.AddField("savechallengecar", "1");

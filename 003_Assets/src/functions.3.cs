@@ -10,10 +10,10 @@ public partial class functions : MonoBehaviour {
 		string line;
 		string wwwlink = "";
 		if ((Application.platform == RuntimePlatform.IPhonePlayer)) {
-			wwwlink = "http://" + Globals.domain + "/mobile/ios/loadcar.php";
+			wwwlink = "https://" + Globals.domain + "/mobile/ios/loadcar.php";
 		}
 		else {
-			wwwlink = "http://" + Globals.domain + "/mobile/ouya/loadcar.php";
+			wwwlink = "https://" + Globals.domain + "/mobile/ouya/loadcar.php";
 		}
 		WWWForm form = new WWWForm ();
 		form.AddField ( "loadcar" , "1" );
@@ -48,10 +48,10 @@ public partial class functions : MonoBehaviour {
 		}
 		WWW download = new WWW ( wwwlink , form );
 		yield return StartCoroutine ( WaitForWWW ( download , 60f ) );
-		if (System.String.IsNullOrEmpty ( download.error ) && download.isDone && download.text.Contains ( ";" )) {
+		if (System.String.IsNullOrEmpty ( download.error ) && download.isDone && download.text.Split ( ';' ).Length > 7) {
 			line = download.text;
 			string[] tokens = line.Split ( ';' );
-			if ((((tokens.Length > 10) && download.isDone))) {
+			if ((((tokens.Length > 11) && download.isDone))) {
 				Globals.url = tokens [ 9];
                 Globals.usecarkit = tokens[10] as string;
                 Globals.carkit = Globals.carselector.tuner;
@@ -120,10 +120,10 @@ public partial class functions : MonoBehaviour {
 	 virtual public IEnumerator  decline (  )  {
 		string wwwlink = "";
 		if ((Application.platform == RuntimePlatform.IPhonePlayer)) {
-			wwwlink = "http://" + Globals.domain + "/mobile/ios/declinechallenge.php";
+			wwwlink = "https://" + Globals.domain + "/mobile/ios/declinechallenge.php";
 		}
 		else {
-			wwwlink = "http://" + Globals.domain + "/mobile/ouya/declinechallenge.php";
+			wwwlink = "https://" + Globals.domain + "/mobile/ouya/declinechallenge.php";
 		}
 		WWWForm form = new WWWForm ();
 		form.AddField ( "declinechallenge" , "1" );

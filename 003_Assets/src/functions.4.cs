@@ -170,7 +170,10 @@ public partial class functions : UnityEngine.MonoBehaviour
             Globals.c2_maxheightd = "0";
             Globals.c1_maxbbhits = 0;
             Globals.c2_maxbbhits = 0;
-            Globals.started = 31;
+            if (string.IsNullOrEmpty(download.error) && download.isDone && download.text.Contains("Saved"))
+            {
+                Globals.started = 31;
+            }
         }
         else
         {

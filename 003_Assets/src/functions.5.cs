@@ -51,11 +51,11 @@ public partial class functions : UnityEngine.MonoBehaviour
 					ey = string.Empty;
 					if (Application.platform == RuntimePlatform.IPhonePlayer)
 					{
-						ey = "http://" + Globals.domain + "/mobile/ios/challengeplayer.php";
+						ey = "https://" + Globals.domain + "/mobile/ios/challengeplayer.php";
 					}
 					else
 					{
-						ey = "http://" + Globals.domain + "/mobile/ouya/challengeplayer.php";
+						ey = "https://" + Globals.domain + "/mobile/ouya/challengeplayer.php";
 					}
 					ez = new WWWForm();
 					ez.AddField("challengeplayer", "1");

@@ -9,9 +9,9 @@ public partial class functions : MonoBehaviour {
 		string url = System.String.Empty;
 		
 		if (Application.platform == RuntimePlatform.IPhonePlayer) {
-			url = "http://"+Globals.domain+"/mobile/ios/savescore.php";
+			url = "https://"+Globals.domain+"/mobile/ios/savescore.php";
 		} else {
-			url = "http://"+Globals.domain+"/mobile/ouya/savescore.php";
+			url = "https://"+Globals.domain+"/mobile/ouya/savescore.php";
 		}
 		
 		var form = new WWWForm();
@@ -213,7 +213,7 @@ public partial class functions : MonoBehaviour {
 					
 					
 					if(Globals.gametype == 2) {
-						if(int.Parse(Globals.c1_maxheightd.ToString()) > int.Parse(Globals.usersavedata.dancingfinalscore.ToString())) {
+						if(finalcash > int.Parse(Globals.usersavedata.dancingfinalscore.ToString())) {
 							Globals.usersavedata.dancingscore = Globals.c1_maxheightd;
 							Globals.usersavedata.dancingmultiplier = Globals.dancingmultiplier.ToString();
 							Globals.usersavedata.dancingfinalscore = finalcash.ToString();
@@ -221,7 +221,7 @@ public partial class functions : MonoBehaviour {
 							Globals.logindata["dancingmultiplier"] = Globals.dancingmultiplier.ToString();
 							Globals.logindata["dancingfinalscore"] = finalcash;
 						}	
-						if(int.Parse(Globals.c1_maxheightd.ToString()) > int.Parse(Globals.carsavedata.dancingfinalscore.ToString())) {
+						if(finalcash > int.Parse(Globals.carsavedata.dancingfinalscore.ToString())) {
 							Globals.carsavedata.dancingscore = Globals.c1_maxheightd;
 							Globals.carsavedata.dancingmultiplier = Globals.dancingmultiplier.ToString();
 							Globals.carsavedata.dancingfinalscore = finalcash.ToString();

@@ -605,11 +605,11 @@ public partial class functions : MonoBehaviour
 		string wwwlink = String.Empty;
 		if (Application.platform == RuntimePlatform.IPhonePlayer)
 		{
-			wwwlink = RuntimeServices.op_Addition(RuntimeServices.op_Addition("http://", Globals.domain), "/mobile/ios/resetpassword.php");
+			wwwlink = RuntimeServices.op_Addition(RuntimeServices.op_Addition("https://", Globals.domain), "/mobile/ios/resetpassword.php");
 		}
 		else
 		{
-			wwwlink = RuntimeServices.op_Addition(RuntimeServices.op_Addition("http://", Globals.domain), "/mobile/ouya/resetpassword.php");
+			wwwlink = RuntimeServices.op_Addition(RuntimeServices.op_Addition("https://", Globals.domain), "/mobile/ouya/resetpassword.php");
 		}
 		WWWForm form = new WWWForm();
 		form.AddField("resetpassword", "1");

@@ -16,6 +16,15 @@ public class AccountTests
 		Assert.Equal(new[] { name, name + "@example.com", game.GetMD5HashString("pw-" + name) }, new[] { saved.username, saved.email, saved.password });
 		Assert.Equal("1500", saved.highscoresp);
 		Assert.Equal(93.2f, Globals.started);
+		Globals.gametype = 2;
+		Globals.dancingmultiplier = 2;
+		foreach (string dance in new[] { "300", "350" })
+		{
+			Globals.c1_maxheightd = dance;
+			Game.Run(game, game.savescore(name, "Blue Dream", Globals.logindata["password"], name + "@example.com", 3));
+		}
+		saved = game.GetComponent<SaveGame>().Loaduser("User.xml", null);
+		Assert.Equal(new[] { "350", "700" }, new[] { saved.dancingscore, saved.dancingfinalscore });
 	}
 
 	[Fact]

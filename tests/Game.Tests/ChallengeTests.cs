@@ -129,6 +129,10 @@ public class ChallengeTests
 		Assert.True(OnServer(cid).started);
 		Assert.Equal(31f, Globals.started);
 		Assert.Equal(0f, Globals.c1_maxheightc);
+		Globals.logindata["cid"] = "0";
+		Game.Run(game, game.startgame(1));
+		Assert.Equal("Connection timed out.", Globals.message);
+		Assert.Equal(93.4f, Globals.started);
 		game = Game.Start();
 		Globals.betamount = "1000";
 		Game.Run(game, game.startgame(1));
@@ -182,5 +186,15 @@ public class ChallengeTests
 		Globals.started = 100;
 		Game.Run(game, game.loadcar(1));
 		Assert.Equal("Connection Time Out.", Globals.message);
+		Game.ServerAnswers("8;Win;900 to 700;" + challenger + ";" + opponent + ";0;0;ff0000;;blank.png;0");
+		Globals.started = 100;
+		Game.Run(game, game.loadcar(1));
+		Assert.Equal("You Just Won the Quarter Mile!", Globals.message);
+		Assert.Equal(99f, Globals.started);
+		Game.ServerAnswers("Error;please try again");
+		Globals.started = 100;
+		Game.Run(game, game.loadcar(1));
+		Assert.Equal("Connection Time Out.", Globals.message);
+		Assert.Equal(93.4f, Globals.started);
 	}
 }

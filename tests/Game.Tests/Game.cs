@@ -2,7 +2,12 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
+using System.Text;
+using System.Threading.Tasks;
 using UnityEngine;
 using Xunit;
 
@@ -29,6 +34,37 @@ public static class Game
 	public static void ServerUp(bool up)
 	{
 		Environment.SetEnvironmentVariable("GAME_SERVER", up ? Server.address : "http://127.0.0.1:9");
+	}
+
+	static HttpListener answering;
+	static string answer;
+
+	// Points the game's requests at a server that answers every request with this text: the replies
+	// that the server stand-in never gives.
+	public static void ServerAnswers(string text)
+	{
+		answer = text;
+		if (answering == null)
+		{
+			TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+			free.Start();
+			int port = ((IPEndPoint)free.LocalEndpoint).Port;
+			free.Stop();
+			answering = new HttpListener();
+			answering.Prefixes.Add("http://127.0.0.1:" + port + "/");
+			answering.Start();
+			Task.Run(() =>
+			{
+				while (true)
+				{
+					HttpListenerContext context = answering.GetContext();
+					byte[] body = Encoding.UTF8.GetBytes(answer);
+					context.Response.OutputStream.Write(body, 0, body.Length);
+					context.Response.Close();
+				}
+			});
+		}
+		Environment.SetEnvironmentVariable("GAME_SERVER", answering.Prefixes.First().TrimEnd('/'));
 	}
 
 	public static string NewDataFolder()

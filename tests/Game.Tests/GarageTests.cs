@@ -163,6 +163,7 @@ public class GarageTests
 		functions game = Garage();
 		Func<string, int, string, string> buy = (code, slot, item) => game.shopupgrade(code.ToCharArray(), slot, item);
 		Assert.Equal("1111000c00000000", buy("1111000000000000", 3, "12"));
+		Assert.Equal("1111000c0000O000", buy("111100000000O000", 3, "12"));
 		Assert.Equal("1111000000007000", buy("1111000000000000", 0, "66"));
 		Assert.Equal("3111000000000000", buy("1111000000000000", 0, "70"));
 		Assert.Equal("5111000000000000", buy("3111000000000000", 0, "71"));

@@ -32,6 +32,11 @@ public class SceneTests
 		Assert.True(fixedupdate.rigidbodies["c2_frcylinder"].velocity.y > 0);
 		Assert.Equal(2f, fixedupdate.maxvelocity);
 		Assert.Equal(fixedupdate.rigidbodies["c2_flcylinder"].velocity.y, fixedupdate.aimaxvelocity);
+		fixedupdate.rigidbodies["c2_flcylinder"].velocity = fixedupdate.rigidbodies["c2_frcylinder"].velocity = Vector3.zero;
+		Globals.onground["c2_flwheel"] = 0;
+		Frames(5);
+		Assert.Equal(0f, fixedupdate.rigidbodies["c2_flcylinder"].velocity.y);
+		Assert.True(fixedupdate.rigidbodies["c2_frcylinder"].velocity.y > 0);
 	}
 
 	[Fact]
@@ -184,6 +189,7 @@ public class SceneTests
 	public void Combinemesh_merges_its_childrens_meshes_into_its_own()
 	{
 		Game.Start();
+		GameObject namesake = new GameObject("c1_hood");
 		GameObject body = new GameObject("c1_combined");
 		Material paint = new Material(Shader.Find("FENVODOR/Diffuse"));
 		foreach (string part in new[] { "c1_door", "c1_hood" })
@@ -200,6 +206,13 @@ public class SceneTests
 		Assert.Equal(new[] { 0, 1, 2, 3, 4, 5 }, mesh.GetTriangles(0));
 		Assert.Same(paint, body.renderer.material);
 		Assert.Null(GameObject.Find("c1_door"));
+		Assert.Same(namesake, GameObject.Find("c1_hood"));
+		GameObject lone = new GameObject("c1_plate");
+		lone.AddComponent<MeshFilter>().sharedMesh = Placeholder(1);
+		lone.AddComponent<combinemesh>();
+		Frames(1);
+		Assert.Equal(3, lone.GetComponent<MeshFilter>().mesh.vertices.Length);
+		Assert.True(lone.renderer.enabled);
 	}
 
 	[Fact]

@@ -364,6 +364,7 @@ public partial class functions : MonoBehaviour
 		Globals.logindata["maxst"] = UnityBuiltins.parseFloat(Globals.logindata["maxst"].ToString());
 		Globals.gamedata = Globals.logindata["gamedata"] + ".gameserver.example";
 		Globals.username = Globals.logindata["username"];
+		Globals.logindata["rategame"] = Globals.usersavedata.rategame;
 		if(System.String.IsNullOrEmpty(Globals.usersavedata.rategame)){
 			Globals.usersavedata.rategame="0";
 			Globals.logindata["rategame"] = Globals.usersavedata.rategame;

@@ -456,9 +456,9 @@ public partial class functions : MonoBehaviour
 					if (RuntimeServices.EqualityOperator(Globals.buying["buyingitem" + v], 1)) { 
 						string site = "";
 						if (Application.platform == RuntimePlatform.IPhonePlayer) { 
-							site = "http://" + Globals.domain + "/mobile/ios/shopsale.php";
+							site = "https://" + Globals.domain + "/mobile/ios/shopsale.php";
 						} else { 
-							site = "http://" + Globals.domain + "/mobile/ouya/shopsale.php";
+							site = "https://" + Globals.domain + "/mobile/ouya/shopsale.php";
 						}
 						WWWForm form = new WWWForm();
 						form.AddField("purchaseitem", "1");

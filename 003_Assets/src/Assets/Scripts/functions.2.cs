@@ -82,7 +82,7 @@ public partial class functions : global::UnityEngine.MonoBehaviour
 		UnityScript.Lang.Array car6 = new UnityScript.Lang.Array(new object[] { "7" ,  "e" ,  "l" ,  "s" ,  "z" ,  "F" ,  "L" ,  "R" });
 		UnityScript.Lang.Array car7 = new UnityScript.Lang.Array(new object[] { "8" ,  "f" ,  "m" ,  "t" ,  "A" ,  "G" ,  "M" ,  "S" });
 		UnityScript.Lang.Array car8 = new UnityScript.Lang.Array(new object[] { "9" ,  "g" ,  "n" ,  "u" ,  "B" ,  "H" ,  "N" ,  "T" });
-		UnityScript.Lang.Array car9 = new UnityScript.Lang.Array(new object[] { "a" ,  "h" ,  "o" ,  "v" ,  "w" ,  "x" ,  "y" ,  "z" ,  "A" ,  "B" ,  "C" ,  "D" ,  "E" ,  "F" ,  "G" ,  "H" ,  "I" ,  "J" ,  "K" ,  "L" ,  "M" ,  "N" });
+		UnityScript.Lang.Array car9 = new UnityScript.Lang.Array(new object[] { "a" ,  "h" ,  "o" ,  "v" ,  "w" ,  "x" ,  "y" ,  "z" ,  "A" ,  "B" ,  "C" ,  "D" ,  "E" ,  "F" ,  "G" ,  "H" ,  "I" ,  "J" ,  "K" ,  "L" ,  "M" ,  "N" ,  "O" ,  "P" ,  "Q" ,  "R" ,  "S" ,  "T" });
 		UnityScript.Lang.Array r1 = new UnityScript.Lang.Array(new object[] { "6" ,  "a" ,  "e" ,  "i" ,  "m" ,  "q" ,  "u" ,  "v" ,  "y" ,  "A" ,  "C" ,  "E" ,  "G" ,  "I" ,  "K" ,  "M" ,  "O" ,  "Q" });
 		UnityScript.Lang.Array r2 = new UnityScript.Lang.Array(new object[] { "7" ,  "b" ,  "f" ,  "j" ,  "n" ,  "r" ,  "w" ,  "x" ,  "z" ,  "B" ,  "D" ,  "F" ,  "H" ,  "J" ,  "L" ,  "N" ,  "P" ,  "R" });
 		UnityScript.Lang.Array r3 = new UnityScript.Lang.Array(new object[] { "8" ,  "c" ,  "g" ,  "k" ,  "o" ,  "s" ,  "u" ,  "w" ,  "y" ,  "z" ,  "C" ,  "D" ,  "G" ,  "H" ,  "K" ,  "L" ,  "O" ,  "P" });

@@ -42,11 +42,15 @@ public class combinemesh : MonoBehaviour
 				combine[i++].transform = myMeshFilter.transform.localToWorldMatrix;
 				myMeshFilter.renderer.enabled = false;
 			}
+			System.Array.Resize(ref combine, i);
 			GetComponent<MeshFilter>().mesh = new Mesh();
 			GetComponent<MeshFilter>().mesh.CombineMeshes(combine);
 			GetComponent<MeshFilter>().mesh.Optimize();
-			myMeshFilter = filters[1];
-			renderer.material = myMeshFilter.renderer.sharedMaterial;
+			if (filters.Length > 1)
+			{
+				myMeshFilter = filters[1];
+				renderer.material = myMeshFilter.renderer.sharedMaterial;
+			}
 			IEnumerator enumerator2 = UnityRuntimeServices.GetEnumerator(transform);
 			while (enumerator2.MoveNext())
 			{
@@ -56,7 +60,7 @@ public class combinemesh : MonoBehaviour
 					current2 = RuntimeServices.Coerce(current2, typeof(Transform));
 				}
 				Transform child2 = ((Transform)current2);
-				Destroy(GameObject.Find(child2.name));
+				Destroy(child2.gameObject);
 				UnityRuntimeServices.Update(enumerator2, child2);
 			}
 		transform.renderer.enabled = true;

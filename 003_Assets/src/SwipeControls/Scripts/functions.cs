@@ -60,11 +60,11 @@ public partial class functions : MonoBehaviour
 							yo = string.Empty;
 							if (Application.platform == RuntimePlatform.IPhonePlayer)
 							{
-								yo = RuntimeServices.op_Addition(RuntimeServices.op_Addition("http://", Globals.domain), "/mobile/ios/savechallenge.php");
+								yo = RuntimeServices.op_Addition(RuntimeServices.op_Addition("https://", Globals.domain), "/mobile/ios/savechallenge.php");
 							}
 							else
 							{
-								yo = RuntimeServices.op_Addition(RuntimeServices.op_Addition("http://", Globals.domain), "/mobile/ouya/savechallenge.php");
+								yo = RuntimeServices.op_Addition(RuntimeServices.op_Addition("https://", Globals.domain), "/mobile/ouya/savechallenge.php");
 							}
 							yp = new WWWForm();
 							yp.AddField("savechallenge", "1");

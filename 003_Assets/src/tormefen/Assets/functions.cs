@@ -108,9 +108,9 @@ public partial class functions : MonoBehaviour
             Globals.message = "Sending Issue.";
             string url = string.Empty;
             if (Application.platform == RuntimePlatform.IPhonePlayer)
-                url = "http://" + Globals.domain + "/mobile/ios/reportissue.php";
+                url = "https://" + Globals.domain + "/mobile/ios/reportissue.php";
             else
-                url = "http://" + Globals.domain + "/mobile/ouya/reportissue.php";
+                url = "https://" + Globals.domain + "/mobile/ouya/reportissue.php";
 
             WWWForm form = new WWWForm();
             form.AddField("reportissue", "1");
@@ -234,11 +234,11 @@ public partial class functions : MonoBehaviour
             }
             else if (Application.platform == RuntimePlatform.Android)
             {
-                if (!File.Exists("/mnt")) Directory.CreateDirectory("/mnt/");
-                if (!File.Exists("/mnt/sdcard")) Directory.CreateDirectory("/mnt/sdcard/");
-                if (!File.Exists("/mnt/sdcard/DCIM")) Directory.CreateDirectory("/mnt/sdcard/DCIM/");
-                if (!File.Exists("/mnt/sdcard/DCIM/100MEDIA")) Directory.CreateDirectory("/mnt/sdcard/DCIM/100MEDIA/");
-                if (File.Exists("/mnt/sdcard/DCIM/100MEDIA"))
+                if (!Directory.Exists("/mnt")) Directory.CreateDirectory("/mnt/");
+                if (!Directory.Exists("/mnt/sdcard")) Directory.CreateDirectory("/mnt/sdcard/");
+                if (!Directory.Exists("/mnt/sdcard/DCIM")) Directory.CreateDirectory("/mnt/sdcard/DCIM/");
+                if (!Directory.Exists("/mnt/sdcard/DCIM/100MEDIA")) Directory.CreateDirectory("/mnt/sdcard/DCIM/100MEDIA/");
+                if (Directory.Exists("/mnt/sdcard/DCIM/100MEDIA"))
                 {
                     folder = "/mnt/sdcard/DCIM/100MEDIA/";
                     File.WriteAllBytes(folder + Globals.carsavedata.name + "_" + Globals.carnum + "_" + UnityEngine.Random.Range(0, 1000).ToString() + ".png", fullPng);

@@ -12,10 +12,10 @@ public partial class functions : MonoBehaviour {
 		var url = "";
 		if(Application.platform == RuntimePlatform.IPhonePlayer)
 		{
-			url = "http://"+Globals.domain+"/mobile/ios/retrieveaccount.php";
+			url = "https://"+Globals.domain+"/mobile/ios/retrieveaccount.php";
 		}else
 		{
-			url = "http://"+Globals.domain+"/mobile/ouya/retrieveaccount.php";
+			url = "https://"+Globals.domain+"/mobile/ouya/retrieveaccount.php";
 		}
 		
 		var form = new WWWForm();
@@ -150,10 +150,10 @@ public partial class functions : MonoBehaviour {
 		var url = "";
 		if(Application.platform == RuntimePlatform.IPhonePlayer)
 		{
-			url = "http://"+Globals.domain+"/mobile/ios/resetpassword.php";
+			url = "https://"+Globals.domain+"/mobile/ios/resetpassword.php";
 		}else
 		{
-			url = "http://"+Globals.domain+"/mobile/ouya/resetpassword.php";
+			url = "https://"+Globals.domain+"/mobile/ouya/resetpassword.php";
 		}
 		
 		var form = new WWWForm();

@@ -790,7 +790,7 @@ public partial class functions : MonoBehaviour
             topskip = 16;
             newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
             if (debug == 1) print(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Side Lights ", name), " "), Time.time));
-            if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_moulding")], 1)) num = 604; else if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_moulding")], 2)) num = 610; else if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_moulding")], 3)) num = 616;
+            if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_moulding")], 1)) num = 622; else if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_moulding")], 2)) num = 628; else if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_moulding")], 3)) num = 634;
             topskip = 0;
             newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
             num++;

@@ -86,7 +86,7 @@ using Array = UnityScript.Lang.Array;
             Array frontlightstwo = new Array(new object[] { "7", "e", "l", "s", "z", "F", "L", "R" });
             Array frontlightsthree = new Array(new object[] { "8", "f", "m", "t", "A", "G", "M", "S" });
             Array frontlightsfour = new Array(new object[] { "9", "g", "n", "u", "B", "H", "N", "T" });
-            Array frontlightsfive = new Array(new object[] { "a", "h", "o", "v", "w", "x", "y", "z", "A", "B", "C", "D", "E", "F", "G", "H", "I", "J", "K", "L", "M", "N" });
+            Array frontlightsfive = new Array(new object[] { "a", "h", "o", "v", "w", "x", "y", "z", "A", "B", "C", "D", "E", "F", "G", "H", "I", "J", "K", "L", "M", "N", "O", "P", "Q", "R", "S", "T" });
             Array moldedbumper = new Array(new object[] { "6", "a", "e", "i", "m", "q", "u", "v", "y", "A", "C", "E", "G", "I", "K", "M", "O", "Q" });
             Array shavedbumper = new Array(new object[] { "7", "b", "f", "j", "n", "r", "w", "x", "z", "B", "D", "F", "H", "J", "L", "N", "P", "R" });
             Array shavedone = new Array(new object[] { "8", "c", "g", "k", "o", "s", "u", "w", "y", "z", "C", "D", "G", "H", "K", "L", "O", "P" });
@@ -893,7 +893,7 @@ using Array = UnityScript.Lang.Array;
                     i = 500;
                 }
             }
-            Globals.loaddata[(object)"c1_suspension"] = (object)Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_suspension")].ToString();
+            Globals.loaddata[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_suspension")] = (object)Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_suspension")].ToString();
             Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_frontlights")] = (object)0;
             i = 0;
             for (; i < backlights1.length; i++)

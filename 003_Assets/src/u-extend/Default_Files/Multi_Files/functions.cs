@@ -29,11 +29,11 @@ public partial class functions : MonoBehaviour
 						gi = string.Empty;
 						if (Application.platform == RuntimePlatform.IPhonePlayer)
 						{
-							gi = RuntimeServices.op_Addition(RuntimeServices.op_Addition("http://", Globals.domain), "/mobile/ios/savechallengecar.php");
+							gi = RuntimeServices.op_Addition(RuntimeServices.op_Addition("https://", Globals.domain), "/mobile/ios/savechallengecar.php");
 						}
 						else
 						{
-							gi = RuntimeServices.op_Addition(RuntimeServices.op_Addition("http://", Globals.domain), "/mobile/ouya/savechallengecar.php");
+							gi = RuntimeServices.op_Addition(RuntimeServices.op_Addition("https://", Globals.domain), "/mobile/ouya/savechallengecar.php");
 						}
 						gj = new WWWForm();
 						gj.AddField("savechallengecar", "1");

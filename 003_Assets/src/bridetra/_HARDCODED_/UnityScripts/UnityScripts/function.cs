@@ -90,7 +90,7 @@ public partial class functions : MonoBehaviour {
                 if (_state != 2) {
                     if (Globals.logindata["challenge"].ToString() == "1") {
                         url = string.Empty;
-                        if (Application.platform == RuntimePlatform.IPhonePlayer) url = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("http://", Globals.domain), "/mobile/ios/startedchallenge.php"); else url = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("http://", Globals.domain), "/mobile/ouya/startedchallenge.php");
+                        if (Application.platform == RuntimePlatform.IPhonePlayer) url = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("https://", Globals.domain), "/mobile/ios/startedchallenge.php"); else url = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("https://", Globals.domain), "/mobile/ouya/startedchallenge.php");
                         form = new WWWForm();
                         form.AddField("startedchallenge", "1");
                         fieldOrder = UnityEngine.Random.Range(0, 100);
@@ -176,7 +176,7 @@ public partial class functions : MonoBehaviour {
                     Globals.@c2_maxheightd = "0";
                     Globals.@c1_maxbbhits = 0;
                     Globals.@c2_maxbbhits = 0;
-                    Globals.@started = 31;
+                    if (string.IsNullOrEmpty(www.error) && www.isDone && www.text.Contains("Saved")) Globals.@started = 31;
                 }
                 Globals.@redrawgui = 2;
                 YieldDefault(1);
