@@ -372,11 +372,11 @@ public partial class functions : UnityEngine.MonoBehaviour
                                     --amount;
                                     this.GetComponent<SaveGame>().Save("UnlockedItems.xml", items);
                                     Globals.UnlockedItems.Clear();
-                                    i = 0;
-                                    while (i < items.Items.Count)
+                                    int n = 0;
+                                    while (n < items.Items.Count)
                                     {
-                                        Globals.UnlockedItems[i] = items.Items[i];
-                                        ++i;
+                                        Globals.UnlockedItems[n] = items.Items[n];
+                                        ++n;
                                     }
                                 }
                                 else
@@ -395,11 +395,11 @@ public partial class functions : UnityEngine.MonoBehaviour
                                 --amount;
                                 this.GetComponent<SaveGame>().Save("UnlockedItems.xml", items);
                                 Globals.UnlockedItems.Clear();
-                                i = 0;
-                                while (i < items.Items.Count)
+                                int n = 0;
+                                while (n < items.Items.Count)
                                 {
-                                    Globals.UnlockedItems[i] = items.Items[i];
-                                    ++i;
+                                    Globals.UnlockedItems[n] = items.Items[n];
+                                    ++n;
                                 }
                             }
                             else

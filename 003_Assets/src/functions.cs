@@ -210,6 +210,7 @@ public partial class functions : MonoBehaviour
 		if (Application.platform == RuntimePlatform.IPhonePlayer)
 		{
 			pathtosave = RuntimeServices.op_Addition(Application.dataPath, "/../../Documents/");
+			File.WriteAllBytes(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(pathtosave, Globals.carsavedata.name), "_"), Globals.carnum), "_"), UnityEngine.Random.Range(0, 1000).ToString()), ".png"), bytes1);
 			File.WriteAllBytes(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(Globals.DataPath, "/"), Globals.carnum), ".png"), bytes2);
 		}
 		else

@@ -152,7 +152,7 @@ public partial class functions : MonoBehaviour
 								Globals.items[pair[0]] = pair[1];
 							}
 						}
-						if (int.Parse(Globals.items["complete"].ToString()) != 1) { 
+						if (!Globals.items.ContainsKey("complete") || int.Parse(Globals.items["complete"].ToString()) != 1) { 
 							Globals.message = "Timed out.";
 							Globals.started = 93.4f;
 						}

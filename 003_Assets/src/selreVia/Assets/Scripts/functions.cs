@@ -1026,7 +1026,7 @@ using Array = UnityScript.Lang.Array;
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_fatwhites")] = (object)0;
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_thickwhites")] = (object)1;
                 }
-                if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_moldedbumper")], (object)1) || Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_moldedbumper")], (object)1))
+                if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_moldedbumper")], (object)1) || Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_shavedbumper")], (object)1))
                 {
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_bumperkit")] = (object)0;
                 }
