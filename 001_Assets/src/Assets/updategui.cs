@@ -56,31 +56,31 @@ public class updategui : MonoBehaviour
     {
         UICHECK = GameObject.Find("UI");
         UI = (UI)UICHECK.GetComponent("UI");
-        GameObject obj = new GameObject("UIToolkit - Buttons2");
-        obj.SetActive(false);
-        obj.transform.parent = UICHECK.transform;
-        obj.layer = 8;
-        buttonToolkit = (UIToolkit)obj.AddComponent("UIToolkit");
+        GameObject buttonObject = new GameObject("UIToolkit - Buttons2");
+        buttonObject.SetActive(false);
+        buttonObject.transform.parent = UICHECK.transform;
+        buttonObject.layer = 8;
+        buttonToolkit = (UIToolkit)buttonObject.AddComponent("UIToolkit");
         buttonToolkit.texturePackerConfigName = "TLGsheet";
-        Material material = new Material(Shader.Find("UIToolkit/Alpha Enabled (Default)"));
-        buttonToolkit.material = material;
-        obj.SetActive(true);
+        Material buttonMaterial = new Material(Shader.Find("UIToolkit/Alpha Enabled (Default)"));
+        buttonToolkit.material = buttonMaterial;
+        buttonObject.SetActive(true);
         buttonToolkit.loadTextureAndPrepareForUse();
         Destroy(GameObject.Find("UIToolkit - Buttons"));
-        obj.name = "UIToolkit - Buttons";
+        buttonObject.name = "UIToolkit - Buttons";
 
-        GameObject obj1 = new GameObject("UIToolkit - Text2");
-        obj1.SetActive(false);
-        obj1.transform.parent = UICHECK.transform;
-        obj1.layer = 8;
-        buttonToolkit = (UIToolkit)obj1.AddComponent("UIToolkit");
+        GameObject textObject = new GameObject("UIToolkit - Text2");
+        textObject.SetActive(false);
+        textObject.transform.parent = UICHECK.transform;
+        textObject.layer = 8;
+        buttonToolkit = (UIToolkit)textObject.AddComponent("UIToolkit");
         buttonToolkit.texturePackerConfigName = "textDemoSheet";
-        Material material1 = new Material(Shader.Find("UIToolkit/Alpha Enabled (Default)"));
-        buttonToolkit.material = material1;
-        obj1.SetActive(true);
+        Material textMaterial = new Material(Shader.Find("UIToolkit/Alpha Enabled (Default)"));
+        buttonToolkit.material = textMaterial;
+        textObject.SetActive(true);
         buttonToolkit.loadTextureAndPrepareForUse();
         Destroy(GameObject.Find("UIToolkit - Text"));
-        obj1.name = "UIToolkit - Text";
+        textObject.name = "UIToolkit - Text";
     }
 	
 	void  Update (){
