@@ -9,12 +9,12 @@ using UnityScript.Lang;
 
 public partial class functions : UnityEngine.MonoBehaviour
 {
-	internal sealed partial class ac : GenericGenerator<Coroutine>
+	internal sealed partial class ChallengePlayerGenerator : GenericGenerator<Coroutine>
 	{
 		internal object fe;
 		internal object ff;
 		internal functions fg;
-		public ac(object v, object sustype, functions self_)
+		public ChallengePlayerGenerator(object v, object sustype, functions self_)
 		{
 			fe = v;
 			ff = sustype;
@@ -22,9 +22,9 @@ public partial class functions : UnityEngine.MonoBehaviour
 		}
 		public override System.Collections.Generic.IEnumerator<Coroutine> GetEnumerator()
 		{
-			return new ad(fe, ff, fg);
+			return new ChallengePlayerEnumerator(fe, ff, fg);
 		}
-		internal sealed partial class ad : GenericGeneratorEnumerator<Coroutine>, System.Collections.IEnumerator
+		internal sealed partial class ChallengePlayerEnumerator : GenericGeneratorEnumerator<Coroutine>, System.Collections.IEnumerator
 		{
 			internal string ey;
 			internal WWWForm ez;
@@ -35,7 +35,7 @@ public partial class functions : UnityEngine.MonoBehaviour
 			internal object fe;
 			internal object ff;
 			internal functions fg;
-			public ad(object v, object sustype, functions self_)
+			public ChallengePlayerEnumerator(object v, object sustype, functions self_)
 			{
 				fe = v;
 				ff = sustype;
@@ -387,19 +387,19 @@ public partial class functions : UnityEngine.MonoBehaviour
 	}
 
 	[Serializable]
-	internal sealed partial class ae : GenericGenerator<Coroutine>
+	internal sealed partial class PullHighscoresGenerator : GenericGenerator<Coroutine>
 	{
 		internal functions fh;
-		public ae(functions self_)
+		public PullHighscoresGenerator(functions self_)
 		{
 			fh = self_;
 		}
 		public override System.Collections.Generic.IEnumerator<Coroutine> GetEnumerator()
 		{
-			return new af(fh);
+			return new PullHighscoresEnumerator(fh);
 		}
 		[Serializable]
-		internal sealed partial class af : GenericGeneratorEnumerator<Coroutine>, System.Collections.IEnumerator
+		internal sealed partial class PullHighscoresEnumerator : GenericGeneratorEnumerator<Coroutine>, System.Collections.IEnumerator
 		{
 			internal string fi;
 			internal WWWForm fj;
@@ -407,7 +407,7 @@ public partial class functions : UnityEngine.MonoBehaviour
 			internal string[] fl;
 			internal string[] fm;
 			internal functions fn;
-			public af(functions self_)
+			public PullHighscoresEnumerator(functions self_)
 			{
 				fn = self_;
 			}

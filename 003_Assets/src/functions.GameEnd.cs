@@ -9,18 +9,18 @@ using UnityScript.Lang;
 
 public partial class functions : MonoBehaviour
 {
-	internal sealed partial class bp : Boo.Lang.GenericGenerator<Coroutine>
+	internal sealed partial class GameEndGenerator : Boo.Lang.GenericGenerator<Coroutine>
 	{
 		internal functions zj;
-		public bp(functions self_)
+		public GameEndGenerator(functions self_)
 		{
 			zj = self_;
 		}
 		public override IEnumerator<Coroutine> GetEnumerator()
 		{
-			return new bq(zj);
+			return new GameEndEnumerator(zj);
 		}
-		internal sealed partial class bq : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, IEnumerator
+		internal sealed partial class GameEndEnumerator : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, IEnumerator
 		{
 			internal int yn;
 			internal string yo;
@@ -45,7 +45,7 @@ public partial class functions : MonoBehaviour
 			internal SaleItems zh;
 			internal Dictionary<int, int> zi;
 			internal functions zj;
-			public bq(functions self_)
+			public GameEndEnumerator(functions self_)
 			{
 				zj = self_;
 			}

@@ -17,7 +17,7 @@ public partial class functions : MonoBehaviour
     {
         startup();
         Globals.version = "1.0";
-        StartCoroutine_Auto(new aq(this).GetEnumerator());
+        StartCoroutine_Auto(new SiteVersionGenerator(this).GetEnumerator());
         return checklogin();
     }
 
@@ -284,23 +284,23 @@ public partial class functions : MonoBehaviour
     }
 
     [Serializable]
-    internal sealed partial class q : Boo.Lang.GenericGenerator<Coroutine>
+    internal sealed partial class RetrieveAccountGenerator : Boo.Lang.GenericGenerator<Coroutine>
     {
         internal object dv;
         internal object dw;
         internal object dx;
         internal functions dy;
-        public q(object user, object password, object resetcode, functions self_)
+        public RetrieveAccountGenerator(object user, object password, object resetcode, functions self_)
         {
             dv = user;
             dw = password;
             dx = resetcode;
             dy = self_;
         }
-        public override IEnumerator<Coroutine> GetEnumerator() => new functions.q.u(dv, dw, dx, dy);
+        public override IEnumerator<Coroutine> GetEnumerator() => new functions.RetrieveAccountGenerator.RetrieveAccountEnumerator(dv, dw, dx, dy);
 
         [Serializable]
-        internal sealed partial class u : Boo.Lang.GenericGeneratorEnumerator<Coroutine>
+        internal sealed partial class RetrieveAccountEnumerator : Boo.Lang.GenericGeneratorEnumerator<Coroutine>
         {
             internal string dz;
             internal WWWForm ea;
@@ -313,7 +313,7 @@ public partial class functions : MonoBehaviour
             internal object eh;
             internal object ei;
             internal functions ej;
-            public u(object user, object password, object resetcode, functions self_)
+            public RetrieveAccountEnumerator(object user, object password, object resetcode, functions self_)
             {
                 eg = user;
                 eh = password;

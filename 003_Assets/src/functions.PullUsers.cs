@@ -5,9 +5,9 @@ using System;
 
 public partial class functions : MonoBehaviour
 {
-  internal sealed partial class ao : Boo.Lang.GenericGenerator<Coroutine>
+  internal sealed partial class PullUsersGenerator : Boo.Lang.GenericGenerator<Coroutine>
   {
-    internal sealed partial class ap : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, System.Collections.IEnumerator
+    internal sealed partial class PullUsersEnumerator : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, System.Collections.IEnumerator
     {
       public override bool MoveNext()
       {
@@ -150,26 +150,26 @@ public partial class functions : MonoBehaviour
     }
   }
   [System.Serializable]
-  internal sealed class aq : Boo.Lang.GenericGenerator<Coroutine>
+  internal sealed class SiteVersionGenerator : Boo.Lang.GenericGenerator<Coroutine>
   {
     internal functions owner;
-    public aq(functions self_) {
+    public SiteVersionGenerator(functions self_) {
       owner = self_;
     }
     
     public override System.Collections.Generic.IEnumerator<Coroutine> GetEnumerator()
     {
-      return new functions.aq.ar(owner);
+      return new functions.SiteVersionGenerator.SiteVersionEnumerator(owner);
     }
     
     [System.Serializable]
-    internal sealed class ar : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, System.Collections.IEnumerator
+    internal sealed class SiteVersionEnumerator : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, System.Collections.IEnumerator
     {
       internal string url;
       internal WWWForm form;
       internal WWW request;
       internal functions owner;
-      public ar(functions self_) {
+      public SiteVersionEnumerator(functions self_) {
         owner = self_;
       }
       public override bool MoveNext()
@@ -209,12 +209,12 @@ public partial class functions : MonoBehaviour
     }
   }
   [System.Serializable]
-  internal sealed partial class av : Boo.Lang.GenericGenerator<Coroutine>
+  internal sealed partial class ShopLoadGenerator : Boo.Lang.GenericGenerator<Coroutine>
   {
     internal object jm;
     internal object jn;
     internal functions jo;
-    public av(object number, object shop, functions self_) {
+    public ShopLoadGenerator(object number, object shop, functions self_) {
       jm = number;
       jn = shop;
       jo = self_;
@@ -222,11 +222,11 @@ public partial class functions : MonoBehaviour
     
     public override System.Collections.Generic.IEnumerator<Coroutine> GetEnumerator()
     {
-      return new functions.av.aw(jm, jn, jo);
+      return new functions.ShopLoadGenerator.ShopLoadEnumerator(jm, jn, jo);
     }
     
     [System.Serializable]
-    internal sealed partial class aw : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, System.Collections.IEnumerator
+    internal sealed partial class ShopLoadEnumerator : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, System.Collections.IEnumerator
     {
       internal TextAsset jp;
       internal XmlReader jq;
@@ -272,7 +272,7 @@ public partial class functions : MonoBehaviour
       internal object le;
       internal object lf;
       internal functions lg;
-      public aw(object number, object shop, functions self_) {
+      public ShopLoadEnumerator(object number, object shop, functions self_) {
         le = number;
         lf = shop;
         lg = self_;

@@ -5,9 +5,9 @@ using Boo.Lang.Runtime;
 
 public partial class functions : MonoBehaviour
 {
-	internal sealed partial class ai : GenericGenerator<Coroutine>
+	internal sealed partial class SaveChallengeCarGenerator : GenericGenerator<Coroutine>
 	{
-		internal sealed partial class aj : GenericGeneratorEnumerator<Coroutine>, System.Collections.IEnumerator
+		internal sealed partial class SaveChallengeCarEnumerator : GenericGeneratorEnumerator<Coroutine>, System.Collections.IEnumerator
 		{
 			internal string gi;
 			internal WWWForm gj;
@@ -201,7 +201,7 @@ public partial class functions : MonoBehaviour
 	}
 
 	[System.Serializable]
-	internal sealed partial class ak : GenericGenerator<Coroutine>
+	internal sealed partial class SaveChallengeCarBigGenerator : GenericGenerator<Coroutine>
 	{
 		internal object car;
 
@@ -211,7 +211,7 @@ public partial class functions : MonoBehaviour
 
 		internal functions owner;
 
-		public ak(object car, object thumb, object image, functions self_)
+		public SaveChallengeCarBigGenerator(object car, object thumb, object image, functions self_)
 		{
 			this.car = car;
 			this.thumb = thumb;
@@ -221,11 +221,11 @@ public partial class functions : MonoBehaviour
 
 		public override System.Collections.Generic.IEnumerator<Coroutine> GetEnumerator()
 		{
-			return new ak.al(car, thumb, image, owner);
+			return new SaveChallengeCarBigGenerator.SaveChallengeCarBigEnumerator(car, thumb, image, owner);
 		}
 
 		[System.Serializable]
-		internal sealed partial class al : GenericGeneratorEnumerator<Coroutine>, System.Collections.IEnumerator
+		internal sealed partial class SaveChallengeCarBigEnumerator : GenericGeneratorEnumerator<Coroutine>, System.Collections.IEnumerator
 		{
 			internal string gv;
 
@@ -247,7 +247,7 @@ public partial class functions : MonoBehaviour
 
 			internal functions he;
 
-			public al(object car, object thumb, object image, functions self_)
+			public SaveChallengeCarBigEnumerator(object car, object thumb, object image, functions self_)
 			{
 				hb = car;
 				hc = thumb;

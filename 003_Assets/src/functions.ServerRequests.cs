@@ -6,9 +6,9 @@ using Boo.Lang.Runtime;
 
 public partial class functions : MonoBehaviour
 {
-	internal sealed partial class ak : Boo.Lang.GenericGenerator<Coroutine>
+	internal sealed partial class SaveChallengeCarBigGenerator : Boo.Lang.GenericGenerator<Coroutine>
 	{
-		internal sealed partial class al : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, IEnumerator
+		internal sealed partial class SaveChallengeCarBigEnumerator : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, IEnumerator
 		{
 			public override bool MoveNext()
 			{
@@ -177,7 +177,7 @@ public partial class functions : MonoBehaviour
 	}
 
 	[Serializable]
-	internal sealed class am : Boo.Lang.GenericGenerator<object>
+	internal sealed class SaveScoreGenerator : Boo.Lang.GenericGenerator<object>
 	{
 		internal object user;
 
@@ -191,7 +191,7 @@ public partial class functions : MonoBehaviour
 
 		internal functions self;
 
-		public am(object user, object carname, object password, object email, object newfield, functions self_)
+		public SaveScoreGenerator(object user, object carname, object password, object email, object newfield, functions self_)
 		{
 			this.user = user;
 			this.carname = carname;
@@ -203,11 +203,11 @@ public partial class functions : MonoBehaviour
 
 		public override IEnumerator<object> GetEnumerator()
 		{
-			return new am.an(user, carname, password, email, newfield, self);
+			return new SaveScoreGenerator.SaveScoreEnumerator(user, carname, password, email, newfield, self);
 		}
 
 		[Serializable]
-		internal sealed partial class an : Boo.Lang.GenericGeneratorEnumerator<object>, IEnumerator
+		internal sealed partial class SaveScoreEnumerator : Boo.Lang.GenericGeneratorEnumerator<object>, IEnumerator
 		{
 			internal string hl;
 
@@ -249,7 +249,7 @@ public partial class functions : MonoBehaviour
 
 			internal functions ie;
 
-			public an(object user, object carname, object password, object email, object newfield, functions self_)
+			public SaveScoreEnumerator(object user, object carname, object password, object email, object newfield, functions self_)
 			{
 				hz = user;
 				ia = carname;
@@ -262,22 +262,22 @@ public partial class functions : MonoBehaviour
 	}
 
 	[Serializable]
-	internal sealed partial class ao : Boo.Lang.GenericGenerator<Coroutine>
+	internal sealed partial class PullUsersGenerator : Boo.Lang.GenericGenerator<Coroutine>
 	{
 		internal functions ig;
 
-		public ao(functions self_)
+		public PullUsersGenerator(functions self_)
 		{
 			ig = self_;
 		}
 
 		public override IEnumerator<Coroutine> GetEnumerator()
 		{
-			return new ao.ap(ig);
+			return new PullUsersGenerator.PullUsersEnumerator(ig);
 		}
 
 		[Serializable]
-		internal sealed partial class ap : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, IEnumerator
+		internal sealed partial class PullUsersEnumerator : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, IEnumerator
 		{
 			internal string ih;
 
@@ -295,7 +295,7 @@ public partial class functions : MonoBehaviour
 
 			internal functions ip;
 
-			public ap(functions self_)
+			public PullUsersEnumerator(functions self_)
 			{
 				ip = self_;
 			}

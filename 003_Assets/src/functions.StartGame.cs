@@ -418,7 +418,7 @@ public partial class functions : UnityEngine.MonoBehaviour
 
     public virtual IEnumerator gameend()
     {
-        return new functions.bp(this).GetEnumerator();
+        return new functions.GameEndGenerator(this).GetEnumerator();
     }
 
     public virtual int classcheck(UnityScript.Lang.Array carupgrades)

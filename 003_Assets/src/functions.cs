@@ -709,11 +709,11 @@ public partial class functions : MonoBehaviour
 	}
 	public virtual IEnumerator challengeplayer(object v, object sustype)
 	{
-		return new functions.ac(v, sustype, this).GetEnumerator();
+		return new functions.ChallengePlayerGenerator(v, sustype, this).GetEnumerator();
 	}
 	public virtual IEnumerator getchallenges(object user, object carname, object password, object email, object type)
 	{
-		return new functions.ao(this).GetEnumerator();
+		return new functions.PullUsersGenerator(this).GetEnumerator();
 	}
 	public virtual IEnumerator pullhighscores()
 	{

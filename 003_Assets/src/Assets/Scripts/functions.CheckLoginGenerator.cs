@@ -9,8 +9,8 @@ using Boo.Lang.Runtime;
 
 public partial class functions : MonoBehaviour 
 {
-	internal sealed partial class bf : Boo.Lang.GenericGenerator<System.Object> {
-		internal sealed partial class bg : Boo.Lang.GenericGeneratorEnumerator<System.Object>, System.Collections.IEnumerator {
+	internal sealed partial class CheckLoginGenerator : Boo.Lang.GenericGenerator<System.Object> {
+		internal sealed partial class CheckLoginEnumerator : Boo.Lang.GenericGeneratorEnumerator<System.Object>, System.Collections.IEnumerator {
 			internal string xk;
 			internal int xl;
 			internal string xm;

@@ -10,10 +10,10 @@ using UnityEngine;
 public partial class functions : MonoBehaviour
 {
 	[Serializable]
-	internal sealed partial class bh : Boo.Lang.GenericGenerator<UnityEngine.WaitForEndOfFrame>
+	internal sealed partial class PreloadOptionsGenerator : Boo.Lang.GenericGenerator<UnityEngine.WaitForEndOfFrame>
 	{
 		[Serializable]
-		internal sealed partial class bi : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.WaitForEndOfFrame>, System.Collections.IEnumerator
+		internal sealed partial class PreloadOptionsEnumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.WaitForEndOfFrame>, System.Collections.IEnumerator
 		{
 			internal functions xr;
 			public override bool MoveNext()
