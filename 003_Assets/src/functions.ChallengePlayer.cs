@@ -11,35 +11,35 @@ public partial class functions : UnityEngine.MonoBehaviour
 {
 	internal sealed partial class ChallengePlayerGenerator : GenericGenerator<Coroutine>
 	{
-		internal object fe;
-		internal object ff;
-		internal functions fg;
+		internal object v;
+		internal object sustype;
+		internal functions self;
 		public ChallengePlayerGenerator(object v, object sustype, functions self_)
 		{
-			fe = v;
-			ff = sustype;
-			fg = self_;
+			this.v = v;
+			this.sustype = sustype;
+			self = self_;
 		}
 		public override System.Collections.Generic.IEnumerator<Coroutine> GetEnumerator()
 		{
-			return new ChallengePlayerEnumerator(fe, ff, fg);
+			return new ChallengePlayerEnumerator(v, sustype, self);
 		}
 		internal sealed partial class ChallengePlayerEnumerator : GenericGeneratorEnumerator<Coroutine>, System.Collections.IEnumerator
 		{
-			internal string ey;
-			internal WWWForm ez;
-			internal int fa;
-			internal WWW fb;
-			internal string[] fc;
-			internal string[] fd;
-			internal object fe;
-			internal object ff;
-			internal functions fg;
+			internal string url;
+			internal WWWForm form;
+			internal int fieldOrder;
+			internal WWW www;
+			internal string[] pairs;
+			internal string[] pair;
+			internal object v;
+			internal object sustype;
+			internal functions self;
 			public ChallengePlayerEnumerator(object v, object sustype, functions self_)
 			{
-				fe = v;
-				ff = sustype;
-				fg = self_;
+				this.v = v;
+				this.sustype = sustype;
+				self = self_;
 			}
 			public override bool MoveNext()
 			{
@@ -48,270 +48,270 @@ public partial class functions : UnityEngine.MonoBehaviour
 				case 0:
 					Globals.started = 93.1f;
 					Globals.message = string.Empty;
-					ey = string.Empty;
+					url = string.Empty;
 					if (Application.platform == RuntimePlatform.IPhonePlayer)
 					{
-						ey = "https://" + Globals.domain + "/mobile/ios/challengeplayer.php";
+						url = "https://" + Globals.domain + "/mobile/ios/challengeplayer.php";
 					}
 					else
 					{
-						ey = "https://" + Globals.domain + "/mobile/ouya/challengeplayer.php";
+						url = "https://" + Globals.domain + "/mobile/ouya/challengeplayer.php";
 					}
-					ez = new WWWForm();
-					ez.AddField("challengeplayer", "1");
+					form = new WWWForm();
+					form.AddField("challengeplayer", "1");
 
-					fa = UnityEngine.Random.Range(0, 100);
-					if (int.Parse(Globals.userlist["carclass" + fe]) == 1)
+					fieldOrder = UnityEngine.Random.Range(0, 100);
+					if (int.Parse(Globals.userlist["carclass" + v]) == 1)
 					{
 						if (File.Exists(Path.Combine(Globals.DataPath, "Car" + Globals.logindata["spcar"] + ".xml")))
 						{
-							Globals.tempcarsavedata = fg.GetComponent<global::SaveGame>().Loadcar("Car" + Globals.logindata["spcar"] + ".xml", Globals.tempcarsavedata);
+							Globals.tempcarsavedata = self.GetComponent<global::SaveGame>().Loadcar("Car" + Globals.logindata["spcar"] + ".xml", Globals.tempcarsavedata);
 						}
 					}
-					else if (int.Parse(Globals.userlist["carclass" + fe]) == 2)
+					else if (int.Parse(Globals.userlist["carclass" + v]) == 2)
 					{
 						if (File.Exists(Path.Combine(Globals.DataPath, "Car" + Globals.logindata["dpcar"] + ".xml")))
 						{
-							Globals.tempcarsavedata = fg.GetComponent<global::SaveGame>().Loadcar("Car" + Globals.logindata["dpcar"] + ".xml", Globals.tempcarsavedata);
+							Globals.tempcarsavedata = self.GetComponent<global::SaveGame>().Loadcar("Car" + Globals.logindata["dpcar"] + ".xml", Globals.tempcarsavedata);
 						}
 					}
-					if ((fa < 25))
+					if ((fieldOrder < 25))
 					{
-						ez.AddField(fg.encryptString("sus", 0), fg.encryptString((ff).ToString(), 0));
-						ez.AddField(fg.encryptString("username", 0), fg.encryptString(Globals.logindata["username"].ToString(), 0));
-						ez.AddField(fg.encryptString("password", 0), fg.encryptString(Globals.logindata["password"].ToString(), 0));
-						ez.AddField(fg.encryptString("ranked", 0), fg.encryptString(Globals.logindata["ranked"].ToString(), 0));
-						ez.AddField(fg.encryptString("version", 0), fg.encryptString(((string)RuntimeServices.Coerce(Globals.version, typeof(string))), 0));
-						ez.AddField(fg.encryptString("carname", 0), fg.encryptString(Globals.tempcarsavedata.name.ToString(), 0));
-						ez.AddField(fg.encryptString("carmodel", 0), fg.encryptString(Globals.tempcarsavedata.c1_carmodel.ToString(), 0));
-						ez.AddField(fg.encryptString("carclass", 0), fg.encryptString(Globals.tempcarsavedata.c1_carclass.ToString(), 0));
-						ez.AddField(fg.encryptString("carupgrades", 0), fg.encryptString(Globals.tempcarsavedata.c1_carupgrades.ToString(), 0));
-						ez.AddField(fg.encryptString("carcolors", 0), fg.encryptString(Globals.tempcarsavedata.c1_carcolors.ToString(), 0));
-						ez.AddField(fg.encryptString("challengeuser", 0), fg.encryptString(Globals.userlist["user" + fe].ToString(), 0));
-						ez.AddField(fg.encryptString("challengecarclass", 0), fg.encryptString(Globals.userlist["carclass" + fe].ToString(), 0));
-						ez.AddField(fg.encryptString("challengecarid", 0), fg.encryptString(Globals.userlist["carid" + fe].ToString(), 0));
-						ez.AddField(fg.encryptString("color1", 0), fg.encryptString(Globals.tempcarsavedata.c1_color1.ToString(), 0));
-						ez.AddField(fg.encryptString("carid", 0), fg.encryptString(Globals.tempcarsavedata.c1_carid.ToString(), 0));
-						ez.AddField(fg.encryptString("color2", 0), fg.encryptString(Globals.tempcarsavedata.c1_color2.ToString(), 0));
-						ez.AddField(fg.encryptString("color3", 0), fg.encryptString(Globals.tempcarsavedata.c1_color3.ToString(), 0));
-						ez.AddField(fg.encryptString("rategame", 0), fg.encryptString(Globals.logindata["rategame"].ToString(), 0));
-						ez.AddField(fg.encryptString("pirata", 0), fg.encryptString(Globals.logindata["pirata"].ToString(), 0));
-						ez.AddField(fg.encryptString("color4", 0), fg.encryptString(Globals.tempcarsavedata.c1_color4.ToString(), 0));
-						ez.AddField(fg.encryptString("color5", 0), fg.encryptString(Globals.tempcarsavedata.c1_color5.ToString(), 0));
-						ez.AddField(fg.encryptString("color6", 0), fg.encryptString(Globals.tempcarsavedata.c1_color6.ToString(), 0));
-						ez.AddField(fg.encryptString("color7", 0), fg.encryptString(Globals.tempcarsavedata.c1_color7.ToString(), 0));
+						form.AddField(self.encryptString("sus", 0), self.encryptString((sustype).ToString(), 0));
+						form.AddField(self.encryptString("username", 0), self.encryptString(Globals.logindata["username"].ToString(), 0));
+						form.AddField(self.encryptString("password", 0), self.encryptString(Globals.logindata["password"].ToString(), 0));
+						form.AddField(self.encryptString("ranked", 0), self.encryptString(Globals.logindata["ranked"].ToString(), 0));
+						form.AddField(self.encryptString("version", 0), self.encryptString(((string)RuntimeServices.Coerce(Globals.version, typeof(string))), 0));
+						form.AddField(self.encryptString("carname", 0), self.encryptString(Globals.tempcarsavedata.name.ToString(), 0));
+						form.AddField(self.encryptString("carmodel", 0), self.encryptString(Globals.tempcarsavedata.c1_carmodel.ToString(), 0));
+						form.AddField(self.encryptString("carclass", 0), self.encryptString(Globals.tempcarsavedata.c1_carclass.ToString(), 0));
+						form.AddField(self.encryptString("carupgrades", 0), self.encryptString(Globals.tempcarsavedata.c1_carupgrades.ToString(), 0));
+						form.AddField(self.encryptString("carcolors", 0), self.encryptString(Globals.tempcarsavedata.c1_carcolors.ToString(), 0));
+						form.AddField(self.encryptString("challengeuser", 0), self.encryptString(Globals.userlist["user" + v].ToString(), 0));
+						form.AddField(self.encryptString("challengecarclass", 0), self.encryptString(Globals.userlist["carclass" + v].ToString(), 0));
+						form.AddField(self.encryptString("challengecarid", 0), self.encryptString(Globals.userlist["carid" + v].ToString(), 0));
+						form.AddField(self.encryptString("color1", 0), self.encryptString(Globals.tempcarsavedata.c1_color1.ToString(), 0));
+						form.AddField(self.encryptString("carid", 0), self.encryptString(Globals.tempcarsavedata.c1_carid.ToString(), 0));
+						form.AddField(self.encryptString("color2", 0), self.encryptString(Globals.tempcarsavedata.c1_color2.ToString(), 0));
+						form.AddField(self.encryptString("color3", 0), self.encryptString(Globals.tempcarsavedata.c1_color3.ToString(), 0));
+						form.AddField(self.encryptString("rategame", 0), self.encryptString(Globals.logindata["rategame"].ToString(), 0));
+						form.AddField(self.encryptString("pirata", 0), self.encryptString(Globals.logindata["pirata"].ToString(), 0));
+						form.AddField(self.encryptString("color4", 0), self.encryptString(Globals.tempcarsavedata.c1_color4.ToString(), 0));
+						form.AddField(self.encryptString("color5", 0), self.encryptString(Globals.tempcarsavedata.c1_color5.ToString(), 0));
+						form.AddField(self.encryptString("color6", 0), self.encryptString(Globals.tempcarsavedata.c1_color6.ToString(), 0));
+						form.AddField(self.encryptString("color7", 0), self.encryptString(Globals.tempcarsavedata.c1_color7.ToString(), 0));
 
 						if (functions.wwwtextures.ContainsKey("mural1_1"))
 						{
-							ez.AddBinaryData(fg.encryptString("cartexture1", 0), ((Texture2D) functions.wwwtextures["mural1_1"]).EncodeToPNG());
+							form.AddBinaryData(self.encryptString("cartexture1", 0), ((Texture2D) functions.wwwtextures["mural1_1"]).EncodeToPNG());
 						}
 						if (functions.wwwtextures.ContainsKey("mural2_1"))
 						{
-							ez.AddBinaryData(fg.encryptString("cartexture2", 0), ((Texture2D) functions.wwwtextures["mural2_1"]).EncodeToPNG());
+							form.AddBinaryData(self.encryptString("cartexture2", 0), ((Texture2D) functions.wwwtextures["mural2_1"]).EncodeToPNG());
 						}
 
-						ez.AddField(fg.encryptString("plaque", 0), fg.encryptString(Globals.tempcarsavedata.c1_plaque.ToString(), 0));
+						form.AddField(self.encryptString("plaque", 0), self.encryptString(Globals.tempcarsavedata.c1_plaque.ToString(), 0));
 					}
-					else if ((fa < 50))
+					else if ((fieldOrder < 50))
 					{
-						ez.AddField(fg.encryptString("username", 0), fg.encryptString(Globals.logindata["username"].ToString(), 0));
-						ez.AddField(fg.encryptString("color1", 0), fg.encryptString(Globals.tempcarsavedata.c1_color1.ToString(), 0));
-						ez.AddField(fg.encryptString("color2", 0), fg.encryptString(Globals.tempcarsavedata.c1_color2.ToString(), 0));
-						ez.AddField(fg.encryptString("version", 0), fg.encryptString(((string)RuntimeServices.Coerce(Globals.version, typeof(string))), 0));
-						ez.AddField(fg.encryptString("color3", 0), fg.encryptString(Globals.tempcarsavedata.c1_color3.ToString(), 0));
-						ez.AddField(fg.encryptString("challengeuser", 0), fg.encryptString(Globals.userlist["user" + fe].ToString(), 0));
-						ez.AddField(fg.encryptString("challengecarclass", 0), fg.encryptString(Globals.userlist["carclass" + fe].ToString(), 0));
-						ez.AddField(fg.encryptString("sus", 0), fg.encryptString((ff).ToString(), 0));
-						ez.AddField(fg.encryptString("rategame", 0), fg.encryptString(Globals.logindata["rategame"].ToString(), 0));
-						ez.AddField(fg.encryptString("pirata", 0), fg.encryptString(Globals.logindata["pirata"].ToString(), 0));
-						ez.AddField(fg.encryptString("challengecarid", 0), fg.encryptString(Globals.userlist["carid" + fe].ToString(), 0));
-						ez.AddField(fg.encryptString("ranked", 0), fg.encryptString(Globals.logindata["ranked"].ToString(), 0));
-						ez.AddField(fg.encryptString("carid", 0), fg.encryptString(Globals.tempcarsavedata.c1_carid.ToString(), 0));
-						ez.AddField(fg.encryptString("color4", 0), fg.encryptString(Globals.tempcarsavedata.c1_color4.ToString(), 0));
+						form.AddField(self.encryptString("username", 0), self.encryptString(Globals.logindata["username"].ToString(), 0));
+						form.AddField(self.encryptString("color1", 0), self.encryptString(Globals.tempcarsavedata.c1_color1.ToString(), 0));
+						form.AddField(self.encryptString("color2", 0), self.encryptString(Globals.tempcarsavedata.c1_color2.ToString(), 0));
+						form.AddField(self.encryptString("version", 0), self.encryptString(((string)RuntimeServices.Coerce(Globals.version, typeof(string))), 0));
+						form.AddField(self.encryptString("color3", 0), self.encryptString(Globals.tempcarsavedata.c1_color3.ToString(), 0));
+						form.AddField(self.encryptString("challengeuser", 0), self.encryptString(Globals.userlist["user" + v].ToString(), 0));
+						form.AddField(self.encryptString("challengecarclass", 0), self.encryptString(Globals.userlist["carclass" + v].ToString(), 0));
+						form.AddField(self.encryptString("sus", 0), self.encryptString((sustype).ToString(), 0));
+						form.AddField(self.encryptString("rategame", 0), self.encryptString(Globals.logindata["rategame"].ToString(), 0));
+						form.AddField(self.encryptString("pirata", 0), self.encryptString(Globals.logindata["pirata"].ToString(), 0));
+						form.AddField(self.encryptString("challengecarid", 0), self.encryptString(Globals.userlist["carid" + v].ToString(), 0));
+						form.AddField(self.encryptString("ranked", 0), self.encryptString(Globals.logindata["ranked"].ToString(), 0));
+						form.AddField(self.encryptString("carid", 0), self.encryptString(Globals.tempcarsavedata.c1_carid.ToString(), 0));
+						form.AddField(self.encryptString("color4", 0), self.encryptString(Globals.tempcarsavedata.c1_color4.ToString(), 0));
 
 						if (functions.wwwtextures.ContainsKey("mural1_1"))
 						{
-							ez.AddBinaryData(fg.encryptString("cartexture1", 0), ((Texture2D) functions.wwwtextures["mural1_1"]).EncodeToPNG());
+							form.AddBinaryData(self.encryptString("cartexture1", 0), ((Texture2D) functions.wwwtextures["mural1_1"]).EncodeToPNG());
 						}
 
-						ez.AddField(fg.encryptString("carname", 0), fg.encryptString(Globals.tempcarsavedata.name.ToString(), 0));
-						ez.AddField(fg.encryptString("color6", 0), fg.encryptString(Globals.tempcarsavedata.c1_color6.ToString(), 0));
-						ez.AddField(fg.encryptString("carmodel", 0), fg.encryptString(Globals.tempcarsavedata.c1_carmodel.ToString(), 0));
-						ez.AddField(fg.encryptString("carclass", 0), fg.encryptString(Globals.tempcarsavedata.c1_carclass.ToString(), 0));
-						ez.AddField(fg.encryptString("password", 0), fg.encryptString(Globals.logindata["password"].ToString(), 0));
-						ez.AddField(fg.encryptString("color5", 0), fg.encryptString(Globals.tempcarsavedata.c1_color5.ToString(), 0));
-						ez.AddField(fg.encryptString("carupgrades", 0), fg.encryptString(Globals.tempcarsavedata.c1_carupgrades.ToString(), 0));
-						ez.AddField(fg.encryptString("carcolors", 0), fg.encryptString(Globals.tempcarsavedata.c1_carcolors.ToString(), 0));
-						ez.AddField(fg.encryptString("color7", 0), fg.encryptString(Globals.tempcarsavedata.c1_color7.ToString(), 0));
+						form.AddField(self.encryptString("carname", 0), self.encryptString(Globals.tempcarsavedata.name.ToString(), 0));
+						form.AddField(self.encryptString("color6", 0), self.encryptString(Globals.tempcarsavedata.c1_color6.ToString(), 0));
+						form.AddField(self.encryptString("carmodel", 0), self.encryptString(Globals.tempcarsavedata.c1_carmodel.ToString(), 0));
+						form.AddField(self.encryptString("carclass", 0), self.encryptString(Globals.tempcarsavedata.c1_carclass.ToString(), 0));
+						form.AddField(self.encryptString("password", 0), self.encryptString(Globals.logindata["password"].ToString(), 0));
+						form.AddField(self.encryptString("color5", 0), self.encryptString(Globals.tempcarsavedata.c1_color5.ToString(), 0));
+						form.AddField(self.encryptString("carupgrades", 0), self.encryptString(Globals.tempcarsavedata.c1_carupgrades.ToString(), 0));
+						form.AddField(self.encryptString("carcolors", 0), self.encryptString(Globals.tempcarsavedata.c1_carcolors.ToString(), 0));
+						form.AddField(self.encryptString("color7", 0), self.encryptString(Globals.tempcarsavedata.c1_color7.ToString(), 0));
 
 						if (functions.wwwtextures.ContainsKey("mural2_1"))
 						{
-							ez.AddBinaryData(fg.encryptString("cartexture2", 0), ((Texture2D) functions.wwwtextures["mural2_1"]).EncodeToPNG());
+							form.AddBinaryData(self.encryptString("cartexture2", 0), ((Texture2D) functions.wwwtextures["mural2_1"]).EncodeToPNG());
 						}
 
-						ez.AddField(fg.encryptString("plaque", 0), fg.encryptString(Globals.tempcarsavedata.c1_plaque.ToString(), 0));
+						form.AddField(self.encryptString("plaque", 0), self.encryptString(Globals.tempcarsavedata.c1_plaque.ToString(), 0));
 					}
-					else if ((fa < 75))
+					else if ((fieldOrder < 75))
 					{
-						ez.AddField(fg.encryptString("carcolors", 0), fg.encryptString(Globals.tempcarsavedata.c1_carcolors.ToString(), 0));
-						ez.AddField(fg.encryptString("color1", 0), fg.encryptString(Globals.tempcarsavedata.c1_color1.ToString(), 0));
-						ez.AddField(fg.encryptString("color5", 0), fg.encryptString(Globals.tempcarsavedata.c1_color5.ToString(), 0));
+						form.AddField(self.encryptString("carcolors", 0), self.encryptString(Globals.tempcarsavedata.c1_carcolors.ToString(), 0));
+						form.AddField(self.encryptString("color1", 0), self.encryptString(Globals.tempcarsavedata.c1_color1.ToString(), 0));
+						form.AddField(self.encryptString("color5", 0), self.encryptString(Globals.tempcarsavedata.c1_color5.ToString(), 0));
 
 						if (functions.wwwtextures.ContainsKey("mural1_1"))
 						{
-							ez.AddBinaryData(fg.encryptString("cartexture1", 0), ((Texture2D) functions.wwwtextures["mural1_1"]).EncodeToPNG());
+							form.AddBinaryData(self.encryptString("cartexture1", 0), ((Texture2D) functions.wwwtextures["mural1_1"]).EncodeToPNG());
 						}
 
-						ez.AddField(fg.encryptString("carupgrades", 0), fg.encryptString(Globals.tempcarsavedata.c1_carupgrades.ToString(), 0));
+						form.AddField(self.encryptString("carupgrades", 0), self.encryptString(Globals.tempcarsavedata.c1_carupgrades.ToString(), 0));
 
 						if (functions.wwwtextures.ContainsKey("mural2_1"))
 						{
-							ez.AddBinaryData(fg.encryptString("cartexture2", 0), ((Texture2D) functions.wwwtextures["mural2_1"]).EncodeToPNG());
+							form.AddBinaryData(self.encryptString("cartexture2", 0), ((Texture2D) functions.wwwtextures["mural2_1"]).EncodeToPNG());
 						}
 
-						ez.AddField(fg.encryptString("plaque", 0), fg.encryptString(Globals.tempcarsavedata.c1_plaque.ToString(), 0));
-						ez.AddField(fg.encryptString("color2", 0), fg.encryptString(Globals.tempcarsavedata.c1_color2.ToString(), 0));
-						ez.AddField(fg.encryptString("color3", 0), fg.encryptString(Globals.tempcarsavedata.c1_color3.ToString(), 0));
-						ez.AddField(fg.encryptString("rategame", 0), fg.encryptString(Globals.logindata["rategame"].ToString(), 0));
-						ez.AddField(fg.encryptString("pirata", 0), fg.encryptString(Globals.logindata["pirata"].ToString(), 0));
-						ez.AddField(fg.encryptString("ranked", 0), fg.encryptString(Globals.logindata["ranked"].ToString(), 0));
-						ez.AddField(fg.encryptString("sus", 0), fg.encryptString((ff).ToString(), 0));
-						ez.AddField(fg.encryptString("color7", 0), fg.encryptString(Globals.tempcarsavedata.c1_color7.ToString(), 0));
-						ez.AddField(fg.encryptString("carid", 0), fg.encryptString(Globals.tempcarsavedata.c1_carid.ToString(), 0));
-						ez.AddField(fg.encryptString("color4", 0), fg.encryptString(Globals.tempcarsavedata.c1_color4.ToString(), 0));
-						ez.AddField(fg.encryptString("carmodel", 0), fg.encryptString(Globals.tempcarsavedata.c1_carmodel.ToString(), 0));
-						ez.AddField(fg.encryptString("challengeuser", 0), fg.encryptString(Globals.userlist["user" + fe].ToString(), 0));
-						ez.AddField(fg.encryptString("challengecarclass", 0), fg.encryptString(Globals.userlist["carclass" + fe].ToString(), 0));
-						ez.AddField(fg.encryptString("challengecarid", 0), fg.encryptString(Globals.userlist["carid" + fe].ToString(), 0));
-						ez.AddField(fg.encryptString("color6", 0), fg.encryptString(Globals.tempcarsavedata.c1_color6.ToString(), 0));
-						ez.AddField(fg.encryptString("carclass", 0), fg.encryptString(Globals.tempcarsavedata.c1_carclass.ToString(), 0));
-						ez.AddField(fg.encryptString("version", 0), fg.encryptString(((string)RuntimeServices.Coerce(Globals.version, typeof(string))), 0));
-						ez.AddField(fg.encryptString("carname", 0), fg.encryptString(Globals.tempcarsavedata.name.ToString(), 0));
-						ez.AddField(fg.encryptString("password", 0), fg.encryptString(Globals.logindata["password"].ToString(), 0));
-						ez.AddField(fg.encryptString("username", 0), fg.encryptString(Globals.logindata["username"].ToString(), 0));
+						form.AddField(self.encryptString("plaque", 0), self.encryptString(Globals.tempcarsavedata.c1_plaque.ToString(), 0));
+						form.AddField(self.encryptString("color2", 0), self.encryptString(Globals.tempcarsavedata.c1_color2.ToString(), 0));
+						form.AddField(self.encryptString("color3", 0), self.encryptString(Globals.tempcarsavedata.c1_color3.ToString(), 0));
+						form.AddField(self.encryptString("rategame", 0), self.encryptString(Globals.logindata["rategame"].ToString(), 0));
+						form.AddField(self.encryptString("pirata", 0), self.encryptString(Globals.logindata["pirata"].ToString(), 0));
+						form.AddField(self.encryptString("ranked", 0), self.encryptString(Globals.logindata["ranked"].ToString(), 0));
+						form.AddField(self.encryptString("sus", 0), self.encryptString((sustype).ToString(), 0));
+						form.AddField(self.encryptString("color7", 0), self.encryptString(Globals.tempcarsavedata.c1_color7.ToString(), 0));
+						form.AddField(self.encryptString("carid", 0), self.encryptString(Globals.tempcarsavedata.c1_carid.ToString(), 0));
+						form.AddField(self.encryptString("color4", 0), self.encryptString(Globals.tempcarsavedata.c1_color4.ToString(), 0));
+						form.AddField(self.encryptString("carmodel", 0), self.encryptString(Globals.tempcarsavedata.c1_carmodel.ToString(), 0));
+						form.AddField(self.encryptString("challengeuser", 0), self.encryptString(Globals.userlist["user" + v].ToString(), 0));
+						form.AddField(self.encryptString("challengecarclass", 0), self.encryptString(Globals.userlist["carclass" + v].ToString(), 0));
+						form.AddField(self.encryptString("challengecarid", 0), self.encryptString(Globals.userlist["carid" + v].ToString(), 0));
+						form.AddField(self.encryptString("color6", 0), self.encryptString(Globals.tempcarsavedata.c1_color6.ToString(), 0));
+						form.AddField(self.encryptString("carclass", 0), self.encryptString(Globals.tempcarsavedata.c1_carclass.ToString(), 0));
+						form.AddField(self.encryptString("version", 0), self.encryptString(((string)RuntimeServices.Coerce(Globals.version, typeof(string))), 0));
+						form.AddField(self.encryptString("carname", 0), self.encryptString(Globals.tempcarsavedata.name.ToString(), 0));
+						form.AddField(self.encryptString("password", 0), self.encryptString(Globals.logindata["password"].ToString(), 0));
+						form.AddField(self.encryptString("username", 0), self.encryptString(Globals.logindata["username"].ToString(), 0));
 					}
 					else
 					{
-						ez.AddField(fg.encryptString("password", 0), fg.encryptString(Globals.logindata["password"].ToString(), 0));
-						ez.AddField(fg.encryptString("color2", 0), fg.encryptString(Globals.tempcarsavedata.c1_color2.ToString(), 0));
-						ez.AddField(fg.encryptString("color3", 0), fg.encryptString(Globals.tempcarsavedata.c1_color3.ToString(), 0));
-						ez.AddField(fg.encryptString("color4", 0), fg.encryptString(Globals.tempcarsavedata.c1_color4.ToString(), 0));
-						ez.AddField(fg.encryptString("version", 0), fg.encryptString(((string)RuntimeServices.Coerce(Globals.version, typeof(string))), 0));
+						form.AddField(self.encryptString("password", 0), self.encryptString(Globals.logindata["password"].ToString(), 0));
+						form.AddField(self.encryptString("color2", 0), self.encryptString(Globals.tempcarsavedata.c1_color2.ToString(), 0));
+						form.AddField(self.encryptString("color3", 0), self.encryptString(Globals.tempcarsavedata.c1_color3.ToString(), 0));
+						form.AddField(self.encryptString("color4", 0), self.encryptString(Globals.tempcarsavedata.c1_color4.ToString(), 0));
+						form.AddField(self.encryptString("version", 0), self.encryptString(((string)RuntimeServices.Coerce(Globals.version, typeof(string))), 0));
 
 						if (functions.wwwtextures.ContainsKey("mural1_1"))
 						{
-							ez.AddBinaryData(fg.encryptString("cartexture1", 0), ((Texture2D) functions.wwwtextures["mural1_1"]).EncodeToPNG());
+							form.AddBinaryData(self.encryptString("cartexture1", 0), ((Texture2D) functions.wwwtextures["mural1_1"]).EncodeToPNG());
 						}
 
-						ez.AddField(fg.encryptString("color1", 0), fg.encryptString(Globals.tempcarsavedata.c1_color1.ToString(), 0));
-						ez.AddField(fg.encryptString("color5", 0), fg.encryptString(Globals.tempcarsavedata.c1_color5.ToString(), 0));
-						ez.AddField(fg.encryptString("sus", 0), fg.encryptString((ff).ToString(), 0));
-						ez.AddField(fg.encryptString("plaque", 0), fg.encryptString(Globals.tempcarsavedata.c1_plaque.ToString(), 0));
-						ez.AddField(fg.encryptString("carid", 0), fg.encryptString(Globals.tempcarsavedata.c1_carid.ToString(), 0));
-						ez.AddField(fg.encryptString("rategame", 0), fg.encryptString(Globals.logindata["rategame"].ToString(), 0));
-						ez.AddField(fg.encryptString("pirata", 0), fg.encryptString(Globals.logindata["pirata"].ToString(), 0));
-						ez.AddField(fg.encryptString("ranked", 0), fg.encryptString(Globals.logindata["ranked"].ToString(), 0));
-						ez.AddField(fg.encryptString("color6", 0), fg.encryptString(Globals.tempcarsavedata.c1_color6.ToString(), 0));
-						ez.AddField(fg.encryptString("carname", 0), fg.encryptString(Globals.tempcarsavedata.name.ToString(), 0));
-						ez.AddField(fg.encryptString("carmodel", 0), fg.encryptString(Globals.tempcarsavedata.c1_carmodel.ToString(), 0));
-						ez.AddField(fg.encryptString("carclass", 0), fg.encryptString(Globals.tempcarsavedata.c1_carclass.ToString(), 0));
-						ez.AddField(fg.encryptString("carupgrades", 0), fg.encryptString(Globals.tempcarsavedata.c1_carupgrades.ToString(), 0));
-						ez.AddField(fg.encryptString("carcolors", 0), fg.encryptString(Globals.tempcarsavedata.c1_carcolors.ToString(), 0));
-						ez.AddField(fg.encryptString("color7", 0), fg.encryptString(Globals.tempcarsavedata.c1_color7.ToString(), 0));
-						ez.AddField(fg.encryptString("challengeuser", 0), fg.encryptString(Globals.userlist["user" + fe].ToString(), 0));
-						ez.AddField(fg.encryptString("challengecarclass", 0), fg.encryptString(Globals.userlist["carclass" + fe].ToString(), 0));
-						ez.AddField(fg.encryptString("challengecarid", 0), fg.encryptString(Globals.userlist["carid" + fe].ToString(), 0));
-						ez.AddField(fg.encryptString("username", 0), fg.encryptString(Globals.logindata["username"].ToString(), 0));
+						form.AddField(self.encryptString("color1", 0), self.encryptString(Globals.tempcarsavedata.c1_color1.ToString(), 0));
+						form.AddField(self.encryptString("color5", 0), self.encryptString(Globals.tempcarsavedata.c1_color5.ToString(), 0));
+						form.AddField(self.encryptString("sus", 0), self.encryptString((sustype).ToString(), 0));
+						form.AddField(self.encryptString("plaque", 0), self.encryptString(Globals.tempcarsavedata.c1_plaque.ToString(), 0));
+						form.AddField(self.encryptString("carid", 0), self.encryptString(Globals.tempcarsavedata.c1_carid.ToString(), 0));
+						form.AddField(self.encryptString("rategame", 0), self.encryptString(Globals.logindata["rategame"].ToString(), 0));
+						form.AddField(self.encryptString("pirata", 0), self.encryptString(Globals.logindata["pirata"].ToString(), 0));
+						form.AddField(self.encryptString("ranked", 0), self.encryptString(Globals.logindata["ranked"].ToString(), 0));
+						form.AddField(self.encryptString("color6", 0), self.encryptString(Globals.tempcarsavedata.c1_color6.ToString(), 0));
+						form.AddField(self.encryptString("carname", 0), self.encryptString(Globals.tempcarsavedata.name.ToString(), 0));
+						form.AddField(self.encryptString("carmodel", 0), self.encryptString(Globals.tempcarsavedata.c1_carmodel.ToString(), 0));
+						form.AddField(self.encryptString("carclass", 0), self.encryptString(Globals.tempcarsavedata.c1_carclass.ToString(), 0));
+						form.AddField(self.encryptString("carupgrades", 0), self.encryptString(Globals.tempcarsavedata.c1_carupgrades.ToString(), 0));
+						form.AddField(self.encryptString("carcolors", 0), self.encryptString(Globals.tempcarsavedata.c1_carcolors.ToString(), 0));
+						form.AddField(self.encryptString("color7", 0), self.encryptString(Globals.tempcarsavedata.c1_color7.ToString(), 0));
+						form.AddField(self.encryptString("challengeuser", 0), self.encryptString(Globals.userlist["user" + v].ToString(), 0));
+						form.AddField(self.encryptString("challengecarclass", 0), self.encryptString(Globals.userlist["carclass" + v].ToString(), 0));
+						form.AddField(self.encryptString("challengecarid", 0), self.encryptString(Globals.userlist["carid" + v].ToString(), 0));
+						form.AddField(self.encryptString("username", 0), self.encryptString(Globals.logindata["username"].ToString(), 0));
 
 						if (functions.wwwtextures.ContainsKey("mural2_1"))
 						{
-							ez.AddBinaryData(fg.encryptString("cartexture2", 0), ((Texture2D) functions.wwwtextures["mural2_1"]).EncodeToPNG());
+							form.AddBinaryData(self.encryptString("cartexture2", 0), ((Texture2D) functions.wwwtextures["mural2_1"]).EncodeToPNG());
 						}
 					}
 					
-					fb = new WWW(ey, ez);
+					www = new WWW(url, form);
 					
-					return Yield(2, fg.StartCoroutine(fg.WaitForWWW(fb, 60f)));
+					return Yield(2, self.StartCoroutine(self.WaitForWWW(www, 60f)));
 				case 2:
-					if (!(string.IsNullOrEmpty(fb.error)))
+					if (!(string.IsNullOrEmpty(www.error)))
 					{
 						Globals.message = "Connection Time Out.";
 						Globals.started = 93.4f;
 					}
-					else if (!(fb.isDone))
+					else if (!(www.isDone))
 					{
 						Globals.message = "Connection Time Out.";
 						Globals.started = 93.4f;
 					}
 					else
 					{
-						if ((fb.text.Contains("MaxChallenges1")))
+						if ((www.text.Contains("MaxChallenges1")))
 						{
 							Globals.message = "You already have the maximum amount of challenges which is 10.\nAny challenges older than 1 week will be automatically deleted.";
 							Globals.started = 93.4f;
 						}
-						else if ((fb.text.Contains("MaxChallenges2")))
+						else if ((www.text.Contains("MaxChallenges2")))
 						{
 							Globals.message = "This user has too many challenges.\nPlease challenge another user or wait until he has a challenge available.";
 							Globals.started = 93.4f;
 						}
-						else if ((fb.text.Contains("CHAMPDECLINED")))
+						else if ((www.text.Contains("CHAMPDECLINED")))
 						{
 							Globals.message = "The champion has declined your challenge 2 times in the last 7 days.\nPlease challenge another user or wait until you can challenge this user again.";
 							Globals.started = 93.4f;
 						}
-						else if ((fb.text.Contains("USERCARCHANGED")))
+						else if ((www.text.Contains("USERCARCHANGED")))
 						{
 							Globals.message = "Fatal error with your challenge car for this class.\nPlease update try updating your challenge car.";
 							Globals.started = 93.4f;
 						}
-						else if ((fb.text.Contains("FATALCLASS")))
+						else if ((www.text.Contains("FATALCLASS")))
 						{
 							Globals.message = "Your car is no longer in this class.\nPlease update your pump assignments or pick a new challenge car for this class.";
 							Globals.started = 93.4f;
 						}
-						else if ((fb.text.Contains("CARCHANGED")))
+						else if ((www.text.Contains("CARCHANGED")))
 						{
 							Globals.message = "This users challenge car has changed.\nPlease go back and challenge another car.";
 							Globals.started = 93.4f;
 						}
-						else if ((fb.text.Contains("NOCARFORTHISCLASS")))
+						else if ((www.text.Contains("NOCARFORTHISCLASS")))
 						{
 							Globals.message = "You do not have a car for this class.";
 							Globals.started = 93.4f;
 						}
-						else if ((fb.text.Contains("NOTELIGIBLE")))
+						else if ((www.text.Contains("NOTELIGIBLE")))
 						{
 							Globals.message = "You must have won your last 5 hops to\nchallenge the champion in this Class/Suspension.";
 							Globals.started = 93.4f;
 						}
-						else if ((fb.text.Contains("CHAMPIONSHIPPENDING")))
+						else if ((www.text.Contains("CHAMPIONSHIPPENDING")))
 						{
 							Globals.message = "There is already a challenge for this Class/Suspension.\nPlease wait until its done and challenge the winner.";
 							Globals.started = 93.4f;
 						}
-						else if ((fb.text.Contains("NOTENOUGHCHALLENGERS")))
+						else if ((www.text.Contains("NOTENOUGHCHALLENGERS")))
 						{
 							Globals.message = "You met the championship requirements of 5 wins in a row, but\nthe wins must be with 3 or more players.";
 							Globals.started = 93.4f;
 						}
-						else if (((fb.text.Contains(";")) && (fb.text.Contains("="))))
+						else if (((www.text.Contains(";")) && (www.text.Contains("="))))
 						{
-							fc = fb.text.Split(new char[]{';'});
-							fg.i = 1;
-							while ((fg.i < UnityScript.Lang.Extensions.get_length(((System.Array)(fc)))))
+							pairs = www.text.Split(new char[]{';'});
+							self.i = 1;
+							while ((self.i < UnityScript.Lang.Extensions.get_length(((System.Array)(pairs)))))
 							{
-								fd = fc[fg.i].Split(new char[]{'='});
-								Globals.challengelist[fd[0]] = fd[1].TrimEnd((new char[]{}));
-								fg.i = fg.i + 1;
+								pair = pairs[self.i].Split(new char[]{'='});
+								Globals.challengelist[pair[0]] = pair[1].TrimEnd((new char[]{}));
+								self.i = self.i + 1;
 							}
 							if (int.Parse(Globals.challengelist["complete"].ToString()) == 1)
 							{
-								Globals.challengelist["c2_carcolors"] = fg.decryptSiteString(Globals.challengelist["c2_carcolors"]);
-								Globals.challengelist["c2_carupgrades"] = fg.decryptSiteString(Globals.challengelist["c2_carupgrades"]);
-								Globals.challengelist["c2_carcolors"] = fg.decryptString(Globals.challengelist["c2_carcolors"]);
-								Globals.challengelist["c2_carupgrades"] = fg.decryptString(Globals.challengelist["c2_carupgrades"]);
-								Globals.logindata["c_rsuspension"] = (ff).ToString();
+								Globals.challengelist["c2_carcolors"] = self.decryptSiteString(Globals.challengelist["c2_carcolors"]);
+								Globals.challengelist["c2_carupgrades"] = self.decryptSiteString(Globals.challengelist["c2_carupgrades"]);
+								Globals.challengelist["c2_carcolors"] = self.decryptString(Globals.challengelist["c2_carcolors"]);
+								Globals.challengelist["c2_carupgrades"] = self.decryptString(Globals.challengelist["c2_carupgrades"]);
+								Globals.logindata["c_rsuspension"] = (sustype).ToString();
 								Globals.loaddata["c2_carmodel"] = Globals.challengelist["c2_carmodel"];
 								Globals.loaddata["c2_carclass"] = Globals.challengelist["c2_carclass"];
 								Globals.loaddata["c2_carcolors"] = Globals.challengelist["c2_carcolors"];
@@ -330,12 +330,12 @@ public partial class functions : UnityEngine.MonoBehaviour
 								Globals.loaddata["c2_cartexture2"] = Globals.challengelist["c2_cartexture2"];
 								Globals.logindata["challenge"] = "1";
 								Globals.logindata["cid"] = Globals.challengelist["cid"];
-								fg.StartCoroutine(fg.preparereloadgame());
-								if (int.Parse(Globals.userlist["carclass" + fe]) == 1)
+								self.StartCoroutine(self.preparereloadgame());
+								if (int.Parse(Globals.userlist["carclass" + v]) == 1)
 								{
 									Globals.carnum = Globals.logindata["spcar"];
 								}
-								else if (int.Parse(Globals.userlist["carclass" + fe]) == 2)
+								else if (int.Parse(Globals.userlist["carclass" + v]) == 2)
 								{
 									Globals.carnum = Globals.logindata["dpcar"];
 								}
@@ -358,7 +358,7 @@ public partial class functions : UnityEngine.MonoBehaviour
 								else
 								{
 									Globals.started = 4;
-									fg.StartCoroutine(fg.loadcar(1));
+									self.StartCoroutine(self.loadcar(1));
 									Globals.challengelist.Clear();
 								}
 							}
@@ -389,27 +389,27 @@ public partial class functions : UnityEngine.MonoBehaviour
 	[Serializable]
 	internal sealed partial class PullHighscoresGenerator : GenericGenerator<Coroutine>
 	{
-		internal functions fh;
+		internal functions self;
 		public PullHighscoresGenerator(functions self_)
 		{
-			fh = self_;
+			self = self_;
 		}
 		public override System.Collections.Generic.IEnumerator<Coroutine> GetEnumerator()
 		{
-			return new PullHighscoresEnumerator(fh);
+			return new PullHighscoresEnumerator(self);
 		}
 		[Serializable]
 		internal sealed partial class PullHighscoresEnumerator : GenericGeneratorEnumerator<Coroutine>, System.Collections.IEnumerator
 		{
-			internal string fi;
-			internal WWWForm fj;
-			internal WWW fk;
-			internal string[] fl;
-			internal string[] fm;
-			internal functions fn;
+			internal string url;
+			internal WWWForm form;
+			internal WWW www;
+			internal string[] pairs;
+			internal string[] pair;
+			internal functions self;
 			public PullHighscoresEnumerator(functions self_)
 			{
-				fn = self_;
+				self = self_;
 			}
 		}
 
