@@ -103,11 +103,11 @@ public partial class functions : UnityEngine.MonoBehaviour
 
 						if (functions.wwwtextures.ContainsKey("mural1_1"))
 						{
-							form.AddBinaryData(self.encryptString("cartexture1", 0), ((Texture2D) functions.wwwtextures["mural1_1"]).EncodeToPNG());
+							form.AddBinaryData(self.encryptString("cartexture1", 0), functions.wwwtextures["mural1_1"].EncodeToPNG());
 						}
 						if (functions.wwwtextures.ContainsKey("mural2_1"))
 						{
-							form.AddBinaryData(self.encryptString("cartexture2", 0), ((Texture2D) functions.wwwtextures["mural2_1"]).EncodeToPNG());
+							form.AddBinaryData(self.encryptString("cartexture2", 0), functions.wwwtextures["mural2_1"].EncodeToPNG());
 						}
 
 						form.AddField(self.encryptString("plaque", 0), self.encryptString(Globals.tempcarsavedata.c1_plaque.ToString(), 0));
@@ -131,7 +131,7 @@ public partial class functions : UnityEngine.MonoBehaviour
 
 						if (functions.wwwtextures.ContainsKey("mural1_1"))
 						{
-							form.AddBinaryData(self.encryptString("cartexture1", 0), ((Texture2D) functions.wwwtextures["mural1_1"]).EncodeToPNG());
+							form.AddBinaryData(self.encryptString("cartexture1", 0), functions.wwwtextures["mural1_1"].EncodeToPNG());
 						}
 
 						form.AddField(self.encryptString("carname", 0), self.encryptString(Globals.tempcarsavedata.name.ToString(), 0));
@@ -146,7 +146,7 @@ public partial class functions : UnityEngine.MonoBehaviour
 
 						if (functions.wwwtextures.ContainsKey("mural2_1"))
 						{
-							form.AddBinaryData(self.encryptString("cartexture2", 0), ((Texture2D) functions.wwwtextures["mural2_1"]).EncodeToPNG());
+							form.AddBinaryData(self.encryptString("cartexture2", 0), functions.wwwtextures["mural2_1"].EncodeToPNG());
 						}
 
 						form.AddField(self.encryptString("plaque", 0), self.encryptString(Globals.tempcarsavedata.c1_plaque.ToString(), 0));
@@ -159,14 +159,14 @@ public partial class functions : UnityEngine.MonoBehaviour
 
 						if (functions.wwwtextures.ContainsKey("mural1_1"))
 						{
-							form.AddBinaryData(self.encryptString("cartexture1", 0), ((Texture2D) functions.wwwtextures["mural1_1"]).EncodeToPNG());
+							form.AddBinaryData(self.encryptString("cartexture1", 0), functions.wwwtextures["mural1_1"].EncodeToPNG());
 						}
 
 						form.AddField(self.encryptString("carupgrades", 0), self.encryptString(Globals.tempcarsavedata.c1_carupgrades.ToString(), 0));
 
 						if (functions.wwwtextures.ContainsKey("mural2_1"))
 						{
-							form.AddBinaryData(self.encryptString("cartexture2", 0), ((Texture2D) functions.wwwtextures["mural2_1"]).EncodeToPNG());
+							form.AddBinaryData(self.encryptString("cartexture2", 0), functions.wwwtextures["mural2_1"].EncodeToPNG());
 						}
 
 						form.AddField(self.encryptString("plaque", 0), self.encryptString(Globals.tempcarsavedata.c1_plaque.ToString(), 0));
@@ -200,7 +200,7 @@ public partial class functions : UnityEngine.MonoBehaviour
 
 						if (functions.wwwtextures.ContainsKey("mural1_1"))
 						{
-							form.AddBinaryData(self.encryptString("cartexture1", 0), ((Texture2D) functions.wwwtextures["mural1_1"]).EncodeToPNG());
+							form.AddBinaryData(self.encryptString("cartexture1", 0), functions.wwwtextures["mural1_1"].EncodeToPNG());
 						}
 
 						form.AddField(self.encryptString("color1", 0), self.encryptString(Globals.tempcarsavedata.c1_color1.ToString(), 0));
@@ -225,7 +225,7 @@ public partial class functions : UnityEngine.MonoBehaviour
 
 						if (functions.wwwtextures.ContainsKey("mural2_1"))
 						{
-							form.AddBinaryData(self.encryptString("cartexture2", 0), ((Texture2D) functions.wwwtextures["mural2_1"]).EncodeToPNG());
+							form.AddBinaryData(self.encryptString("cartexture2", 0), functions.wwwtextures["mural2_1"].EncodeToPNG());
 						}
 					}
 					
@@ -299,7 +299,7 @@ public partial class functions : UnityEngine.MonoBehaviour
 						{
 							pairs = www.text.Split(new char[]{';'});
 							self.i = 1;
-							while ((self.i < UnityScript.Lang.Extensions.get_length(((System.Array)(pairs)))))
+							while ((self.i < UnityScript.Lang.Extensions.get_length(pairs)))
 							{
 								pair = pairs[self.i].Split(new char[]{'='});
 								Globals.challengelist[pair[0]] = pair[1].TrimEnd((new char[]{}));
