@@ -286,39 +286,39 @@ public partial class functions : MonoBehaviour
     [Serializable]
     internal sealed partial class RetrieveAccountGenerator : Boo.Lang.GenericGenerator<Coroutine>
     {
-        internal object dv;
-        internal object dw;
-        internal object dx;
-        internal functions dy;
+        internal object user;
+        internal object password;
+        internal object resetcode;
+        internal functions self;
         public RetrieveAccountGenerator(object user, object password, object resetcode, functions self_)
         {
-            dv = user;
-            dw = password;
-            dx = resetcode;
-            dy = self_;
+            this.user = user;
+            this.password = password;
+            this.resetcode = resetcode;
+            self = self_;
         }
-        public override IEnumerator<Coroutine> GetEnumerator() => new functions.RetrieveAccountGenerator.RetrieveAccountEnumerator(dv, dw, dx, dy);
+        public override IEnumerator<Coroutine> GetEnumerator() => new functions.RetrieveAccountGenerator.RetrieveAccountEnumerator(user, password, resetcode, self);
 
         [Serializable]
         internal sealed partial class RetrieveAccountEnumerator : Boo.Lang.GenericGeneratorEnumerator<Coroutine>
         {
-            internal string dz;
-            internal WWWForm ea;
-            internal int eb;
-            internal object ec;
-            internal WWW ed;
-            internal string[] ee;
-            internal string[] ef;
-            internal object eg;
-            internal object eh;
-            internal object ei;
-            internal functions ej;
+            internal string url;
+            internal WWWForm form;
+            internal int fieldOrder;
+            internal object cleanpass;
+            internal WWW www;
+            internal string[] pairs;
+            internal string[] pair;
+            internal object user;
+            internal object password;
+            internal object resetcode;
+            internal functions self;
             public RetrieveAccountEnumerator(object user, object password, object resetcode, functions self_)
             {
-                eg = user;
-                eh = password;
-                ei = resetcode;
-                ej = self_;
+                this.user = user;
+                this.password = password;
+                this.resetcode = resetcode;
+                self = self_;
             }
         }
     }
