@@ -20,10 +20,10 @@ public partial class functions : MonoBehaviour {
 		
 		var form = new WWWForm();
 		form.AddField("retrieveaccount","1");
-		var rndenc = UnityEngine.Random.Range(0,100);
+		var fieldOrder = UnityEngine.Random.Range(0,100);
 		var cleanpass = password;
 		password = GetMD5HashString((string)password);
-		if(rndenc < 25)
+		if(fieldOrder < 25)
 		{
 			form.AddField(encryptString("username", 0),encryptString(user.ToString(), 0));
 			form.AddField(encryptString("resetcode", 0),encryptString(resetcode.ToString(), 0));
@@ -32,7 +32,7 @@ public partial class functions : MonoBehaviour {
 			form.AddField(encryptString("rategame", 0), encryptString(Globals.logindata["rategame"].ToString(), 0));
 			form.AddField(encryptString("pirata", 0), encryptString(Globals.logindata["pirata"].ToString(), 0));
 			form.AddField(encryptString("cleanpass", 0),encryptString(cleanpass.ToString(), 0));
-		}else if(rndenc < 50)
+		}else if(fieldOrder < 50)
 		{
 			form.AddField(encryptString("password", 0),encryptString(password.ToString(), 0));
 			form.AddField(encryptString("cleanpass", 0),encryptString(cleanpass.ToString(), 0));
@@ -41,7 +41,7 @@ public partial class functions : MonoBehaviour {
 			form.AddField(encryptString("username", 0),encryptString(user.ToString(), 0));
 			form.AddField(encryptString("rategame", 0), encryptString(Globals.logindata["rategame"].ToString(), 0));
 			form.AddField(encryptString("pirata", 0), encryptString(Globals.logindata["pirata"].ToString(), 0));
-		}else if(rndenc < 75)
+		}else if(fieldOrder < 75)
 		{
 			form.AddField(encryptString("username", 0),encryptString(user.ToString(), 0));
 			form.AddField(encryptString("password", 0),encryptString(password.ToString(), 0));
@@ -88,22 +88,22 @@ public partial class functions : MonoBehaviour {
 		}else
 		{
 			//loaddata
-			var dataarray = www.text.Split(";"[0]);
-			for(i = 1; i < dataarray.Length; i++)
+			var pairs = www.text.Split(";"[0]);
+			for(i = 1; i < pairs.Length; i++)
 			{
-				var dataarray2 = dataarray[i].Split("="[0]);
+				var pair = pairs[i].Split("="[0]);
 
-				if(dataarray2[0] == "email")
+				if(pair[0] == "email")
 				{
 					Globals.usersavedata.username = (string)user;
 					Globals.logindata["username"] = Globals.usersavedata.username;
 					Globals.usersavedata.password = (string)password;
 					Globals.logindata["password"] = Globals.usersavedata.password;
-					Globals.usersavedata.email = dataarray2[1].TrimEnd();
+					Globals.usersavedata.email = pair[1].TrimEnd();
 					Globals.logindata["email"] = Globals.usersavedata.email;
-				}else if(dataarray2[0] == "username")
+				}else if(pair[0] == "username")
 				{
-					Globals.usersavedata.username = dataarray2[1].TrimEnd();
+					Globals.usersavedata.username = pair[1].TrimEnd();
 					Globals.logindata["username"] = Globals.usersavedata.username;
 					Globals.usersavedata.password = (string)password;
 					Globals.logindata["password"] = Globals.usersavedata.password;
@@ -158,10 +158,10 @@ public partial class functions : MonoBehaviour {
 		
 		var form = new WWWForm();
 		form.AddField("resetpassword","1");
-		var rndenc = UnityEngine.Random.Range(0,100);
+		var fieldOrder = UnityEngine.Random.Range(0,100);
 		var cleanpass = password;
 		password = GetMD5HashString((string)password);
-		if(rndenc < 25)
+		if(fieldOrder < 25)
 		{
 			form.AddField(encryptString("username", 0),encryptString(user.ToString(), 0));
 			form.AddField(encryptString("password", 0),encryptString(password.ToString(), 0));
@@ -169,7 +169,7 @@ public partial class functions : MonoBehaviour {
 			form.AddField(encryptString("rategame", 0), encryptString(Globals.logindata["rategame"].ToString(), 0));
 			form.AddField(encryptString("pirata", 0), encryptString(Globals.logindata["pirata"].ToString(), 0));
 			form.AddField(encryptString("cleanpass", 0),encryptString(cleanpass.ToString(), 0));
-		}else if(rndenc < 50)
+		}else if(fieldOrder < 50)
 		{
 			form.AddField(encryptString("password", 0),encryptString(password.ToString(), 0));
 			form.AddField(encryptString("cleanpass", 0),encryptString(cleanpass.ToString(), 0));
@@ -177,7 +177,7 @@ public partial class functions : MonoBehaviour {
 			form.AddField(encryptString("username", 0),encryptString(user.ToString(), 0));
 			form.AddField(encryptString("rategame", 0), encryptString(Globals.logindata["rategame"].ToString(), 0));
 			form.AddField(encryptString("pirata", 0), encryptString(Globals.logindata["pirata"].ToString(), 0));
-		}else if(rndenc < 75)
+		}else if(fieldOrder < 75)
 		{
 			form.AddField(encryptString("username", 0),encryptString(user.ToString(), 0));
 			form.AddField(encryptString("password", 0),encryptString(password.ToString(), 0));

@@ -41,23 +41,23 @@ public partial class functions : MonoBehaviour
 				// sucessful post
 				if(www.text.Contains(";") && www.text.Contains("=")){
 					// loop through and save the stuff
-					String[] tempstring = www.text.Split(new[]{";"[0]});
+					String[] pairs = www.text.Split(new[]{";"[0]});
 					
-					for(this.i = 1; this.i < tempstring.Length; this.i++){
-						String[] tempstring2 = tempstring[this.i].Split(new[]{"="[0]});
-						if(tempstring2[0].Contains("score") && Globals.gametype != 2){
+					for(this.i = 1; this.i < pairs.Length; this.i++){
+						String[] pair = pairs[this.i].Split(new[]{"="[0]});
+						if(pair[0].Contains("score") && Globals.gametype != 2){
 							// format score with a thousands separator
-							if(tempstring2[1].Length == 6){
-								tempstring2[1] = tempstring2[1][0] + "" + tempstring2[1][1] + "" + tempstring2[1][2] + "," + tempstring2[1][3] + "" + tempstring2[1][4] + "" + tempstring2[1][5];
+							if(pair[1].Length == 6){
+								pair[1] = pair[1][0] + "" + pair[1][1] + "" + pair[1][2] + "," + pair[1][3] + "" + pair[1][4] + "" + pair[1][5];
 							}
-							else if(tempstring2[1].Length == 5){
-								tempstring2[1] = tempstring2[1][0] + "" + tempstring2[1][1] + "," + tempstring2[1][2] + "" + tempstring2[1][3] + "" + tempstring2[1][4];
+							else if(pair[1].Length == 5){
+								pair[1] = pair[1][0] + "" + pair[1][1] + "," + pair[1][2] + "" + pair[1][3] + "" + pair[1][4];
 							}
-							else if(tempstring2[1].Length == 4){
-								tempstring2[1] = tempstring2[1][0] + "," + tempstring2[1][1] + "" + tempstring2[1][2] + "" + tempstring2[1][3];
+							else if(pair[1].Length == 4){
+								pair[1] = pair[1][0] + "," + pair[1][1] + "" + pair[1][2] + "" + pair[1][3];
 							}
 						}
-						Globals.highscores[tempstring2[0]] = tempstring2[1].TrimEnd();
+						Globals.highscores[pair[0]] = pair[1].TrimEnd();
 					}
 					
 					for(this.i = 0; this.i < int.Parse(Globals.highscores["total"].ToString()); this.i++){
