@@ -14,72 +14,72 @@ public partial class functions : MonoBehaviour
         switch (_state)
         {
           case 0:
-            ih = string.Empty;
+            url = string.Empty;
             if (Application.platform == RuntimePlatform.IPhonePlayer)
-              ih = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("http://", Globals.domain), "/mobile/ios/pullusers.php");
+              url = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("http://", Globals.domain), "/mobile/ios/pullusers.php");
             else
-              ih = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("http://", Globals.domain), "/mobile/ouya/pullusers.php");
-            ii = new WWWForm();
-            ii.AddField("pullusers", "1");
-            ii.AddField("carclass", Globals.loaddata[(object) "c1_carclass"].ToString());
-            ii.AddField("gametype", Globals.gametype.ToString());
-            ii.AddField("username", Globals.logindata[(object) "username"].ToString());
-            ii.AddField("version", Globals.version.ToString());
+              url = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("http://", Globals.domain), "/mobile/ouya/pullusers.php");
+            form = new WWWForm();
+            form.AddField("pullusers", "1");
+            form.AddField("carclass", Globals.loaddata[(object) "c1_carclass"].ToString());
+            form.AddField("gametype", Globals.gametype.ToString());
+            form.AddField("username", Globals.logindata[(object) "username"].ToString());
+            form.AddField("version", Globals.version.ToString());
             Globals.message = "Loading Online List...";
-            ij = new WWW(ih, ii);
-            return Yield(2, ip.StartCoroutine_Auto(ip.WaitForWWW(ij, 120f)));
+            www = new WWW(url, form);
+            return Yield(2, self.StartCoroutine_Auto(self.WaitForWWW(www, 120f)));
           case 2:
-            if (!string.IsNullOrEmpty(ij.error))
+            if (!string.IsNullOrEmpty(www.error))
             {
               Globals.message = "Timed out.";
-              print(ij.text);
+              print(www.text);
               Globals.started = 93.4f;
               return Finish();
             }
-            if (ij.isDone)
+            if (www.isDone)
             {
               Globals.message = "Loading Online List... Done.";
-              if (ij.text.Contains(";") && ij.text.Contains("="))
+              if (www.text.Contains(";") && www.text.Contains("="))
               {
-                ik = ij.text.Split(new char[] {";"[0]});
-                ip.i = 1;
-                while (ip.i < UnityScript.Lang.Extensions.get_length(ik))
+                pairs = www.text.Split(new char[] {";"[0]});
+                self.i = 1;
+                while (self.i < UnityScript.Lang.Extensions.get_length(pairs))
                 {
-                  il = ik[ip.i].Split(new char[] {"="[0]});
-                  if (il[0].Contains("sp") && Globals.gametype != 2 || il[0].Contains("dp") && Globals.gametype != 2)
-                    if (UnityScript.Lang.Extensions.get_length(il[1]) == 6)
-                      il[1] = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition((object) il[1][0], string.Empty), (object) il[1][1]), string.Empty), (object) il[1][2]), ","), (object) il[1][3]), string.Empty), (object) il[1][4]), string.Empty), (object) il[1][5]);
+                  pair = pairs[self.i].Split(new char[] {"="[0]});
+                  if (pair[0].Contains("sp") && Globals.gametype != 2 || pair[0].Contains("dp") && Globals.gametype != 2)
+                    if (UnityScript.Lang.Extensions.get_length(pair[1]) == 6)
+                      pair[1] = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition((object) pair[1][0], string.Empty), (object) pair[1][1]), string.Empty), (object) pair[1][2]), ","), (object) pair[1][3]), string.Empty), (object) pair[1][4]), string.Empty), (object) pair[1][5]);
                     else
-                      if (UnityScript.Lang.Extensions.get_length(il[1]) == 5)
-                        il[1] = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition((object) il[1][0], string.Empty), (object) il[1][1]), ","), (object) il[1][2]), string.Empty), (object) il[1][3]), string.Empty), (object) il[1][4]);
+                      if (UnityScript.Lang.Extensions.get_length(pair[1]) == 5)
+                        pair[1] = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition((object) pair[1][0], string.Empty), (object) pair[1][1]), ","), (object) pair[1][2]), string.Empty), (object) pair[1][3]), string.Empty), (object) pair[1][4]);
                       else
-                        if (UnityScript.Lang.Extensions.get_length(il[1]) == 4)
-                          il[1] = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition((object) il[1][0], ","), (object) il[1][1]), string.Empty), (object) il[1][2]), string.Empty), (object) il[1][3]);
-                  Globals.userlist[il[0]] = il[1].TrimEnd(new char[0]);
-                  ip.i = ip.i + 1;
+                        if (UnityScript.Lang.Extensions.get_length(pair[1]) == 4)
+                          pair[1] = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition((object) pair[1][0], ","), (object) pair[1][1]), string.Empty), (object) pair[1][2]), string.Empty), (object) pair[1][3]);
+                  Globals.userlist[pair[0]] = pair[1].TrimEnd(new char[0]);
+                  self.i = self.i + 1;
                 }
                 Globals.userlist["scrollamount"] = ((130 + Screen.height / 10) * int.Parse(Globals.userlist["total"])).ToString();
                 Globals.userlist["scrollamount"] = (int.Parse(Globals.userlist["scrollamount"]) * 2).ToString();
-                ip.i = (0);
+                self.i = (0);
                 return LoadUsers();
               }
               else
               {
                 Globals.message = "Timed out.";
-                print(ij.text);
+                print(www.text);
                 Globals.started = 93.4f;
               }
             }
             else
             {
               Globals.message = "Timed out.";
-              print(ij.text);
+              print(www.text);
               Globals.started = 93.4f;
             }
             return Finish();
           case 3:
             StoreUserIcon();
-            ip.i = ip.i + 1;
+            self.i = self.i + 1;
             return LoadUsers();
           default:
             return false;
@@ -88,34 +88,34 @@ public partial class functions : MonoBehaviour
 
       private bool LoadUsers()
       {
-        while (ip.i < int.Parse(Globals.userlist["total"].ToString()))
+        while (self.i < int.Parse(Globals.userlist["total"].ToString()))
         {
-          Globals.message = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("Loading User ", (object) ip.i), "/"), Globals.userlist["total"]);
-          Globals.userlist[Boo.Lang.Runtime.RuntimeServices.op_Addition("usertitlenames", (object) ip.i)] = string.Empty;
-          Globals.userlist[Boo.Lang.Runtime.RuntimeServices.op_Addition("usertitles", (object) ip.i)] = "0";
-          ip.v = (0);
-          while (ip.v < int.Parse(Globals.userlist["champtotal"].ToString()))
+          Globals.message = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("Loading User ", (object) self.i), "/"), Globals.userlist["total"]);
+          Globals.userlist[Boo.Lang.Runtime.RuntimeServices.op_Addition("usertitlenames", (object) self.i)] = string.Empty;
+          Globals.userlist[Boo.Lang.Runtime.RuntimeServices.op_Addition("usertitles", (object) self.i)] = "0";
+          self.v = (0);
+          while (self.v < int.Parse(Globals.userlist["champtotal"].ToString()))
           {
-            Globals.userlist[il[0]] = il[1].TrimEnd(new char[0]);
-            if (Globals.userlist[Boo.Lang.Runtime.RuntimeServices.op_Addition("champion", (object) ip.v)] == Globals.userlist[Boo.Lang.Runtime.RuntimeServices.op_Addition("user", (object) ip.i)])
+            Globals.userlist[pair[0]] = pair[1].TrimEnd(new char[0]);
+            if (Globals.userlist[Boo.Lang.Runtime.RuntimeServices.op_Addition("champion", (object) self.v)] == Globals.userlist[Boo.Lang.Runtime.RuntimeServices.op_Addition("user", (object) self.i)])
             {
-              if (Globals.userlist[Boo.Lang.Runtime.RuntimeServices.op_Addition("usertitlenames", (object) ip.i)] == string.Empty)
-                Globals.userlist[Boo.Lang.Runtime.RuntimeServices.op_Addition("usertitlenames", (object) ip.i)] = Globals.userlist[Boo.Lang.Runtime.RuntimeServices.op_Addition("champname", (object) ip.v)];
+              if (Globals.userlist[Boo.Lang.Runtime.RuntimeServices.op_Addition("usertitlenames", (object) self.i)] == string.Empty)
+                Globals.userlist[Boo.Lang.Runtime.RuntimeServices.op_Addition("usertitlenames", (object) self.i)] = Globals.userlist[Boo.Lang.Runtime.RuntimeServices.op_Addition("champname", (object) self.v)];
               else
-                Globals.userlist[Boo.Lang.Runtime.RuntimeServices.op_Addition("usertitlenames", (object) ip.i)] = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Globals.userlist[Boo.Lang.Runtime.RuntimeServices.op_Addition("usertitlenames", (object) ip.i)], "\n"), Globals.userlist[Boo.Lang.Runtime.RuntimeServices.op_Addition("champname", (object) ip.v)]);
-              Globals.userlist[Boo.Lang.Runtime.RuntimeServices.op_Addition("usertitles", (object) ip.i)] = (int.Parse(Globals.userlist[Boo.Lang.Runtime.RuntimeServices.op_Addition("usertitles", (object) ip.i)]) + 1).ToString();
+                Globals.userlist[Boo.Lang.Runtime.RuntimeServices.op_Addition("usertitlenames", (object) self.i)] = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Globals.userlist[Boo.Lang.Runtime.RuntimeServices.op_Addition("usertitlenames", (object) self.i)], "\n"), Globals.userlist[Boo.Lang.Runtime.RuntimeServices.op_Addition("champname", (object) self.v)]);
+              Globals.userlist[Boo.Lang.Runtime.RuntimeServices.op_Addition("usertitles", (object) self.i)] = (int.Parse(Globals.userlist[Boo.Lang.Runtime.RuntimeServices.op_Addition("usertitles", (object) self.i)]) + 1).ToString();
               Globals.userlist["scrollamount"] = (int.Parse(Globals.userlist["scrollamount"]) + 30).ToString();
             }
-            ip.v = ip.v + 1;
+            self.v = self.v + 1;
           }
-          Globals.userlist[Boo.Lang.Runtime.RuntimeServices.op_Addition("carmodel", (object) ip.i)] = ip.getcarmodel(int.Parse(Globals.userlist[Boo.Lang.Runtime.RuntimeServices.op_Addition("carmodel", (object) ip.i)]));
-          if (!((Component) ip).GetComponent<guiupdate>().usericons.ContainsKey(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Globals.userlist[Boo.Lang.Runtime.RuntimeServices.op_Addition("user", (object) ip.i)], "_"), Globals.userlist[Boo.Lang.Runtime.RuntimeServices.op_Addition("carname", (object) ip.i)]), "_"), Globals.userlist[Boo.Lang.Runtime.RuntimeServices.op_Addition("carmodel", (object) ip.i)])))
+          Globals.userlist[Boo.Lang.Runtime.RuntimeServices.op_Addition("carmodel", (object) self.i)] = self.getcarmodel(int.Parse(Globals.userlist[Boo.Lang.Runtime.RuntimeServices.op_Addition("carmodel", (object) self.i)]));
+          if (!((Component) self).GetComponent<guiupdate>().usericons.ContainsKey(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Globals.userlist[Boo.Lang.Runtime.RuntimeServices.op_Addition("user", (object) self.i)], "_"), Globals.userlist[Boo.Lang.Runtime.RuntimeServices.op_Addition("carname", (object) self.i)]), "_"), Globals.userlist[Boo.Lang.Runtime.RuntimeServices.op_Addition("carmodel", (object) self.i)])))
           {
-            im = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("http://", Globals.userlist["imagesrv"]), ".carimages.example/mobileimages/"), Globals.userlist[Boo.Lang.Runtime.RuntimeServices.op_Addition("user", (object) ip.i)]), "_"), Globals.userlist[Boo.Lang.Runtime.RuntimeServices.op_Addition("carname", (object) ip.i)]), "_"), Globals.userlist[Boo.Lang.Runtime.RuntimeServices.op_Addition("carmodel", (object) ip.i)]), "_sm.png");
-            io = new WWW(im.Replace(" ", "+"));
-            return Yield(3, ip.StartCoroutine_Auto(ip.WaitForWWW(io, 60f)));
+            iconUrl = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("http://", Globals.userlist["imagesrv"]), ".carimages.example/mobileimages/"), Globals.userlist[Boo.Lang.Runtime.RuntimeServices.op_Addition("user", (object) self.i)]), "_"), Globals.userlist[Boo.Lang.Runtime.RuntimeServices.op_Addition("carname", (object) self.i)]), "_"), Globals.userlist[Boo.Lang.Runtime.RuntimeServices.op_Addition("carmodel", (object) self.i)]), "_sm.png");
+            iconDownload = new WWW(iconUrl.Replace(" ", "+"));
+            return Yield(3, self.StartCoroutine_Auto(self.WaitForWWW(iconDownload, 60f)));
           }
-          ip.i = ip.i + 1;
+          self.i = self.i + 1;
         }
         if (int.Parse(Globals.userlist["complete"].ToString()) != 1)
         {
@@ -129,15 +129,15 @@ public partial class functions : MonoBehaviour
 
       private void StoreUserIcon()
       {
-        if (string.IsNullOrEmpty(io.error))
-          if (io.isDone && UnityScript.Lang.Extensions.get_length(io.bytes) > 231)
-            ((Component) ip).GetComponent<guiupdate>().usericons[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Globals.userlist[Boo.Lang.Runtime.RuntimeServices.op_Addition("user", (object) ip.i)], "_"), Globals.userlist[Boo.Lang.Runtime.RuntimeServices.op_Addition("carname", (object) ip.i)]), "_"), Globals.userlist[Boo.Lang.Runtime.RuntimeServices.op_Addition("carmodel", (object) ip.i)])] = io.texture;
+        if (string.IsNullOrEmpty(iconDownload.error))
+          if (iconDownload.isDone && UnityScript.Lang.Extensions.get_length(iconDownload.bytes) > 231)
+            ((Component) self).GetComponent<guiupdate>().usericons[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Globals.userlist[Boo.Lang.Runtime.RuntimeServices.op_Addition("user", (object) self.i)], "_"), Globals.userlist[Boo.Lang.Runtime.RuntimeServices.op_Addition("carname", (object) self.i)]), "_"), Globals.userlist[Boo.Lang.Runtime.RuntimeServices.op_Addition("carmodel", (object) self.i)])] = iconDownload.texture;
           else
-            ((Component) ip).GetComponent<guiupdate>().usericons[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Globals.userlist[Boo.Lang.Runtime.RuntimeServices.op_Addition("user", (object) ip.i)], "_"), Globals.userlist[Boo.Lang.Runtime.RuntimeServices.op_Addition("carname", (object) ip.i)]), "_"), Globals.userlist[Boo.Lang.Runtime.RuntimeServices.op_Addition("carmodel", (object) ip.i)])] = (Texture2D) (object) Resources.Load(Boo.Lang.Runtime.RuntimeServices.op_Addition("carimages/", (object) ip.getcarid((object) Globals.userlist[Boo.Lang.Runtime.RuntimeServices.op_Addition("carmodel", (object) ip.i)])), typeof(Texture2D));
+            ((Component) self).GetComponent<guiupdate>().usericons[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Globals.userlist[Boo.Lang.Runtime.RuntimeServices.op_Addition("user", (object) self.i)], "_"), Globals.userlist[Boo.Lang.Runtime.RuntimeServices.op_Addition("carname", (object) self.i)]), "_"), Globals.userlist[Boo.Lang.Runtime.RuntimeServices.op_Addition("carmodel", (object) self.i)])] = (Texture2D) (object) Resources.Load(Boo.Lang.Runtime.RuntimeServices.op_Addition("carimages/", (object) self.getcarid((object) Globals.userlist[Boo.Lang.Runtime.RuntimeServices.op_Addition("carmodel", (object) self.i)])), typeof(Texture2D));
         else
         {
-          print(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("Error downloading: ", "http://"), Globals.userlist["imagesrv"]), ".carimages.example/mobileimages/"), Globals.userlist[Boo.Lang.Runtime.RuntimeServices.op_Addition("user", (object) ip.i)]), "_"), Globals.userlist[Boo.Lang.Runtime.RuntimeServices.op_Addition("carname", (object) ip.i)]), "_"), Globals.userlist[Boo.Lang.Runtime.RuntimeServices.op_Addition("carmodel", (object) ip.i)]), "_sm.png"));
-          ((Component) ip).GetComponent<guiupdate>().usericons[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Globals.userlist[Boo.Lang.Runtime.RuntimeServices.op_Addition("user", (object) ip.i)], "_"), Globals.userlist[Boo.Lang.Runtime.RuntimeServices.op_Addition("carname", (object) ip.i)]), "_"), Globals.userlist[Boo.Lang.Runtime.RuntimeServices.op_Addition("carmodel", (object) ip.i)])] = (Texture2D) (object) Resources.Load(Boo.Lang.Runtime.RuntimeServices.op_Addition("carimages/", (object) ip.getcarid((object) Globals.userlist[Boo.Lang.Runtime.RuntimeServices.op_Addition("carmodel", (object) ip.i)])), typeof(Texture2D));
+          print(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("Error downloading: ", "http://"), Globals.userlist["imagesrv"]), ".carimages.example/mobileimages/"), Globals.userlist[Boo.Lang.Runtime.RuntimeServices.op_Addition("user", (object) self.i)]), "_"), Globals.userlist[Boo.Lang.Runtime.RuntimeServices.op_Addition("carname", (object) self.i)]), "_"), Globals.userlist[Boo.Lang.Runtime.RuntimeServices.op_Addition("carmodel", (object) self.i)]), "_sm.png"));
+          ((Component) self).GetComponent<guiupdate>().usericons[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Globals.userlist[Boo.Lang.Runtime.RuntimeServices.op_Addition("user", (object) self.i)], "_"), Globals.userlist[Boo.Lang.Runtime.RuntimeServices.op_Addition("carname", (object) self.i)]), "_"), Globals.userlist[Boo.Lang.Runtime.RuntimeServices.op_Addition("carmodel", (object) self.i)])] = (Texture2D) (object) Resources.Load(Boo.Lang.Runtime.RuntimeServices.op_Addition("carimages/", (object) self.getcarid((object) Globals.userlist[Boo.Lang.Runtime.RuntimeServices.op_Addition("carmodel", (object) self.i)])), typeof(Texture2D));
         }
       }
 
@@ -211,18 +211,18 @@ public partial class functions : MonoBehaviour
   [System.Serializable]
   internal sealed partial class ShopLoadGenerator : Boo.Lang.GenericGenerator<Coroutine>
   {
-    internal object jm;
-    internal object jn;
-    internal functions jo;
+    internal object number;
+    internal object shop;
+    internal functions self;
     public ShopLoadGenerator(object number, object shop, functions self_) {
-      jm = number;
-      jn = shop;
-      jo = self_;
+      this.number = number;
+      this.shop = shop;
+      self = self_;
     }
     
     public override System.Collections.Generic.IEnumerator<Coroutine> GetEnumerator()
     {
-      return new functions.ShopLoadGenerator.ShopLoadEnumerator(jm, jn, jo);
+      return new functions.ShopLoadGenerator.ShopLoadEnumerator(number, shop, self);
     }
     
     [System.Serializable]
@@ -237,7 +237,7 @@ public partial class functions : MonoBehaviour
       internal int jv;
       internal object jw;
       internal string jx;
-      internal WWWForm jy;
+      internal WWWForm form;
       internal WWW jz;
       internal string[] ka;
       internal string[] kb;
@@ -269,13 +269,13 @@ public partial class functions : MonoBehaviour
       internal SaleItems lb;
       internal SaleItems lc;
       internal Color ld;
-      internal object le;
-      internal object lf;
-      internal functions lg;
+      internal object number;
+      internal object shop;
+      internal functions self;
       public ShopLoadEnumerator(object number, object shop, functions self_) {
-        le = number;
-        lf = shop;
-        lg = self_;
+        this.number = number;
+        this.shop = shop;
+        self = self_;
       }
     }
   }

@@ -9,15 +9,15 @@ public partial class functions : MonoBehaviour
 	{
 		internal sealed partial class SaveChallengeCarEnumerator : GenericGeneratorEnumerator<Coroutine>, System.Collections.IEnumerator
 		{
-			internal string gi;
-			internal WWWForm gj;
-			internal int gk;
-			internal string gl;
-			internal string gm;
-			internal WWW gn;
-			internal object go;
-			internal object gp;
-			internal functions gq;
+			internal string url;
+			internal WWWForm form;
+			internal int fieldOrder;
+			internal string carupgrades;
+			internal string carcolors;
+			internal WWW www;
+			internal object car;
+			internal object thumb;
+			internal functions self;
 			public override bool MoveNext()
 			{
 				bool result;
@@ -26,141 +26,141 @@ public partial class functions : MonoBehaviour
 					default:
 					{
 						Resources.UnloadUnusedAssets();
-						gi = string.Empty;
+						url = string.Empty;
 						if (Application.platform == RuntimePlatform.IPhonePlayer)
 						{
-							gi = RuntimeServices.op_Addition(RuntimeServices.op_Addition("https://", Globals.domain), "/mobile/ios/savechallengecar.php");
+							url = RuntimeServices.op_Addition(RuntimeServices.op_Addition("https://", Globals.domain), "/mobile/ios/savechallengecar.php");
 						}
 						else
 						{
-							gi = RuntimeServices.op_Addition(RuntimeServices.op_Addition("https://", Globals.domain), "/mobile/ouya/savechallengecar.php");
+							url = RuntimeServices.op_Addition(RuntimeServices.op_Addition("https://", Globals.domain), "/mobile/ouya/savechallengecar.php");
 						}
-						gj = new WWWForm();
-						gj.AddField("savechallengecar", "1");
-						gk = Random.Range(0, 100);
-						gl = gq.encryptString(Globals.loaddata["c1_carupgrades"].ToString(), 1);
-						gm = gq.encryptString(Globals.loaddata["c1_carcolors"].ToString(), 1);
-						if (gk < 25)
+						form = new WWWForm();
+						form.AddField("savechallengecar", "1");
+						fieldOrder = Random.Range(0, 100);
+						carupgrades = self.encryptString(Globals.loaddata["c1_carupgrades"].ToString(), 1);
+						carcolors = self.encryptString(Globals.loaddata["c1_carcolors"].ToString(), 1);
+						if (fieldOrder < 25)
 						{
-							gj.AddBinaryData(gq.encryptString("thumb", 0), (byte[])gp);
-							gj.AddField(gq.encryptString("username", 0), gq.encryptString(Globals.logindata["username"].ToString(), 0));
-							gj.AddField(gq.encryptString("password", 0), gq.encryptString(Globals.logindata["password"].ToString(), 0));
-							gj.AddField(gq.encryptString("version", 0), gq.encryptString((string)Globals.version, 0));
-							gj.AddField(gq.encryptString("carnum", 0), gq.encryptString(go.ToString(), 0));
-							gj.AddField(gq.encryptString("carname", 0), gq.encryptString(Globals.loaddata["name"].ToString(), 0));
-							gj.AddField(gq.encryptString("carmodel", 0), gq.encryptString(Globals.loaddata["c1_carmodel"].ToString(), 0));
-							gj.AddField(gq.encryptString("carid", 0), gq.encryptString(Globals.loaddata["c1_carid"].ToString(), 0));
-							gj.AddField(gq.encryptString("carclass", 0), gq.encryptString(Globals.loaddata["c1_carclass"].ToString(), 0));
-							gj.AddField(gq.encryptString("carupgrades", 0), gq.encryptString(gl.ToString(), 0));
-							gj.AddField(gq.encryptString("rategame", 0), gq.encryptString(Globals.logindata["rategame"].ToString(), 0));
-							gj.AddField(gq.encryptString("pirata", 0), gq.encryptString(Globals.logindata["pirata"].ToString(), 0));
-							gj.AddField(gq.encryptString("carcolors", 0), gq.encryptString(gm.ToString(), 0));
-							gj.AddField(gq.encryptString("color1", 0), gq.encryptString(Globals.loaddata["c1_color1"].ToString(), 0));
-							gj.AddField(gq.encryptString("color2", 0), gq.encryptString(Globals.loaddata["c1_color2"].ToString(), 0));
-							gj.AddField(gq.encryptString("color3", 0), gq.encryptString(Globals.loaddata["c1_color3"].ToString(), 0));
-							gj.AddField(gq.encryptString("color4", 0), gq.encryptString(Globals.loaddata["c1_color4"].ToString(), 0));
-							gj.AddField(gq.encryptString("color5", 0), gq.encryptString(Globals.loaddata["c1_color5"].ToString(), 0));
-							gj.AddField(gq.encryptString("color6", 0), gq.encryptString(Globals.loaddata["c1_color6"].ToString(), 0));
-							gj.AddField(gq.encryptString("color7", 0), gq.encryptString(Globals.loaddata["c1_color7"].ToString(), 0));
-							gj.AddField(gq.encryptString("cartexture1", 0), gq.encryptString(Globals.loaddata["c1_cartexture1"].ToString(), 0));
-							gj.AddField(gq.encryptString("cartexture2", 0), gq.encryptString(Globals.loaddata["c1_cartexture2"].ToString(), 0));
-							gj.AddField(gq.encryptString("plaque", 0), gq.encryptString(Globals.loaddata["c1_plaque"].ToString(), 0));
+							form.AddBinaryData(self.encryptString("thumb", 0), (byte[])thumb);
+							form.AddField(self.encryptString("username", 0), self.encryptString(Globals.logindata["username"].ToString(), 0));
+							form.AddField(self.encryptString("password", 0), self.encryptString(Globals.logindata["password"].ToString(), 0));
+							form.AddField(self.encryptString("version", 0), self.encryptString((string)Globals.version, 0));
+							form.AddField(self.encryptString("carnum", 0), self.encryptString(car.ToString(), 0));
+							form.AddField(self.encryptString("carname", 0), self.encryptString(Globals.loaddata["name"].ToString(), 0));
+							form.AddField(self.encryptString("carmodel", 0), self.encryptString(Globals.loaddata["c1_carmodel"].ToString(), 0));
+							form.AddField(self.encryptString("carid", 0), self.encryptString(Globals.loaddata["c1_carid"].ToString(), 0));
+							form.AddField(self.encryptString("carclass", 0), self.encryptString(Globals.loaddata["c1_carclass"].ToString(), 0));
+							form.AddField(self.encryptString("carupgrades", 0), self.encryptString(carupgrades.ToString(), 0));
+							form.AddField(self.encryptString("rategame", 0), self.encryptString(Globals.logindata["rategame"].ToString(), 0));
+							form.AddField(self.encryptString("pirata", 0), self.encryptString(Globals.logindata["pirata"].ToString(), 0));
+							form.AddField(self.encryptString("carcolors", 0), self.encryptString(carcolors.ToString(), 0));
+							form.AddField(self.encryptString("color1", 0), self.encryptString(Globals.loaddata["c1_color1"].ToString(), 0));
+							form.AddField(self.encryptString("color2", 0), self.encryptString(Globals.loaddata["c1_color2"].ToString(), 0));
+							form.AddField(self.encryptString("color3", 0), self.encryptString(Globals.loaddata["c1_color3"].ToString(), 0));
+							form.AddField(self.encryptString("color4", 0), self.encryptString(Globals.loaddata["c1_color4"].ToString(), 0));
+							form.AddField(self.encryptString("color5", 0), self.encryptString(Globals.loaddata["c1_color5"].ToString(), 0));
+							form.AddField(self.encryptString("color6", 0), self.encryptString(Globals.loaddata["c1_color6"].ToString(), 0));
+							form.AddField(self.encryptString("color7", 0), self.encryptString(Globals.loaddata["c1_color7"].ToString(), 0));
+							form.AddField(self.encryptString("cartexture1", 0), self.encryptString(Globals.loaddata["c1_cartexture1"].ToString(), 0));
+							form.AddField(self.encryptString("cartexture2", 0), self.encryptString(Globals.loaddata["c1_cartexture2"].ToString(), 0));
+							form.AddField(self.encryptString("plaque", 0), self.encryptString(Globals.loaddata["c1_plaque"].ToString(), 0));
 						}
-						else if (gk < 50)
+						else if (fieldOrder < 50)
 						{
-							gj.AddField(gq.encryptString("username", 0), gq.encryptString(Globals.logindata["username"].ToString(), 0));
-							gj.AddField(gq.encryptString("color1", 0), gq.encryptString(Globals.loaddata["c1_color1"].ToString(), 0));
-							gj.AddField(gq.encryptString("color2", 0), gq.encryptString(Globals.loaddata["c1_color2"].ToString(), 0));
-							gj.AddField(gq.encryptString("version", 0), gq.encryptString((string)Globals.version, 0));
-							gj.AddField(gq.encryptString("rategame", 0), gq.encryptString(Globals.logindata["rategame"].ToString(), 0));
-							gj.AddField(gq.encryptString("pirata", 0), gq.encryptString(Globals.logindata["pirata"].ToString(), 0));
-							gj.AddField(gq.encryptString("color3", 0), gq.encryptString(Globals.loaddata["c1_color3"].ToString(), 0));
-							gj.AddField(gq.encryptString("color4", 0), gq.encryptString(Globals.loaddata["c1_color4"].ToString(), 0));
-							gj.AddField(gq.encryptString("cartexture1", 0), gq.encryptString(Globals.loaddata["c1_cartexture1"].ToString(), 0));
-							gj.AddField(gq.encryptString("carnum", 0), gq.encryptString(go.ToString(), 0));
-							gj.AddBinaryData(gq.encryptString("thumb", 0), (byte[])gp);
-							gj.AddField(gq.encryptString("carname", 0), gq.encryptString(Globals.loaddata["name"].ToString(), 0));
-							gj.AddField(gq.encryptString("color6", 0), gq.encryptString(Globals.loaddata["c1_color6"].ToString(), 0));
-							gj.AddField(gq.encryptString("carid", 0), gq.encryptString(Globals.loaddata["c1_carid"].ToString(), 0));
-							gj.AddField(gq.encryptString("carmodel", 0), gq.encryptString(Globals.loaddata["c1_carmodel"].ToString(), 0));
-							gj.AddField(gq.encryptString("carclass", 0), gq.encryptString(Globals.loaddata["c1_carclass"].ToString(), 0));
-							gj.AddField(gq.encryptString("password", 0), gq.encryptString(Globals.logindata["password"].ToString(), 0));
-							gj.AddField(gq.encryptString("color5", 0), gq.encryptString(Globals.loaddata["c1_color5"].ToString(), 0));
-							gj.AddField(gq.encryptString("carupgrades", 0), gq.encryptString(gl.ToString(), 0));
-							gj.AddField(gq.encryptString("carcolors", 0), gq.encryptString(gm.ToString(), 0));
-							gj.AddField(gq.encryptString("color7", 0), gq.encryptString(Globals.loaddata["c1_color7"].ToString(), 0));
-							gj.AddField(gq.encryptString("cartexture2", 0), gq.encryptString(Globals.loaddata["c1_cartexture2"].ToString(), 0));
-							gj.AddField(gq.encryptString("plaque", 0), gq.encryptString(Globals.loaddata["c1_plaque"].ToString(), 0));
+							form.AddField(self.encryptString("username", 0), self.encryptString(Globals.logindata["username"].ToString(), 0));
+							form.AddField(self.encryptString("color1", 0), self.encryptString(Globals.loaddata["c1_color1"].ToString(), 0));
+							form.AddField(self.encryptString("color2", 0), self.encryptString(Globals.loaddata["c1_color2"].ToString(), 0));
+							form.AddField(self.encryptString("version", 0), self.encryptString((string)Globals.version, 0));
+							form.AddField(self.encryptString("rategame", 0), self.encryptString(Globals.logindata["rategame"].ToString(), 0));
+							form.AddField(self.encryptString("pirata", 0), self.encryptString(Globals.logindata["pirata"].ToString(), 0));
+							form.AddField(self.encryptString("color3", 0), self.encryptString(Globals.loaddata["c1_color3"].ToString(), 0));
+							form.AddField(self.encryptString("color4", 0), self.encryptString(Globals.loaddata["c1_color4"].ToString(), 0));
+							form.AddField(self.encryptString("cartexture1", 0), self.encryptString(Globals.loaddata["c1_cartexture1"].ToString(), 0));
+							form.AddField(self.encryptString("carnum", 0), self.encryptString(car.ToString(), 0));
+							form.AddBinaryData(self.encryptString("thumb", 0), (byte[])thumb);
+							form.AddField(self.encryptString("carname", 0), self.encryptString(Globals.loaddata["name"].ToString(), 0));
+							form.AddField(self.encryptString("color6", 0), self.encryptString(Globals.loaddata["c1_color6"].ToString(), 0));
+							form.AddField(self.encryptString("carid", 0), self.encryptString(Globals.loaddata["c1_carid"].ToString(), 0));
+							form.AddField(self.encryptString("carmodel", 0), self.encryptString(Globals.loaddata["c1_carmodel"].ToString(), 0));
+							form.AddField(self.encryptString("carclass", 0), self.encryptString(Globals.loaddata["c1_carclass"].ToString(), 0));
+							form.AddField(self.encryptString("password", 0), self.encryptString(Globals.logindata["password"].ToString(), 0));
+							form.AddField(self.encryptString("color5", 0), self.encryptString(Globals.loaddata["c1_color5"].ToString(), 0));
+							form.AddField(self.encryptString("carupgrades", 0), self.encryptString(carupgrades.ToString(), 0));
+							form.AddField(self.encryptString("carcolors", 0), self.encryptString(carcolors.ToString(), 0));
+							form.AddField(self.encryptString("color7", 0), self.encryptString(Globals.loaddata["c1_color7"].ToString(), 0));
+							form.AddField(self.encryptString("cartexture2", 0), self.encryptString(Globals.loaddata["c1_cartexture2"].ToString(), 0));
+							form.AddField(self.encryptString("plaque", 0), self.encryptString(Globals.loaddata["c1_plaque"].ToString(), 0));
 						}
-						else if (gk < 75)
+						else if (fieldOrder < 75)
 						{
-							gj.AddField(gq.encryptString("carcolors", 0), gq.encryptString(gm.ToString(), 0));
-							gj.AddField(gq.encryptString("color1", 0), gq.encryptString(Globals.loaddata["c1_color1"].ToString(), 0));
-							gj.AddField(gq.encryptString("color5", 0), gq.encryptString(Globals.loaddata["c1_color5"].ToString(), 0));
-							gj.AddField(gq.encryptString("cartexture1", 0), gq.encryptString(Globals.loaddata["c1_cartexture1"].ToString(), 0));
-							gj.AddField(gq.encryptString("carupgrades", 0), gq.encryptString(gl.ToString(), 0));
-							gj.AddField(gq.encryptString("cartexture2", 0), gq.encryptString(Globals.loaddata["c1_cartexture2"].ToString(), 0));
-							gj.AddField(gq.encryptString("plaque", 0), gq.encryptString(Globals.loaddata["c1_plaque"].ToString(), 0));
-							gj.AddField(gq.encryptString("color2", 0), gq.encryptString(Globals.loaddata["c1_color2"].ToString(), 0));
-							gj.AddField(gq.encryptString("rategame", 0), gq.encryptString(Globals.logindata["rategame"].ToString(), 0));
-							gj.AddField(gq.encryptString("pirata", 0), gq.encryptString(Globals.logindata["pirata"].ToString(), 0));
-							gj.AddField(gq.encryptString("color3", 0), gq.encryptString(Globals.loaddata["c1_color3"].ToString(), 0));
-							gj.AddField(gq.encryptString("color7", 0), gq.encryptString(Globals.loaddata["c1_color7"].ToString(), 0));
-							gj.AddField(gq.encryptString("carid", 0), gq.encryptString(Globals.loaddata["c1_carid"].ToString(), 0));
-							gj.AddField(gq.encryptString("color4", 0), gq.encryptString(Globals.loaddata["c1_color4"].ToString(), 0));
-							gj.AddBinaryData(gq.encryptString("thumb", 0), (byte[])gp);
-							gj.AddField(gq.encryptString("carmodel", 0), gq.encryptString(Globals.loaddata["c1_carmodel"].ToString(), 0));
-							gj.AddField(gq.encryptString("color6", 0), gq.encryptString(Globals.loaddata["c1_color6"].ToString(), 0));
-							gj.AddField(gq.encryptString("carclass", 0), gq.encryptString(Globals.loaddata["c1_carclass"].ToString(), 0));
-							gj.AddField(gq.encryptString("version", 0), gq.encryptString((string)Globals.version, 0));
-							gj.AddField(gq.encryptString("carname", 0), gq.encryptString(Globals.loaddata["name"].ToString(), 0));
-							gj.AddField(gq.encryptString("carnum", 0), gq.encryptString(go.ToString(), 0));
-							gj.AddField(gq.encryptString("password", 0), gq.encryptString(Globals.logindata["password"].ToString(), 0));
-							gj.AddField(gq.encryptString("username", 0), gq.encryptString(Globals.logindata["username"].ToString(), 0));
+							form.AddField(self.encryptString("carcolors", 0), self.encryptString(carcolors.ToString(), 0));
+							form.AddField(self.encryptString("color1", 0), self.encryptString(Globals.loaddata["c1_color1"].ToString(), 0));
+							form.AddField(self.encryptString("color5", 0), self.encryptString(Globals.loaddata["c1_color5"].ToString(), 0));
+							form.AddField(self.encryptString("cartexture1", 0), self.encryptString(Globals.loaddata["c1_cartexture1"].ToString(), 0));
+							form.AddField(self.encryptString("carupgrades", 0), self.encryptString(carupgrades.ToString(), 0));
+							form.AddField(self.encryptString("cartexture2", 0), self.encryptString(Globals.loaddata["c1_cartexture2"].ToString(), 0));
+							form.AddField(self.encryptString("plaque", 0), self.encryptString(Globals.loaddata["c1_plaque"].ToString(), 0));
+							form.AddField(self.encryptString("color2", 0), self.encryptString(Globals.loaddata["c1_color2"].ToString(), 0));
+							form.AddField(self.encryptString("rategame", 0), self.encryptString(Globals.logindata["rategame"].ToString(), 0));
+							form.AddField(self.encryptString("pirata", 0), self.encryptString(Globals.logindata["pirata"].ToString(), 0));
+							form.AddField(self.encryptString("color3", 0), self.encryptString(Globals.loaddata["c1_color3"].ToString(), 0));
+							form.AddField(self.encryptString("color7", 0), self.encryptString(Globals.loaddata["c1_color7"].ToString(), 0));
+							form.AddField(self.encryptString("carid", 0), self.encryptString(Globals.loaddata["c1_carid"].ToString(), 0));
+							form.AddField(self.encryptString("color4", 0), self.encryptString(Globals.loaddata["c1_color4"].ToString(), 0));
+							form.AddBinaryData(self.encryptString("thumb", 0), (byte[])thumb);
+							form.AddField(self.encryptString("carmodel", 0), self.encryptString(Globals.loaddata["c1_carmodel"].ToString(), 0));
+							form.AddField(self.encryptString("color6", 0), self.encryptString(Globals.loaddata["c1_color6"].ToString(), 0));
+							form.AddField(self.encryptString("carclass", 0), self.encryptString(Globals.loaddata["c1_carclass"].ToString(), 0));
+							form.AddField(self.encryptString("version", 0), self.encryptString((string)Globals.version, 0));
+							form.AddField(self.encryptString("carname", 0), self.encryptString(Globals.loaddata["name"].ToString(), 0));
+							form.AddField(self.encryptString("carnum", 0), self.encryptString(car.ToString(), 0));
+							form.AddField(self.encryptString("password", 0), self.encryptString(Globals.logindata["password"].ToString(), 0));
+							form.AddField(self.encryptString("username", 0), self.encryptString(Globals.logindata["username"].ToString(), 0));
 						}
 						else
 						{
-							gj.AddField(gq.encryptString("password", 0), gq.encryptString(Globals.logindata["password"].ToString(), 0));
-							gj.AddField(gq.encryptString("color2", 0), gq.encryptString(Globals.loaddata["c1_color2"].ToString(), 0));
-							gj.AddField(gq.encryptString("color3", 0), gq.encryptString(Globals.loaddata["c1_color3"].ToString(), 0));
-							gj.AddField(gq.encryptString("color4", 0), gq.encryptString(Globals.loaddata["c1_color4"].ToString(), 0));
-							gj.AddField(gq.encryptString("version", 0), gq.encryptString((string)Globals.version, 0));
-							gj.AddField(gq.encryptString("rategame", 0), gq.encryptString(Globals.logindata["rategame"].ToString(), 0));
-							gj.AddField(gq.encryptString("pirata", 0), gq.encryptString(Globals.logindata["pirata"].ToString(), 0));
-							gj.AddField(gq.encryptString("cartexture1", 0), gq.encryptString(Globals.loaddata["c1_cartexture1"].ToString(), 0));
-							gj.AddField(gq.encryptString("carnum", 0), gq.encryptString(go.ToString(), 0));
-							gj.AddField(gq.encryptString("color1", 0), gq.encryptString(Globals.loaddata["c1_color1"].ToString(), 0));
-							gj.AddField(gq.encryptString("color5", 0), gq.encryptString(Globals.loaddata["c1_color5"].ToString(), 0));
-							gj.AddBinaryData(gq.encryptString("thumb", 0), (byte[])gp);
-							gj.AddField(gq.encryptString("plaque", 0), gq.encryptString(Globals.loaddata["c1_plaque"].ToString(), 0));
-							gj.AddField(gq.encryptString("color6", 0), gq.encryptString(Globals.loaddata["c1_color6"].ToString(), 0));
-							gj.AddField(gq.encryptString("carname", 0), gq.encryptString(Globals.loaddata["name"].ToString(), 0));
-							gj.AddField(gq.encryptString("carmodel", 0), gq.encryptString(Globals.loaddata["c1_carmodel"].ToString(), 0));
-							gj.AddField(gq.encryptString("carclass", 0), gq.encryptString(Globals.loaddata["c1_carclass"].ToString(), 0));
-							gj.AddField(gq.encryptString("carupgrades", 0), gq.encryptString(gl.ToString(), 0));
-							gj.AddField(gq.encryptString("carcolors", 0), gq.encryptString(gm.ToString(), 0));
-							gj.AddField(gq.encryptString("carid", 0), gq.encryptString(Globals.loaddata["c1_carid"].ToString(), 0));
-							gj.AddField(gq.encryptString("color7", 0), gq.encryptString(Globals.loaddata["c1_color7"].ToString(), 0));
-							gj.AddField(gq.encryptString("username", 0), gq.encryptString(Globals.logindata["username"].ToString(), 0));
-							gj.AddField(gq.encryptString("cartexture2", 0), gq.encryptString(Globals.loaddata["c1_cartexture2"].ToString(), 0));
+							form.AddField(self.encryptString("password", 0), self.encryptString(Globals.logindata["password"].ToString(), 0));
+							form.AddField(self.encryptString("color2", 0), self.encryptString(Globals.loaddata["c1_color2"].ToString(), 0));
+							form.AddField(self.encryptString("color3", 0), self.encryptString(Globals.loaddata["c1_color3"].ToString(), 0));
+							form.AddField(self.encryptString("color4", 0), self.encryptString(Globals.loaddata["c1_color4"].ToString(), 0));
+							form.AddField(self.encryptString("version", 0), self.encryptString((string)Globals.version, 0));
+							form.AddField(self.encryptString("rategame", 0), self.encryptString(Globals.logindata["rategame"].ToString(), 0));
+							form.AddField(self.encryptString("pirata", 0), self.encryptString(Globals.logindata["pirata"].ToString(), 0));
+							form.AddField(self.encryptString("cartexture1", 0), self.encryptString(Globals.loaddata["c1_cartexture1"].ToString(), 0));
+							form.AddField(self.encryptString("carnum", 0), self.encryptString(car.ToString(), 0));
+							form.AddField(self.encryptString("color1", 0), self.encryptString(Globals.loaddata["c1_color1"].ToString(), 0));
+							form.AddField(self.encryptString("color5", 0), self.encryptString(Globals.loaddata["c1_color5"].ToString(), 0));
+							form.AddBinaryData(self.encryptString("thumb", 0), (byte[])thumb);
+							form.AddField(self.encryptString("plaque", 0), self.encryptString(Globals.loaddata["c1_plaque"].ToString(), 0));
+							form.AddField(self.encryptString("color6", 0), self.encryptString(Globals.loaddata["c1_color6"].ToString(), 0));
+							form.AddField(self.encryptString("carname", 0), self.encryptString(Globals.loaddata["name"].ToString(), 0));
+							form.AddField(self.encryptString("carmodel", 0), self.encryptString(Globals.loaddata["c1_carmodel"].ToString(), 0));
+							form.AddField(self.encryptString("carclass", 0), self.encryptString(Globals.loaddata["c1_carclass"].ToString(), 0));
+							form.AddField(self.encryptString("carupgrades", 0), self.encryptString(carupgrades.ToString(), 0));
+							form.AddField(self.encryptString("carcolors", 0), self.encryptString(carcolors.ToString(), 0));
+							form.AddField(self.encryptString("carid", 0), self.encryptString(Globals.loaddata["c1_carid"].ToString(), 0));
+							form.AddField(self.encryptString("color7", 0), self.encryptString(Globals.loaddata["c1_color7"].ToString(), 0));
+							form.AddField(self.encryptString("username", 0), self.encryptString(Globals.logindata["username"].ToString(), 0));
+							form.AddField(self.encryptString("cartexture2", 0), self.encryptString(Globals.loaddata["c1_cartexture2"].ToString(), 0));
 						}
-						gn = new WWW(gi, gj);
-						result = Yield(2, gq.StartCoroutine(gq.WaitForWWW(gn, 60f)));
+						www = new WWW(url, form);
+						result = Yield(2, self.StartCoroutine(self.WaitForWWW(www, 60f)));
 						break;
 					}
 					case 2:
 					{
-						if (string.IsNullOrEmpty(gn.error))
+						if (string.IsNullOrEmpty(www.error))
 						{
-							if (!gn.isDone)
+							if (!www.isDone)
 							{
-								print(gn.text);
+								print(www.text);
 								Globals.message = "Timed out.";
 								Globals.started = 93.4f;
 							}
-							else if (!gn.text.Contains("Saved"))
+							else if (!www.text.Contains("Saved"))
 							{
-								print(gn.text);
+								print(www.text);
 								Globals.message = "Timed out.";
 								Globals.started = 93.4f;
 							}
@@ -168,21 +168,21 @@ public partial class functions : MonoBehaviour
 							{
 								if (Globals.loaddata["c1_carclass"].ToString() == "1")
 								{
-									Globals.usersavedata.spcar = go.ToString();
-									Globals.logindata["spcar"] = go.ToString();
+									Globals.usersavedata.spcar = car.ToString();
+									Globals.logindata["spcar"] = car.ToString();
 								}
 								else
 								{
-									Globals.usersavedata.dpcar = go.ToString();
-									Globals.logindata["dpcar"] = go.ToString();
+									Globals.usersavedata.dpcar = car.ToString();
+									Globals.logindata["dpcar"] = car.ToString();
 								}
-								gq.GetComponent<SaveGame>().Save("User.xml", Globals.usersavedata);
-								gq.StartCoroutine(gq.getchallenges(Globals.logindata["username"], Globals.carsavedata.name, Globals.logindata["password"], Globals.logindata["email"], 0));
+								self.GetComponent<SaveGame>().Save("User.xml", Globals.usersavedata);
+								self.StartCoroutine(self.getchallenges(Globals.logindata["username"], Globals.carsavedata.name, Globals.logindata["password"], Globals.logindata["email"], 0));
 							}
 						}
 						else
 						{
-							print(gn.text);
+							print(www.text);
 							Globals.message = "Timed out.";
 							Globals.started = 93.4f;
 						}
@@ -227,32 +227,32 @@ public partial class functions : MonoBehaviour
 		[System.Serializable]
 		internal sealed partial class SaveChallengeCarBigEnumerator : GenericGeneratorEnumerator<Coroutine>, System.Collections.IEnumerator
 		{
-			internal string gv;
+			internal string url;
 
-			internal WWWForm gw;
+			internal WWWForm form;
 
-			internal int gx;
+			internal int fieldOrder;
 
-			internal string gy;
+			internal string carupgrades;
 
-			internal string gz;
+			internal string carcolors;
 
-			internal WWW ha;
+			internal WWW www;
 
-			internal object hb;
+			internal object car;
 
-			internal object hc;
+			internal object thumb;
 
-			internal object hd;
+			internal object image;
 
-			internal functions he;
+			internal functions self;
 
 			public SaveChallengeCarBigEnumerator(object car, object thumb, object image, functions self_)
 			{
-				hb = car;
-				hc = thumb;
-				hd = image;
-				he = self_;
+				this.car = car;
+				this.thumb = thumb;
+				this.image = image;
+				self = self_;
 			}
 		}
 	}

@@ -21,27 +21,27 @@ public partial class functions : MonoBehaviour
 						return false;
 				}
 
-				gv = string.Empty;
-				if (Application.platform == RuntimePlatform.IPhonePlayer) gv = RuntimeServices.op_Addition(RuntimeServices.op_Addition("https://", Globals.domain), "/mobile/ios/savechallengecarBIG.php"); else gv = RuntimeServices.op_Addition(RuntimeServices.op_Addition("https://", Globals.domain), "/mobile/ouya/savechallengecarBIG.php");
-				gw = new WWWForm();
-				gw.AddField("savechallengecar", "1");
-				gx = UnityEngine.Random.Range(0, 100);
-				gy = he.encryptString(LoadText("c1_carupgrades"), 1);
-				gz = he.encryptString(LoadText("c1_carcolors"), 1);
-				if (gx < 25)
+				url = string.Empty;
+				if (Application.platform == RuntimePlatform.IPhonePlayer) url = RuntimeServices.op_Addition(RuntimeServices.op_Addition("https://", Globals.domain), "/mobile/ios/savechallengecarBIG.php"); else url = RuntimeServices.op_Addition(RuntimeServices.op_Addition("https://", Globals.domain), "/mobile/ouya/savechallengecarBIG.php");
+				form = new WWWForm();
+				form.AddField("savechallengecar", "1");
+				fieldOrder = UnityEngine.Random.Range(0, 100);
+				carupgrades = self.encryptString(LoadText("c1_carupgrades"), 1);
+				carcolors = self.encryptString(LoadText("c1_carcolors"), 1);
+				if (fieldOrder < 25)
 				{
-					AddEncryptedBytes("thumb", hc);
-					AddEncryptedBytes("image", hd);
+					AddEncryptedBytes("thumb", thumb);
+					AddEncryptedBytes("image", image);
 					AddEncryptedField("username", LoginText("username"));
 					AddEncryptedField("password", LoginText("password"));
 					AddEncryptedField("version", VersionText());
-					AddEncryptedField("carnum", hb.ToString());
+					AddEncryptedField("carnum", car.ToString());
 					AddEncryptedField("carname", LoadText("name"));
 					AddEncryptedField("carmodel", LoadText("c1_carmodel"));
 					AddEncryptedField("carid", LoadText("c1_carid"));
 					AddEncryptedField("carclass", LoadText("c1_carclass"));
-					AddEncryptedField("carupgrades", gy);
-					AddEncryptedField("carcolors", gz);
+					AddEncryptedField("carupgrades", carupgrades);
+					AddEncryptedField("carcolors", carcolors);
 					AddEncryptedField("color1", LoadText("c1_color1"));
 					AddEncryptedField("color2", LoadText("c1_color2"));
 					AddEncryptedField("color3", LoadText("c1_color3"));
@@ -55,20 +55,20 @@ public partial class functions : MonoBehaviour
 					AddTexture("cartexture2", "mural2_1");
 					AddEncryptedField("plaque", LoadText("c1_plaque"));
 				}
-				else if (gx < 50)
+				else if (fieldOrder < 50)
 				{
 					AddEncryptedField("username", LoginText("username"));
 					AddEncryptedField("color1", LoadText("c1_color1"));
 					AddEncryptedField("color2", LoadText("c1_color2"));
-					AddEncryptedBytes("image", hd);
+					AddEncryptedBytes("image", image);
 					AddEncryptedField("version", VersionText());
 					AddEncryptedField("color3", LoadText("c1_color3"));
 					AddEncryptedField("color4", LoadText("c1_color4"));
 					AddEncryptedField("rategame", LoginText("rategame"));
 					AddEncryptedField("pirata", LoginText("pirata"));
 					AddTexture("cartexture1", "mural1_1");
-					AddEncryptedField("carnum", hb.ToString());
-					AddEncryptedBytes("thumb", hc);
+					AddEncryptedField("carnum", car.ToString());
+					AddEncryptedBytes("thumb", thumb);
 					AddEncryptedField("carname", LoadText("name"));
 					AddEncryptedField("color6", LoadText("c1_color6"));
 					AddEncryptedField("carid", LoadText("c1_carid"));
@@ -76,19 +76,19 @@ public partial class functions : MonoBehaviour
 					AddEncryptedField("carclass", LoadText("c1_carclass"));
 					AddEncryptedField("password", LoginText("password"));
 					AddEncryptedField("color5", LoadText("c1_color5"));
-					AddEncryptedField("carupgrades", gy);
-					AddEncryptedField("carcolors", gz);
+					AddEncryptedField("carupgrades", carupgrades);
+					AddEncryptedField("carcolors", carcolors);
 					AddEncryptedField("color7", LoadText("c1_color7"));
 					AddTexture("cartexture2", "mural2_1");
 					AddEncryptedField("plaque", LoadText("c1_plaque"));
 				}
-				else if (gx < 75)
+				else if (fieldOrder < 75)
 				{
-					AddEncryptedField("carcolors", gz);
+					AddEncryptedField("carcolors", carcolors);
 					AddEncryptedField("color1", LoadText("c1_color1"));
 					AddEncryptedField("color5", LoadText("c1_color5"));
 					AddTexture("cartexture1", "mural1_1");
-					AddEncryptedField("carupgrades", gy);
+					AddEncryptedField("carupgrades", carupgrades);
 					AddTexture("cartexture2", "mural2_1");
 					AddEncryptedField("plaque", LoadText("c1_plaque"));
 					AddEncryptedField("color2", LoadText("c1_color2"));
@@ -98,21 +98,21 @@ public partial class functions : MonoBehaviour
 					AddEncryptedField("color7", LoadText("c1_color7"));
 					AddEncryptedField("carid", LoadText("c1_carid"));
 					AddEncryptedField("color4", LoadText("c1_color4"));
-					AddEncryptedBytes("thumb", hc);
+					AddEncryptedBytes("thumb", thumb);
 					AddEncryptedField("carmodel", LoadText("c1_carmodel"));
 					AddEncryptedField("color6", LoadText("c1_color6"));
 					AddEncryptedField("carclass", LoadText("c1_carclass"));
 					AddEncryptedField("version", VersionText());
 					AddEncryptedField("carname", LoadText("name"));
-					AddEncryptedField("carnum", hb.ToString());
+					AddEncryptedField("carnum", car.ToString());
 					AddEncryptedField("password", LoginText("password"));
 					AddEncryptedField("username", LoginText("username"));
-					AddEncryptedBytes("image", hd);
+					AddEncryptedBytes("image", image);
 				}
 				else
 				{
 					AddEncryptedField("password", LoginText("password"));
-					AddEncryptedBytes("image", hd);
+					AddEncryptedBytes("image", image);
 					AddEncryptedField("color2", LoadText("c1_color2"));
 					AddEncryptedField("color3", LoadText("c1_color3"));
 					AddEncryptedField("color4", LoadText("c1_color4"));
@@ -120,41 +120,41 @@ public partial class functions : MonoBehaviour
 					AddEncryptedField("pirata", LoginText("pirata"));
 					AddEncryptedField("version", VersionText());
 					AddTexture("cartexture1", "mural1_1");
-					AddEncryptedField("carnum", hb.ToString());
+					AddEncryptedField("carnum", car.ToString());
 					AddEncryptedField("color1", LoadText("c1_color1"));
 					AddEncryptedField("color5", LoadText("c1_color5"));
-					AddEncryptedBytes("thumb", hc);
+					AddEncryptedBytes("thumb", thumb);
 					AddEncryptedField("plaque", LoadText("c1_plaque"));
 					AddEncryptedField("color6", LoadText("c1_color6"));
 					AddEncryptedField("carname", LoadText("name"));
 					AddEncryptedField("carmodel", LoadText("c1_carmodel"));
 					AddEncryptedField("carclass", LoadText("c1_carclass"));
-					AddEncryptedField("carupgrades", gy);
-					AddEncryptedField("carcolors", gz);
+					AddEncryptedField("carupgrades", carupgrades);
+					AddEncryptedField("carcolors", carcolors);
 					AddEncryptedField("carid", LoadText("c1_carid"));
 					AddEncryptedField("color7", LoadText("c1_color7"));
 					AddEncryptedField("username", LoginText("username"));
 					AddTexture("cartexture2", "mural2_1");
 				}
-				ha = new WWW(gv, gw);
-				return Yield(2, he.StartCoroutine_Auto(he.WaitForWWW(ha, 300f)));
+				www = new WWW(url, form);
+				return Yield(2, self.StartCoroutine_Auto(self.WaitForWWW(www, 300f)));
 			}
 
 			private void AddEncryptedField(string key, string value)
 			{
-				gw.AddField(he.encryptString(key, 0), he.encryptString(value, 0));
+				form.AddField(self.encryptString(key, 0), self.encryptString(value, 0));
 			}
 
 			private void AddEncryptedBytes(string key, object data)
 			{
-				string encryptedKey = he.encryptString(key, 0);
+				string encryptedKey = self.encryptString(key, 0);
 				if (!(data is byte[])) data = RuntimeServices.Coerce(data, typeof(byte[]));
-				gw.AddBinaryData(encryptedKey, (byte[])data);
+				form.AddBinaryData(encryptedKey, (byte[])data);
 			}
 
 			private void AddTexture(string key, string textureName)
 			{
-				if (functions.wwwtextures.ContainsKey(textureName)) gw.AddBinaryData(he.encryptString(key, 0), functions.wwwtextures[textureName].EncodeToPNG());
+				if (functions.wwwtextures.ContainsKey(textureName)) form.AddBinaryData(self.encryptString(key, 0), functions.wwwtextures[textureName].EncodeToPNG());
 			}
 
 			private static string LoadText(string key)
@@ -211,7 +211,7 @@ public partial class functions : MonoBehaviour
 		{
 			internal string hl;
 
-			internal WWWForm hm;
+			internal WWWForm form;
 
 			internal int hn;
 
@@ -237,26 +237,26 @@ public partial class functions : MonoBehaviour
 
 			internal WWW hy;
 
-			internal object hz;
+			internal object user;
 
-			internal object ia;
+			internal object carname;
 
-			internal object ib;
+			internal object password;
 
-			internal object ic;
+			internal object email;
 
-			internal object id;
+			internal object newfield;
 
-			internal functions ie;
+			internal functions self;
 
 			public SaveScoreEnumerator(object user, object carname, object password, object email, object newfield, functions self_)
 			{
-				hz = user;
-				ia = carname;
-				ib = password;
-				ic = email;
-				id = newfield;
-				ie = self_;
+				this.user = user;
+				this.carname = carname;
+				this.password = password;
+				this.email = email;
+				this.newfield = newfield;
+				self = self_;
 			}
 		}
 	}
@@ -264,40 +264,40 @@ public partial class functions : MonoBehaviour
 	[Serializable]
 	internal sealed partial class PullUsersGenerator : Boo.Lang.GenericGenerator<Coroutine>
 	{
-		internal functions ig;
+		internal functions self;
 
 		public PullUsersGenerator(functions self_)
 		{
-			ig = self_;
+			self = self_;
 		}
 
 		public override IEnumerator<Coroutine> GetEnumerator()
 		{
-			return new PullUsersGenerator.PullUsersEnumerator(ig);
+			return new PullUsersGenerator.PullUsersEnumerator(self);
 		}
 
 		[Serializable]
 		internal sealed partial class PullUsersEnumerator : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, IEnumerator
 		{
-			internal string ih;
+			internal string url;
 
-			internal WWWForm ii;
+			internal WWWForm form;
 
-			internal WWW ij;
+			internal WWW www;
 
-			internal string[] ik;
+			internal string[] pairs;
 
-			internal string[] il;
+			internal string[] pair;
 
-			internal string im;
+			internal string iconUrl;
 
-			internal WWW io;
+			internal WWW iconDownload;
 
-			internal functions ip;
+			internal functions self;
 
 			public PullUsersEnumerator(functions self_)
 			{
-				ip = self_;
+				self = self_;
 			}
 		}
 	}
