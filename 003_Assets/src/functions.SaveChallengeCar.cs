@@ -10,21 +10,21 @@ public partial class functions : MonoBehaviour
     public virtual System.Collections.IEnumerator savechallengecar(object car, object thumb, object image)
     {
         Resources.UnloadUnusedAssets();
-        string wwwlink = string.Empty;
+        string url = string.Empty;
         if (Application.platform == RuntimePlatform.IPhonePlayer)
         {
-            wwwlink = RuntimeServices.op_Addition(RuntimeServices.op_Addition("https://", Globals.domain), "/mobile/ios/savechallengecar.php");
+            url = RuntimeServices.op_Addition(RuntimeServices.op_Addition("https://", Globals.domain), "/mobile/ios/savechallengecar.php");
         }
         else
         {
-            wwwlink = RuntimeServices.op_Addition(RuntimeServices.op_Addition("https://", Globals.domain), "/mobile/ouya/savechallengecar.php");
+            url = RuntimeServices.op_Addition(RuntimeServices.op_Addition("https://", Globals.domain), "/mobile/ouya/savechallengecar.php");
         }
         WWWForm form = new WWWForm();
         form.AddField("savechallengecar", "1");
-        int randtemp = UnityEngine.Random.Range(0, 100);
-        string tempcarupgrades = encryptString(Globals.loaddata["c1_carupgrades"].ToString(), 1);
-        string tempcarcolors = encryptString(Globals.loaddata["c1_carcolors"].ToString(), 1);
-        if (randtemp < 25)
+        int fieldOrder = UnityEngine.Random.Range(0, 100);
+        string carupgrades = encryptString(Globals.loaddata["c1_carupgrades"].ToString(), 1);
+        string carcolors = encryptString(Globals.loaddata["c1_carcolors"].ToString(), 1);
+        if (fieldOrder < 25)
         {
             WWWForm thumbForm = form;
             string thumbKey = encryptString("thumb", 0);
@@ -50,10 +50,10 @@ public partial class functions : MonoBehaviour
             form.AddField(encryptString("carmodel", 0), encryptString(Globals.loaddata["c1_carmodel"].ToString(), 0));
             form.AddField(encryptString("carid", 0), encryptString(Globals.loaddata["c1_carid"].ToString(), 0));
             form.AddField(encryptString("carclass", 0), encryptString(Globals.loaddata["c1_carclass"].ToString(), 0));
-            form.AddField(encryptString("carupgrades", 0), encryptString(tempcarupgrades.ToString(), 0));
+            form.AddField(encryptString("carupgrades", 0), encryptString(carupgrades.ToString(), 0));
             form.AddField(encryptString("rategame", 0), encryptString(Globals.logindata["rategame"].ToString(), 0));
             form.AddField(encryptString("pirata", 0), encryptString(Globals.logindata["pirata"].ToString(), 0));
-            form.AddField(encryptString("carcolors", 0), encryptString(tempcarcolors.ToString(), 0));
+            form.AddField(encryptString("carcolors", 0), encryptString(carcolors.ToString(), 0));
             form.AddField(encryptString("color1", 0), encryptString(Globals.loaddata["c1_color1"].ToString(), 0));
             form.AddField(encryptString("color2", 0), encryptString(Globals.loaddata["c1_color2"].ToString(), 0));
             form.AddField(encryptString("color3", 0), encryptString(Globals.loaddata["c1_color3"].ToString(), 0));
@@ -65,7 +65,7 @@ public partial class functions : MonoBehaviour
             form.AddField(encryptString("cartexture2", 0), encryptString(Globals.loaddata["c1_cartexture2"].ToString(), 0));
             form.AddField(encryptString("plaque", 0), encryptString(Globals.loaddata["c1_plaque"].ToString(), 0));
         }
-        else if (randtemp < 50)
+        else if (fieldOrder < 50)
         {
             form.AddField(encryptString("username", 0), encryptString(Globals.logindata["username"].ToString(), 0));
             form.AddField(encryptString("color1", 0), encryptString(Globals.loaddata["c1_color1"].ToString(), 0));
@@ -100,19 +100,19 @@ public partial class functions : MonoBehaviour
             form.AddField(encryptString("carclass", 0), encryptString(Globals.loaddata["c1_carclass"].ToString(), 0));
             form.AddField(encryptString("password", 0), encryptString(Globals.logindata["password"].ToString(), 0));
             form.AddField(encryptString("color5", 0), encryptString(Globals.loaddata["c1_color5"].ToString(), 0));
-            form.AddField(encryptString("carupgrades", 0), encryptString(tempcarupgrades.ToString(), 0));
-            form.AddField(encryptString("carcolors", 0), encryptString(tempcarcolors.ToString(), 0));
+            form.AddField(encryptString("carupgrades", 0), encryptString(carupgrades.ToString(), 0));
+            form.AddField(encryptString("carcolors", 0), encryptString(carcolors.ToString(), 0));
             form.AddField(encryptString("color7", 0), encryptString(Globals.loaddata["c1_color7"].ToString(), 0));
             form.AddField(encryptString("cartexture2", 0), encryptString(Globals.loaddata["c1_cartexture2"].ToString(), 0));
             form.AddField(encryptString("plaque", 0), encryptString(Globals.loaddata["c1_plaque"].ToString(), 0));
         }
-        else if (randtemp < 75)
+        else if (fieldOrder < 75)
         {
-            form.AddField(encryptString("carcolors", 0), encryptString(tempcarcolors.ToString(), 0));
+            form.AddField(encryptString("carcolors", 0), encryptString(carcolors.ToString(), 0));
             form.AddField(encryptString("color1", 0), encryptString(Globals.loaddata["c1_color1"].ToString(), 0));
             form.AddField(encryptString("color5", 0), encryptString(Globals.loaddata["c1_color5"].ToString(), 0));
             form.AddField(encryptString("cartexture1", 0), encryptString(Globals.loaddata["c1_cartexture1"].ToString(), 0));
-            form.AddField(encryptString("carupgrades", 0), encryptString(tempcarupgrades.ToString(), 0));
+            form.AddField(encryptString("carupgrades", 0), encryptString(carupgrades.ToString(), 0));
             form.AddField(encryptString("cartexture2", 0), encryptString(Globals.loaddata["c1_cartexture2"].ToString(), 0));
             form.AddField(encryptString("plaque", 0), encryptString(Globals.loaddata["c1_plaque"].ToString(), 0));
             form.AddField(encryptString("color2", 0), encryptString(Globals.loaddata["c1_color2"].ToString(), 0));
@@ -181,14 +181,14 @@ public partial class functions : MonoBehaviour
             form.AddField(encryptString("carname", 0), encryptString(Globals.loaddata["name"].ToString(), 0));
             form.AddField(encryptString("carmodel", 0), encryptString(Globals.loaddata["c1_carmodel"].ToString(), 0));
             form.AddField(encryptString("carclass", 0), encryptString(Globals.loaddata["c1_carclass"].ToString(), 0));
-            form.AddField(encryptString("carupgrades", 0), encryptString(tempcarupgrades.ToString(), 0));
-            form.AddField(encryptString("carcolors", 0), encryptString(tempcarcolors.ToString(), 0));
+            form.AddField(encryptString("carupgrades", 0), encryptString(carupgrades.ToString(), 0));
+            form.AddField(encryptString("carcolors", 0), encryptString(carcolors.ToString(), 0));
             form.AddField(encryptString("carid", 0), encryptString(Globals.loaddata["c1_carid"].ToString(), 0));
             form.AddField(encryptString("color7", 0), encryptString(Globals.loaddata["c1_color7"].ToString(), 0));
             form.AddField(encryptString("username", 0), encryptString(Globals.logindata["username"].ToString(), 0));
             form.AddField(encryptString("cartexture2", 0), encryptString(Globals.loaddata["c1_cartexture2"].ToString(), 0));
         }
-        WWW download = new WWW(wwwlink, form);
+        WWW download = new WWW(url, form);
         yield return StartCoroutine(WaitForWWW(download, 60f)); 
         if (string.IsNullOrEmpty(download.error))
         {
@@ -234,21 +234,21 @@ public partial class functions : MonoBehaviour
 
     public virtual System.Collections.IEnumerator savechallengecarBIG(object car, object thumb, object image)
     {
-        string wwwlink = string.Empty;
+        string url = string.Empty;
         if (Application.platform == RuntimePlatform.IPhonePlayer)
         {
-            wwwlink = RuntimeServices.op_Addition(RuntimeServices.op_Addition("https://", Globals.domain), "/mobile/ios/savechallengecarBIG.php");
+            url = RuntimeServices.op_Addition(RuntimeServices.op_Addition("https://", Globals.domain), "/mobile/ios/savechallengecarBIG.php");
         }
         else
         {
-            wwwlink = RuntimeServices.op_Addition(RuntimeServices.op_Addition("https://", Globals.domain), "/mobile/ouya/savechallengecarBIG.php");
+            url = RuntimeServices.op_Addition(RuntimeServices.op_Addition("https://", Globals.domain), "/mobile/ouya/savechallengecarBIG.php");
         }
         WWWForm form = new WWWForm();
         form.AddField("savechallengecar", "1");
-        int randtemp = UnityEngine.Random.Range(0, 100);
-        string tempcarupgrades = encryptString(Globals.loaddata["c1_carupgrades"].ToString(), 1);
-        string tempcarcolors = encryptString(Globals.loaddata["c1_carcolors"].ToString(), 1);
-        if (randtemp < 25)
+        int fieldOrder = UnityEngine.Random.Range(0, 100);
+        string carupgrades = encryptString(Globals.loaddata["c1_carupgrades"].ToString(), 1);
+        string carcolors = encryptString(Globals.loaddata["c1_carcolors"].ToString(), 1);
+        if (fieldOrder < 25)
         {
             WWWForm thumbForm = form;
             string thumbKey = encryptString("thumb", 0);
@@ -282,8 +282,8 @@ public partial class functions : MonoBehaviour
             form.AddField(encryptString("carmodel", 0), encryptString(Globals.loaddata["c1_carmodel"].ToString(), 0));
             form.AddField(encryptString("carid", 0), encryptString(Globals.loaddata["c1_carid"].ToString(), 0));
             form.AddField(encryptString("carclass", 0), encryptString(Globals.loaddata["c1_carclass"].ToString(), 0));
-            form.AddField(encryptString("carupgrades", 0), encryptString(tempcarupgrades.ToString(), 0));
-            form.AddField(encryptString("carcolors", 0), encryptString(tempcarcolors.ToString(), 0));
+            form.AddField(encryptString("carupgrades", 0), encryptString(carupgrades.ToString(), 0));
+            form.AddField(encryptString("carcolors", 0), encryptString(carcolors.ToString(), 0));
             form.AddField(encryptString("color1", 0), encryptString(Globals.loaddata["c1_color1"].ToString(), 0));
             form.AddField(encryptString("color2", 0), encryptString(Globals.loaddata["c1_color2"].ToString(), 0));
             form.AddField(encryptString("color3", 0), encryptString(Globals.loaddata["c1_color3"].ToString(), 0));
@@ -301,7 +301,7 @@ public partial class functions : MonoBehaviour
             }
             form.AddField(encryptString("plaque", 0), encryptString(Globals.loaddata["c1_plaque"].ToString(), 0));
         }
-        else if (randtemp < 50)
+        else if (fieldOrder < 50)
         {
             form.AddField(encryptString("username", 0), encryptString(Globals.logindata["username"].ToString(), 0));
             form.AddField(encryptString("color1", 0), encryptString(Globals.loaddata["c1_color1"].ToString(), 0));
@@ -346,23 +346,23 @@ public partial class functions : MonoBehaviour
             form.AddField(encryptString("carclass", 0), encryptString(Globals.loaddata["c1_carclass"].ToString(), 0));
             form.AddField(encryptString("password", 0), encryptString(Globals.logindata["password"].ToString(), 0));
             form.AddField(encryptString("color5", 0), encryptString(Globals.loaddata["c1_color5"].ToString(), 0));
-            form.AddField(encryptString("carupgrades", 0), encryptString(tempcarupgrades.ToString(), 0));
-            form.AddField(encryptString("carcolors", 0), encryptString(tempcarcolors.ToString(), 0));
+            form.AddField(encryptString("carupgrades", 0), encryptString(carupgrades.ToString(), 0));
+            form.AddField(encryptString("carcolors", 0), encryptString(carcolors.ToString(), 0));
             form.AddField(encryptString("color7", 0), encryptString(Globals.loaddata["c1_color7"].ToString(), 0));
             if (wwwtextures.ContainsKey("mural2_1")) {
                 form.AddBinaryData(encryptString("cartexture2", 0), wwwtextures["mural2_1"].EncodeToPNG());
             }
             form.AddField(encryptString("plaque", 0), encryptString(Globals.loaddata["c1_plaque"].ToString(), 0));
         }
-        else if (randtemp < 75)
+        else if (fieldOrder < 75)
         {
-            form.AddField(encryptString("carcolors", 0), encryptString(tempcarcolors.ToString(), 0));
+            form.AddField(encryptString("carcolors", 0), encryptString(carcolors.ToString(), 0));
             form.AddField(encryptString("color1", 0), encryptString(Globals.loaddata["c1_color1"].ToString(), 0));
             form.AddField(encryptString("color5", 0), encryptString(Globals.loaddata["c1_color5"].ToString(), 0));
             if (wwwtextures.ContainsKey("mural1_1")) {
                 form.AddBinaryData(encryptString("cartexture1", 0), wwwtextures["mural1_1"].EncodeToPNG());
             }
-            form.AddField(encryptString("carupgrades", 0), encryptString(tempcarupgrades.ToString(), 0));
+            form.AddField(encryptString("carupgrades", 0), encryptString(carupgrades.ToString(), 0));
             if (wwwtextures.ContainsKey("mural2_1")) {
                 form.AddBinaryData(encryptString("cartexture2", 0), wwwtextures["mural2_1"].EncodeToPNG());
             }
@@ -451,8 +451,8 @@ public partial class functions : MonoBehaviour
             form.AddField(encryptString("carname", 0), encryptString(Globals.loaddata["name"].ToString(), 0));
             form.AddField(encryptString("carmodel", 0), encryptString(Globals.loaddata["c1_carmodel"].ToString(), 0));
             form.AddField(encryptString("carclass", 0), encryptString(Globals.loaddata["c1_carclass"].ToString(), 0));
-            form.AddField(encryptString("carupgrades", 0), encryptString(tempcarupgrades.ToString(), 0));
-            form.AddField(encryptString("carcolors", 0), encryptString(tempcarcolors.ToString(), 0));
+            form.AddField(encryptString("carupgrades", 0), encryptString(carupgrades.ToString(), 0));
+            form.AddField(encryptString("carcolors", 0), encryptString(carcolors.ToString(), 0));
             form.AddField(encryptString("carid", 0), encryptString(Globals.loaddata["c1_carid"].ToString(), 0));
             form.AddField(encryptString("color7", 0), encryptString(Globals.loaddata["c1_color7"].ToString(), 0));
             form.AddField(encryptString("username", 0), encryptString(Globals.logindata["username"].ToString(), 0));
@@ -460,7 +460,7 @@ public partial class functions : MonoBehaviour
                 form.AddBinaryData(encryptString("cartexture2", 0), wwwtextures["mural2_1"].EncodeToPNG());
             }
         }
-        WWW download = new WWW(wwwlink, form);
+        WWW download = new WWW(url, form);
         yield return StartCoroutine(WaitForWWW(download, 300f));
     }
 }
