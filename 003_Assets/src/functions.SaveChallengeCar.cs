@@ -26,25 +26,22 @@ public partial class functions : MonoBehaviour
         string carcolors = encryptString(Globals.loaddata["c1_carcolors"].ToString(), 1);
         if (fieldOrder < 25)
         {
-            WWWForm thumbForm = form;
             string thumbKey = encryptString("thumb", 0);
             object thumbData = thumb;
             if (!(thumbData is byte[]))
             {
                 thumbData = RuntimeServices.Coerce(thumbData, typeof(byte[]));
             }
-            thumbForm.AddBinaryData(thumbKey, (byte[])thumbData);
+            form.AddBinaryData(thumbKey, (byte[])thumbData);
             form.AddField(encryptString("username", 0), encryptString(Globals.logindata["username"].ToString(), 0));
             form.AddField(encryptString("password", 0), encryptString(Globals.logindata["password"].ToString(), 0));
-            WWWForm versionForm = form;
             string versionKey = encryptString("version", 0);
-            functions versionOwner = this;
             object versionValue = Globals.version;
             if (!(versionValue is string))
             {
                 versionValue = RuntimeServices.Coerce(versionValue, typeof(string));
             }
-            versionForm.AddField(versionKey, versionOwner.encryptString((string)versionValue, 0));
+            form.AddField(versionKey, encryptString((string)versionValue, 0));
             form.AddField(encryptString("carnum", 0), encryptString(car.ToString(), 0));
             form.AddField(encryptString("carname", 0), encryptString(Globals.loaddata["name"].ToString(), 0));
             form.AddField(encryptString("carmodel", 0), encryptString(Globals.loaddata["c1_carmodel"].ToString(), 0));
@@ -70,29 +67,26 @@ public partial class functions : MonoBehaviour
             form.AddField(encryptString("username", 0), encryptString(Globals.logindata["username"].ToString(), 0));
             form.AddField(encryptString("color1", 0), encryptString(Globals.loaddata["c1_color1"].ToString(), 0));
             form.AddField(encryptString("color2", 0), encryptString(Globals.loaddata["c1_color2"].ToString(), 0));
-            WWWForm versionForm = form;
             string versionKey = encryptString("version", 0);
-            functions versionOwner = this;
             object versionValue = Globals.version;
             if (!(versionValue is string))
             {
                 versionValue = RuntimeServices.Coerce(versionValue, typeof(string));
             }
-            versionForm.AddField(versionKey, versionOwner.encryptString((string)versionValue, 0));
+            form.AddField(versionKey, encryptString((string)versionValue, 0));
             form.AddField(encryptString("rategame", 0), encryptString(Globals.logindata["rategame"].ToString(), 0));
             form.AddField(encryptString("pirata", 0), encryptString(Globals.logindata["pirata"].ToString(), 0));
             form.AddField(encryptString("color3", 0), encryptString(Globals.loaddata["c1_color3"].ToString(), 0));
             form.AddField(encryptString("color4", 0), encryptString(Globals.loaddata["c1_color4"].ToString(), 0));
             form.AddField(encryptString("cartexture1", 0), encryptString(Globals.loaddata["c1_cartexture1"].ToString(), 0));
             form.AddField(encryptString("carnum", 0), encryptString(car.ToString(), 0));
-            WWWForm thumbForm = form;
             string thumbKey = encryptString("thumb", 0);
             object thumbData = thumb;
             if (!(thumbData is byte[]))
             {
                 thumbData = RuntimeServices.Coerce(thumbData, typeof(byte[]));
             }
-            thumbForm.AddBinaryData(thumbKey, (byte[])thumbData);
+            form.AddBinaryData(thumbKey, (byte[])thumbData);
             form.AddField(encryptString("carname", 0), encryptString(Globals.loaddata["name"].ToString(), 0));
             form.AddField(encryptString("color6", 0), encryptString(Globals.loaddata["c1_color6"].ToString(), 0));
             form.AddField(encryptString("carid", 0), encryptString(Globals.loaddata["c1_carid"].ToString(), 0));
@@ -122,26 +116,23 @@ public partial class functions : MonoBehaviour
             form.AddField(encryptString("color7", 0), encryptString(Globals.loaddata["c1_color7"].ToString(), 0));
             form.AddField(encryptString("carid", 0), encryptString(Globals.loaddata["c1_carid"].ToString(), 0));
             form.AddField(encryptString("color4", 0), encryptString(Globals.loaddata["c1_color4"].ToString(), 0));
-            WWWForm thumbForm = form;
             string thumbKey = encryptString("thumb", 0);
             object thumbData = thumb;
             if (!(thumbData is byte[]))
             {
                 thumbData = RuntimeServices.Coerce(thumbData, typeof(byte[]));
             }
-            thumbForm.AddBinaryData(thumbKey, (byte[])thumbData);
+            form.AddBinaryData(thumbKey, (byte[])thumbData);
             form.AddField(encryptString("carmodel", 0), encryptString(Globals.loaddata["c1_carmodel"].ToString(), 0));
             form.AddField(encryptString("color6", 0), encryptString(Globals.loaddata["c1_color6"].ToString(), 0));
             form.AddField(encryptString("carclass", 0), encryptString(Globals.loaddata["c1_carclass"].ToString(), 0));
-            WWWForm versionForm = form;
             string versionKey = encryptString("version", 0);
-            functions versionOwner = this;
             object versionValue = Globals.version;
             if (!(versionValue is string))
             {
                 versionValue = RuntimeServices.Coerce(versionValue, typeof(string));
             }
-            versionForm.AddField(versionKey, versionOwner.encryptString((string)versionValue, 0));
+            form.AddField(versionKey, encryptString((string)versionValue, 0));
             form.AddField(encryptString("carname", 0), encryptString(Globals.loaddata["name"].ToString(), 0));
             form.AddField(encryptString("carnum", 0), encryptString(car.ToString(), 0));
             form.AddField(encryptString("password", 0), encryptString(Globals.logindata["password"].ToString(), 0));
@@ -153,29 +144,26 @@ public partial class functions : MonoBehaviour
             form.AddField(encryptString("color2", 0), encryptString(Globals.loaddata["c1_color2"].ToString(), 0));
             form.AddField(encryptString("color3", 0), encryptString(Globals.loaddata["c1_color3"].ToString(), 0));
             form.AddField(encryptString("color4", 0), encryptString(Globals.loaddata["c1_color4"].ToString(), 0));
-            WWWForm versionForm = form;
             string versionKey = encryptString("version", 0);
-            functions versionOwner = this;
             object versionValue = Globals.version;
             if (!(versionValue is string))
             {
                 versionValue = RuntimeServices.Coerce(versionValue, typeof(string));
             }
-            versionForm.AddField(versionKey, versionOwner.encryptString((string)versionValue, 0));
+            form.AddField(versionKey, encryptString((string)versionValue, 0));
             form.AddField(encryptString("rategame", 0), encryptString(Globals.logindata["rategame"].ToString(), 0));
             form.AddField(encryptString("pirata", 0), encryptString(Globals.logindata["pirata"].ToString(), 0));
             form.AddField(encryptString("cartexture1", 0), encryptString(Globals.loaddata["c1_cartexture1"].ToString(), 0));
             form.AddField(encryptString("carnum", 0), encryptString(car.ToString(), 0));
             form.AddField(encryptString("color1", 0), encryptString(Globals.loaddata["c1_color1"].ToString(), 0));
             form.AddField(encryptString("color5", 0), encryptString(Globals.loaddata["c1_color5"].ToString(), 0));
-            WWWForm thumbForm = form;
             string thumbKey = encryptString("thumb", 0);
             object thumbData = thumb;
             if (!(thumbData is byte[]))
             {
                 thumbData = RuntimeServices.Coerce(thumbData, typeof(byte[]));
             }
-            thumbForm.AddBinaryData(thumbKey, (byte[])thumbData);
+            form.AddBinaryData(thumbKey, (byte[])thumbData);
             form.AddField(encryptString("plaque", 0), encryptString(Globals.loaddata["c1_plaque"].ToString(), 0));
             form.AddField(encryptString("color6", 0), encryptString(Globals.loaddata["c1_color6"].ToString(), 0));
             form.AddField(encryptString("carname", 0), encryptString(Globals.loaddata["name"].ToString(), 0));
@@ -250,33 +238,29 @@ public partial class functions : MonoBehaviour
         string carcolors = encryptString(Globals.loaddata["c1_carcolors"].ToString(), 1);
         if (fieldOrder < 25)
         {
-            WWWForm thumbForm = form;
             string thumbKey = encryptString("thumb", 0);
             object thumbData = thumb;
             if (!(thumbData is byte[]))
             {
                 thumbData = RuntimeServices.Coerce(thumbData, typeof(byte[]));
             }
-            thumbForm.AddBinaryData(thumbKey, (byte[])thumbData);
-            WWWForm imageForm = form;
+            form.AddBinaryData(thumbKey, (byte[])thumbData);
             string imageKey = encryptString("image", 0);
             object imageData = image;
             if (!(imageData is byte[]))
             {
                 imageData = RuntimeServices.Coerce(imageData, typeof(byte[]));
             }
-            imageForm.AddBinaryData(imageKey, (byte[])imageData);
+            form.AddBinaryData(imageKey, (byte[])imageData);
             form.AddField(encryptString("username", 0), encryptString(Globals.logindata["username"].ToString(), 0));
             form.AddField(encryptString("password", 0), encryptString(Globals.logindata["password"].ToString(), 0));
-            WWWForm versionForm = form;
             string versionKey = encryptString("version", 0);
-            functions versionOwner = this;
             object versionValue = Globals.version;
             if (!(versionValue is string))
             {
                 versionValue = RuntimeServices.Coerce(versionValue, typeof(string));
             }
-            versionForm.AddField(versionKey, versionOwner.encryptString((string)versionValue, 0));
+            form.AddField(versionKey, encryptString((string)versionValue, 0));
             form.AddField(encryptString("carnum", 0), encryptString(car.ToString(), 0));
             form.AddField(encryptString("carname", 0), encryptString(Globals.loaddata["name"].ToString(), 0));
             form.AddField(encryptString("carmodel", 0), encryptString(Globals.loaddata["c1_carmodel"].ToString(), 0));
@@ -306,23 +290,20 @@ public partial class functions : MonoBehaviour
             form.AddField(encryptString("username", 0), encryptString(Globals.logindata["username"].ToString(), 0));
             form.AddField(encryptString("color1", 0), encryptString(Globals.loaddata["c1_color1"].ToString(), 0));
             form.AddField(encryptString("color2", 0), encryptString(Globals.loaddata["c1_color2"].ToString(), 0));
-            WWWForm imageForm = form;
             string imageKey = encryptString("image", 0);
             object imageData = image;
             if (!(imageData is byte[]))
             {
                 imageData = RuntimeServices.Coerce(imageData, typeof(byte[]));
             }
-            imageForm.AddBinaryData(imageKey, (byte[])imageData);
-            WWWForm versionForm = form;
+            form.AddBinaryData(imageKey, (byte[])imageData);
             string versionKey = encryptString("version", 0);
-            functions versionOwner = this;
             object versionValue = Globals.version;
             if (!(versionValue is string))
             {
                 versionValue = RuntimeServices.Coerce(versionValue, typeof(string));
             }
-            versionForm.AddField(versionKey, versionOwner.encryptString((string)versionValue, 0));
+            form.AddField(versionKey, encryptString((string)versionValue, 0));
             form.AddField(encryptString("color3", 0), encryptString(Globals.loaddata["c1_color3"].ToString(), 0));
             form.AddField(encryptString("color4", 0), encryptString(Globals.loaddata["c1_color4"].ToString(), 0));
             form.AddField(encryptString("rategame", 0), encryptString(Globals.logindata["rategame"].ToString(), 0));
@@ -331,14 +312,13 @@ public partial class functions : MonoBehaviour
                 form.AddBinaryData(encryptString("cartexture1", 0), wwwtextures["mural1_1"].EncodeToPNG());
             }
             form.AddField(encryptString("carnum", 0), encryptString(car.ToString(), 0));
-            WWWForm thumbForm = form;
             string thumbKey = encryptString("thumb", 0);
             object thumbData = thumb;
             if (!(thumbData is byte[]))
             {
                 thumbData = RuntimeServices.Coerce(thumbData, typeof(byte[]));
             }
-            thumbForm.AddBinaryData(thumbKey, (byte[])thumbData);
+            form.AddBinaryData(thumbKey, (byte[])thumbData);
             form.AddField(encryptString("carname", 0), encryptString(Globals.loaddata["name"].ToString(), 0));
             form.AddField(encryptString("color6", 0), encryptString(Globals.loaddata["c1_color6"].ToString(), 0));
             form.AddField(encryptString("carid", 0), encryptString(Globals.loaddata["c1_carid"].ToString(), 0));
@@ -374,78 +354,70 @@ public partial class functions : MonoBehaviour
             form.AddField(encryptString("color7", 0), encryptString(Globals.loaddata["c1_color7"].ToString(), 0));
             form.AddField(encryptString("carid", 0), encryptString(Globals.loaddata["c1_carid"].ToString(), 0));
             form.AddField(encryptString("color4", 0), encryptString(Globals.loaddata["c1_color4"].ToString(), 0));
-            WWWForm thumbForm = form;
             string thumbKey = encryptString("thumb", 0);
             object thumbData = thumb;
             if (!(thumbData is byte[]))
             {
                 thumbData = RuntimeServices.Coerce(thumbData, typeof(byte[]));
             }
-            thumbForm.AddBinaryData(thumbKey, (byte[])thumbData);
+            form.AddBinaryData(thumbKey, (byte[])thumbData);
             form.AddField(encryptString("carmodel", 0), encryptString(Globals.loaddata["c1_carmodel"].ToString(), 0));
             form.AddField(encryptString("color6", 0), encryptString(Globals.loaddata["c1_color6"].ToString(), 0));
             form.AddField(encryptString("carclass", 0), encryptString(Globals.loaddata["c1_carclass"].ToString(), 0));
-            WWWForm versionForm = form;
             string versionKey = encryptString("version", 0);
-            functions versionOwner = this;
             object versionValue = Globals.version;
             if (!(versionValue is string))
             {
                 versionValue = RuntimeServices.Coerce(versionValue, typeof(string));
             }
-            versionForm.AddField(versionKey, versionOwner.encryptString((string)versionValue, 0));
+            form.AddField(versionKey, encryptString((string)versionValue, 0));
             form.AddField(encryptString("carname", 0), encryptString(Globals.loaddata["name"].ToString(), 0));
             form.AddField(encryptString("carnum", 0), encryptString(car.ToString(), 0));
             form.AddField(encryptString("password", 0), encryptString(Globals.logindata["password"].ToString(), 0));
             form.AddField(encryptString("username", 0), encryptString(Globals.logindata["username"].ToString(), 0));
-            WWWForm imageForm = form;
             string imageKey = encryptString("image", 0);
             object imageData = image;
             if (!(imageData is byte[]))
             {
                 imageData = RuntimeServices.Coerce(imageData, typeof(byte[]));
             }
-            imageForm.AddBinaryData(imageKey, (byte[])imageData);
+            form.AddBinaryData(imageKey, (byte[])imageData);
         }
         else
         {
             form.AddField(encryptString("password", 0), encryptString(Globals.logindata["password"].ToString(), 0));
-            WWWForm imageForm = form;
             string imageKey = encryptString("image", 0);
             object imageData = image;
             if (!(imageData is byte[]))
             {
                 imageData = RuntimeServices.Coerce(imageData, typeof(byte[]));
             }
-            imageForm.AddBinaryData(imageKey, (byte[])imageData);
+            form.AddBinaryData(imageKey, (byte[])imageData);
             form.AddField(encryptString("color2", 0), encryptString(Globals.loaddata["c1_color2"].ToString(), 0));
             form.AddField(encryptString("color3", 0), encryptString(Globals.loaddata["c1_color3"].ToString(), 0));
             form.AddField(encryptString("color4", 0), encryptString(Globals.loaddata["c1_color4"].ToString(), 0));
             form.AddField(encryptString("rategame", 0), encryptString(Globals.logindata["rategame"].ToString(), 0));
             form.AddField(encryptString("pirata", 0), encryptString(Globals.logindata["pirata"].ToString(), 0));
-            WWWForm versionForm = form;
             string versionKey = encryptString("version", 0);
-            functions versionOwner = this;
             object versionValue = Globals.version;
             if (!(versionValue is string))
             {
                 versionValue = RuntimeServices.Coerce(versionValue, typeof(string));
             }
-            versionForm.AddField(versionKey, versionOwner.encryptString((string)versionValue, 0));
+            form.AddField(versionKey, encryptString((string)versionValue, 0));
             if (wwwtextures.ContainsKey("mural1_1")) {
                 form.AddBinaryData(encryptString("cartexture1", 0), wwwtextures["mural1_1"].EncodeToPNG());
             }
             form.AddField(encryptString("carnum", 0), encryptString(car.ToString(), 0));
             form.AddField(encryptString("color1", 0), encryptString(Globals.loaddata["c1_color1"].ToString(), 0));
             form.AddField(encryptString("color5", 0), encryptString(Globals.loaddata["c1_color5"].ToString(), 0));
-            WWWForm thumbForm = form;
             string thumbKey = encryptString("thumb", 0);
             object thumbData = thumb;
             if (!(thumbData is byte[]))
             {
                 thumbData = RuntimeServices.Coerce(thumbData, typeof(byte[]));
             }
-            thumbForm.AddBinaryData(thumbKey, (byte[])thumbData);
+            form.AddBinaryData(thumbKey, (byte[])thumbData);
             form.AddField(encryptString("plaque", 0), encryptString(Globals.loaddata["c1_plaque"].ToString(), 0));
             form.AddField(encryptString("color6", 0), encryptString(Globals.loaddata["c1_color6"].ToString(), 0));
             form.AddField(encryptString("carname", 0), encryptString(Globals.loaddata["name"].ToString(), 0));
