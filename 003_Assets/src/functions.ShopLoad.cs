@@ -2,7 +2,7 @@ public partial class functions : UnityEngine.MonoBehaviour
 {
     public void shopload(object number)
     {
-        StartCoroutine_Auto(shopload(number, (object)0));
+        StartCoroutine_Auto(shopload(number, 0));
     }
 
     public System.Collections.IEnumerator shopload(object number, object shop)
