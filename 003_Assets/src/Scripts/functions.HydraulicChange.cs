@@ -5,30 +5,30 @@ public partial class functions : MonoBehaviour
 
 	public string hydraulicchange (UnityScript.Lang.Array carupgrades, System.Object flpump, System.Object frpump, System.Object blpump, System.Object brpump)
 	{
-		UnityScript.Lang.Array hp1 = new UnityScript.Lang.Array(new object[] {
+		UnityScript.Lang.Array cylinderupgrade = new UnityScript.Lang.Array(new object[] {
 		"3", "4", "5", "6", "d", "e", "f", "g", "h", "i", "j", "k", "l", "m", "n", "o", 
 		"v", "w", "x", "y", "z", "A", "B", "C", "D", "E", "F", "G", 
 		"J", "K", "L", "M" });
-		UnityScript.Lang.Array hd1 = new UnityScript.Lang.Array(new object[] {
+		UnityScript.Lang.Array hoseupgrade = new UnityScript.Lang.Array(new object[] {
 		"5", "6", "j", "k", "l", "m", "n", "o", 
 		"B", "C", "D", "E", "F", "G", 
 		"L", "M" });
-		UnityScript.Lang.Array hf1 = new UnityScript.Lang.Array(new object[] {
+		UnityScript.Lang.Array fittingupgrade = new UnityScript.Lang.Array(new object[] {
 		"7", "8", "d", "e", "j", "k", "p", "q", "r", "s", 
 		"v", "w", "x", "y", "B", "C", "D", "E", 
 		"H", "I", "J", "K", "L", "M" });
-		UnityScript.Lang.Array hr1 = new UnityScript.Lang.Array(new object[] {
+		UnityScript.Lang.Array springsupgrade = new UnityScript.Lang.Array(new object[] {
 		"9", "a", "f", "g", "l", "m", "p", "q", "t", "u", 
 		"v", "w", "z", "A", "B", "C", "F", "G", 
 		"H", "I", "J", "K", "L", "M" });
-		UnityScript.Lang.Array hw1 = new UnityScript.Lang.Array(new object[] {
+		UnityScript.Lang.Array adexupgrade = new UnityScript.Lang.Array(new object[] {
 		"b", "c", "h", "i", "n", "o", "r", "s", "t", "u", 
 		"x", "y", "z", "A", "D", "E", "F", "G", 
 		"H", "I", "J", "K", "L", "M" });
-		UnityScript.Lang.Array hz1 = new UnityScript.Lang.Array(new object[] {
+		UnityScript.Lang.Array firstpump = new UnityScript.Lang.Array(new object[] {
 		"1", "3", "5", "7", "9", "b", "d", "f", "h", "j", "l", "n", "p", "r", "t", "v",
 		"x", "z", "B", "D", "F", "H", "J", "L" });
-		UnityScript.Lang.Array hx1 = new UnityScript.Lang.Array(new object[] {
+		UnityScript.Lang.Array secondpump = new UnityScript.Lang.Array(new object[] {
 		"2", "4", "6", "8", "a", "c", "e", "g", "i", "k", "m", "o", "q", "s", "u", "w", "y",
 		"A", "C", "E", "G", "I", "K", "M" });
 		
@@ -36,281 +36,281 @@ public partial class functions : MonoBehaviour
 		int fr1 = 0; int fr2 = 0; int fr3 = 0; int fr4 = 0; int fr5 = 0; int frp = 0;
 		int bl1 = 0; int bl2 = 0; int bl3 = 0; int bl4 = 0; int bl5 = 0; int blp = 0;
 		int br1 = 0; int br2 = 0; int br3 = 0; int br4 = 0; int br5 = 0; int brp = 0;
-		// hp1 = 1 check
+		// cylinderupgrade = 1 check
 		i = 0;
-		while (i < hp1.length)
+		while (i < cylinderupgrade.length)
 		{
-			if (carupgrades[0].ToString() == hp1[i].ToString())
+			if (carupgrades[0].ToString() == cylinderupgrade[i].ToString())
 			{ 
 				fl1 = 1;
 			}
 			i++;
 		}
-		// hd1 = 2 check
+		// hoseupgrade = 2 check
 		i = 0;
-		while (i < hd1.length)
+		while (i < hoseupgrade.length)
 		{
-			if (carupgrades[0].ToString() == hd1[i].ToString())
+			if (carupgrades[0].ToString() == hoseupgrade[i].ToString())
 			{ 
 				fl2 = 1;
 			}
 			i++;
 		}
-		// hf1 = 3 check
+		// fittingupgrade = 3 check
 		i = 0;
-		while (i < hf1.length)
+		while (i < fittingupgrade.length)
 		{
-			if (carupgrades[0].ToString() == hf1[i].ToString())
+			if (carupgrades[0].ToString() == fittingupgrade[i].ToString())
 			{ 
 				fl3 = 1;
 			}
 			i++;
 		}
-		// hr1 = 4 check
+		// springsupgrade = 4 check
 		i = 0;
-		while (i < hr1.length)
+		while (i < springsupgrade.length)
 		{
-			if (carupgrades[0].ToString() == hr1[i].ToString())
+			if (carupgrades[0].ToString() == springsupgrade[i].ToString())
 			{ 
 				fl4 = 1;
 			}
 			i++;
 		}
-		// hw1 = 5 check
+		// adexupgrade = 5 check
 		i = 0;
-		while (i < hw1.length)
+		while (i < adexupgrade.length)
 		{
-			if (carupgrades[0].ToString() == hw1[i].ToString())
+			if (carupgrades[0].ToString() == adexupgrade[i].ToString())
 			{ 
 				fl5 = 1;
 			}
 			i++;
 		}
-		// hz1 = hz check
+		// firstpump = hz check
 		i = 0;
-		while (i < hz1.length)
+		while (i < firstpump.length)
 		{
-			if (carupgrades[0].ToString() == hz1[i].ToString())
+			if (carupgrades[0].ToString() == firstpump[i].ToString())
 			{ 
 				flp = 1;
 			}
 			i++;
 		}
-		// hx1 = g1 check
+		// secondpump = g1 check
 		i = 0;
-		while (i < hx1.length)
+		while (i < secondpump.length)
 		{
-			if (carupgrades[0].ToString() == hx1[i].ToString())
+			if (carupgrades[0].ToString() == secondpump[i].ToString())
 			{ 
 				flp = 2;
 			}
 			i++;
 		}
-		// hp1 = 1 check
+		// cylinderupgrade = 1 check
 		i = 0;
-		while (i < hp1.length)
+		while (i < cylinderupgrade.length)
 		{
-			if (carupgrades[1].ToString() == hp1[i].ToString())
+			if (carupgrades[1].ToString() == cylinderupgrade[i].ToString())
 			{ 
 				fr1 = 1;
 			}
 			i++;
 		}
-		// hd1 = 2 check
+		// hoseupgrade = 2 check
 		i = 0;
-		while (i < hd1.length)
+		while (i < hoseupgrade.length)
 		{
-			if (carupgrades[1].ToString() == hd1[i].ToString())
+			if (carupgrades[1].ToString() == hoseupgrade[i].ToString())
 			{ 
 				fr2 = 1;
 			}
 			i++;
 		}
-		// hf1 = 3 check
+		// fittingupgrade = 3 check
 		i = 0;
-		while (i < hf1.length)
+		while (i < fittingupgrade.length)
 		{
-			if (carupgrades[1].ToString() == hf1[i].ToString())
+			if (carupgrades[1].ToString() == fittingupgrade[i].ToString())
 			{ 
 				fr3 = 1;
 			}
 			i++;
 		}
-		// hr1 = 4 check
+		// springsupgrade = 4 check
 		i = 0;
-		while (i < hr1.length)
+		while (i < springsupgrade.length)
 		{
-			if (carupgrades[1].ToString() == hr1[i].ToString())
+			if (carupgrades[1].ToString() == springsupgrade[i].ToString())
 			{ 
 				fr4 = 1;
 			}
 			i++;
 		}
-		// hw1 = 5 check
+		// adexupgrade = 5 check
 		i = 0;
-		while (i < hw1.length)
+		while (i < adexupgrade.length)
 		{
-			if (carupgrades[1].ToString() == hw1[i].ToString())
+			if (carupgrades[1].ToString() == adexupgrade[i].ToString())
 			{ 
 				fr5 = 1;
 			}
 			i++;
 		}
-		// hz1 = hz check
+		// firstpump = hz check
 		i = 0;
-		while (i < hz1.length)
+		while (i < firstpump.length)
 		{
-			if (carupgrades[1].ToString() == hz1[i].ToString())
+			if (carupgrades[1].ToString() == firstpump[i].ToString())
 			{ 
 				frp = 1;
 			}
 			i++;
 		}
-		// hx1 = g1 check
+		// secondpump = g1 check
 		i = 0;
-		while (i < hx1.length)
+		while (i < secondpump.length)
 		{
-			if (carupgrades[1].ToString() == hx1[i].ToString())
+			if (carupgrades[1].ToString() == secondpump[i].ToString())
 			{ 
 				frp = 2;
 			}
 			i++;
 		}
-		// hp1 = 1 check
+		// cylinderupgrade = 1 check
 		i = 0;
-		while (i < hp1.length)
+		while (i < cylinderupgrade.length)
 		{
-			if (carupgrades[2].ToString() == hp1[i].ToString())
+			if (carupgrades[2].ToString() == cylinderupgrade[i].ToString())
 			{ 
 				bl1 = 1;
 			}
 			i++;
 		}
-		// hd1 = 2 check
+		// hoseupgrade = 2 check
 		i = 0;
-		while (i < hd1.length)
+		while (i < hoseupgrade.length)
 		{
-			if (carupgrades[2].ToString() == hd1[i].ToString())
+			if (carupgrades[2].ToString() == hoseupgrade[i].ToString())
 			{ 
 				bl2 = 1;
 			}
 			i++;
 		}
-		// hf1 = 3 check
+		// fittingupgrade = 3 check
 		i = 0;
-		while (i < hf1.length)
+		while (i < fittingupgrade.length)
 		{
-			if (carupgrades[2].ToString() == hf1[i].ToString())
+			if (carupgrades[2].ToString() == fittingupgrade[i].ToString())
 			{ 
 				bl3 = 1;
 			}
 			i++;
 		}
-		// hr1 = 4 check
+		// springsupgrade = 4 check
 		i = 0;
-		while (i < hr1.length)
+		while (i < springsupgrade.length)
 		{
-			if (carupgrades[2].ToString() == hr1[i].ToString())
+			if (carupgrades[2].ToString() == springsupgrade[i].ToString())
 			{ 
 				bl4 = 1;
 			}
 			i++;
 		}
-		// hw1 = 5 check
+		// adexupgrade = 5 check
 		i = 0;
-		while (i < hw1.length)
+		while (i < adexupgrade.length)
 		{
-			if (carupgrades[2].ToString() == hw1[i].ToString())
+			if (carupgrades[2].ToString() == adexupgrade[i].ToString())
 			{ 
 				bl5 = 1;
 			}
 			i++;
 		}
-		// hz1 = hz check
+		// firstpump = hz check
 		i = 0;
-		while (i < hz1.length)
+		while (i < firstpump.length)
 		{
-			if (carupgrades[2].ToString() == hz1[i].ToString())
+			if (carupgrades[2].ToString() == firstpump[i].ToString())
 			{ 
 				blp = 1;
 			}
 			i++;
 		}
-		// hx1 = g1 check
+		// secondpump = g1 check
 		i = 0;
-		while (i < hx1.length)
+		while (i < secondpump.length)
 		{
-			if (carupgrades[2].ToString() == hx1[i].ToString())
+			if (carupgrades[2].ToString() == secondpump[i].ToString())
 			{ 
 				blp = 2;
 			}
 			i++;
 		}
-		// hp1 = 1 check
+		// cylinderupgrade = 1 check
 		i = 0;
-		while (i < hp1.length)
+		while (i < cylinderupgrade.length)
 		{
-			if (carupgrades[3].ToString() == hp1[i].ToString())
+			if (carupgrades[3].ToString() == cylinderupgrade[i].ToString())
 			{ 
 				br1 = 1;
 			}
 			i++;
 		}
-		// hd1 = 2 check
+		// hoseupgrade = 2 check
 		i = 0;
-		while (i < hd1.length)
+		while (i < hoseupgrade.length)
 		{
-			if (carupgrades[3].ToString() == hd1[i].ToString())
+			if (carupgrades[3].ToString() == hoseupgrade[i].ToString())
 			{ 
 				br2 = 1;
 			}
 			i++;
 		}
-		// hf1 = 3 check
+		// fittingupgrade = 3 check
 		i = 0;
-		while (i < hf1.length)
+		while (i < fittingupgrade.length)
 		{
-			if (carupgrades[3].ToString() == hf1[i].ToString())
+			if (carupgrades[3].ToString() == fittingupgrade[i].ToString())
 			{ 
 				br3 = 1;
 			}
 			i++;
 		}
-		// hr1 = 4 check
+		// springsupgrade = 4 check
 		i = 0;
-		while (i < hr1.length)
+		while (i < springsupgrade.length)
 		{
-			if (carupgrades[3].ToString() == hr1[i].ToString())
+			if (carupgrades[3].ToString() == springsupgrade[i].ToString())
 			{ 
 				br4 = 1;
 			}
 			i++;
 		}
-		// hw1 = 5 check
+		// adexupgrade = 5 check
 		i = 0;
-		while (i < hw1.length)
+		while (i < adexupgrade.length)
 		{
-			if (carupgrades[3].ToString() == hw1[i].ToString())
+			if (carupgrades[3].ToString() == adexupgrade[i].ToString())
 			{ 
 				br5 = 1;
 			}
 			i++;
 		}
-		// hz1 = hz check
+		// firstpump = hz check
 		i = 0;
-		while (i < hz1.length)
+		while (i < firstpump.length)
 		{
-			if (carupgrades[3].ToString() == hz1[i].ToString())
+			if (carupgrades[3].ToString() == firstpump[i].ToString())
 			{ 
 				brp = 1;
 			}
 			i++;
 		}
-		// hx1 = g1 check
+		// secondpump = g1 check
 		i = 0;
-		while (i < hx1.length)
+		while (i < secondpump.length)
 		{
-			if (carupgrades[3].ToString() == hx1[i].ToString())
+			if (carupgrades[3].ToString() == secondpump[i].ToString())
 			{ 
 				brp = 2;
 			}
