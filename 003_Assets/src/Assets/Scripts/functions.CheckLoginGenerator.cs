@@ -12,11 +12,11 @@ public partial class functions : MonoBehaviour
 	internal sealed partial class CheckLoginGenerator : Boo.Lang.GenericGenerator<System.Object> {
 		internal sealed partial class CheckLoginEnumerator : Boo.Lang.GenericGeneratorEnumerator<System.Object>, System.Collections.IEnumerator {
 			internal string xk;
-			internal int xl;
-			internal string xm;
-			internal UnityEngine.WWW xn;
-			internal string xo;
-			internal functions xp;
+			internal int slot;
+			internal string carmodel;
+			internal UnityEngine.WWW www;
+			internal string carmodelR;
+			internal functions self;
 			public override bool MoveNext() {
 				switch (_state) {
 				case 1:
@@ -24,8 +24,8 @@ public partial class functions : MonoBehaviour
 				case 2:
 					return ContinueAfterFrame();
 				case 3:
-					((guiupdate) xp.GetComponent(typeof(guiupdate))).caricons[RuntimeServices.op_Addition("car", xl)] = xn.texture;
-					xl++;
+					((guiupdate) self.GetComponent(typeof(guiupdate))).caricons[RuntimeServices.op_Addition("car", slot)] = www.texture;
+					slot++;
 					return LoadCarIcons();
 				}
 
@@ -33,7 +33,7 @@ public partial class functions : MonoBehaviour
 				Globals.ccheck = 0;
 				if (File.Exists(Path.Combine(Globals.DataPath, "User.xml")))
 				{
-					Globals.usersavedata = ((SaveGame) xp.GetComponent(typeof(SaveGame))).Loaduser("User.xml", Globals.usersavedata);
+					Globals.usersavedata = ((SaveGame) self.GetComponent(typeof(SaveGame))).Loaduser("User.xml", Globals.usersavedata);
 					if (Globals.fullmobile == 1)
 					{
 						if (Globals.bundleIdentifier == "com.NortaLio.LowriderCarGame" || Globals.bundleIdentifier == "com.NortaLio.LowriderCarGamePremium")
@@ -76,7 +76,7 @@ public partial class functions : MonoBehaviour
 						Globals.usersavedata.pirata = "0";
 					}
 					Globals.logindata["pirata"] = Globals.usersavedata.pirata;
-					((SaveGame) xp.GetComponent(typeof(SaveGame))).Save("User.xml", (object) Globals.usersavedata);
+					((SaveGame) self.GetComponent(typeof(SaveGame))).Save("User.xml", (object) Globals.usersavedata);
 				}
 				else
 				{
@@ -262,7 +262,7 @@ public partial class functions : MonoBehaviour
 						Globals.usersavedata.pirata = "0";
 					}
 					Globals.logindata["pirata"] = Globals.usersavedata.pirata;
-					((SaveGame) xp.GetComponent(typeof(SaveGame))).Save("User.xml", (object) Globals.usersavedata);
+					((SaveGame) self.GetComponent(typeof(SaveGame))).Save("User.xml", (object) Globals.usersavedata);
 				}
 				Globals.logindata["username"] = Globals.usersavedata.username;
 				Globals.logindata["password"] = Globals.usersavedata.password;
@@ -435,20 +435,20 @@ public partial class functions : MonoBehaviour
 					Globals.logindata["extension"] = Globals.usersavedata.extension;
 					if (System.Int32.Parse(Globals.usersavedata.extension) >= 0 && System.Int32.Parse(Globals.usersavedata.extension) <= 2)
 					{
-						((guiupdate) xp.GetComponent(typeof(guiupdate))).extension = System.Int32.Parse(Globals.usersavedata.extension);
-						if (((guiupdate) xp.GetComponent(typeof(guiupdate))).extension == 0)
+						((guiupdate) self.GetComponent(typeof(guiupdate))).extension = System.Int32.Parse(Globals.usersavedata.extension);
+						if (((guiupdate) self.GetComponent(typeof(guiupdate))).extension == 0)
 						{
 							Globals.extension = 0.09f;
 						}
 						else
 						{
-							if (((guiupdate) xp.GetComponent(typeof(guiupdate))).extension == 1)
+							if (((guiupdate) self.GetComponent(typeof(guiupdate))).extension == 1)
 							{
 								Globals.extension = 0.14f;
 							}
 							else
 							{
-								if (((guiupdate) xp.GetComponent(typeof(guiupdate))).extension == 2)
+								if (((guiupdate) self.GetComponent(typeof(guiupdate))).extension == 2)
 								{
 									Globals.extension = 0.18f;
 								}
@@ -501,7 +501,7 @@ public partial class functions : MonoBehaviour
 				}
 				if (RuntimeServices.EqualityOperator(Globals.guest, 1))
 				{
-					xp.StartCoroutine_Auto(xp.loadcar(1));
+					self.StartCoroutine_Auto(self.loadcar(1));
 					Globals.username = Globals.logindata["username"];
 					Globals.cash = (int) RuntimeServices.UnboxInt32(Globals.logindata["cash"]);
 					Globals.logindata["maxsp"] = System.Int32.Parse(Globals.logindata["maxsp"].ToString().Replace(".", string.Empty));
@@ -513,50 +513,50 @@ public partial class functions : MonoBehaviour
 					Globals.logindata["rheight"] = System.Int32.Parse(Globals.logindata["rheight"].ToString().Replace(".", string.Empty));
 					return Finish();
 				}
-				xl = 1;
+				slot = 1;
 				return LoadCarIcons();
 			}
 
 			private bool LoadCarIcons() {
-				while (xl <= 20)
+				while (slot <= 20)
 				{
-					xm = Globals.logindata[RuntimeServices.op_Addition("carmodel_", xl)].ToString();
-					if (!wwwtextures.ContainsKey(RuntimeServices.op_Addition("carslot", xl)) && System.Int32.Parse(Globals.logindata[RuntimeServices.op_Addition("carexist_", xl)].ToString()) == 1)
+					carmodel = Globals.logindata[RuntimeServices.op_Addition("carmodel_", slot)].ToString();
+					if (!wwwtextures.ContainsKey(RuntimeServices.op_Addition("carslot", slot)) && System.Int32.Parse(Globals.logindata[RuntimeServices.op_Addition("carexist_", slot)].ToString()) == 1)
 					{
-						xm = Globals.logindata[RuntimeServices.op_Addition("carmodel_", xl)].ToString();
-						if (File.Exists(Path.Combine(Globals.DataPath, RuntimeServices.op_Addition(xl, ".png"))))
+						carmodel = Globals.logindata[RuntimeServices.op_Addition("carmodel_", slot)].ToString();
+						if (File.Exists(Path.Combine(Globals.DataPath, RuntimeServices.op_Addition(slot, ".png"))))
 						{
-							xn = new UnityEngine.WWW(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("file://", Globals.DataPath), "/"), xl), ".png"));
-							return Yield(3, xn);
+							www = new UnityEngine.WWW(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("file://", Globals.DataPath), "/"), slot), ".png"));
+							return Yield(3, www);
 						}
-						((guiupdate) xp.GetComponent(typeof(guiupdate))).caricons[RuntimeServices.op_Addition("car", xl)] = (UnityEngine.Texture2D) UnityEngine.Resources.Load(RuntimeServices.op_Addition("carimages/", xm), typeof(UnityEngine.Texture2D));
+						((guiupdate) self.GetComponent(typeof(guiupdate))).caricons[RuntimeServices.op_Addition("car", slot)] = (UnityEngine.Texture2D) UnityEngine.Resources.Load(RuntimeServices.op_Addition("carimages/", carmodel), typeof(UnityEngine.Texture2D));
 					}
 					else
 					{
-						if (!wwwtextures.ContainsKey(RuntimeServices.op_Addition("carslot", xl)) && System.Int32.Parse(Globals.logindata[RuntimeServices.op_Addition("carexist_", xl)].ToString()) != 1)
+						if (!wwwtextures.ContainsKey(RuntimeServices.op_Addition("carslot", slot)) && System.Int32.Parse(Globals.logindata[RuntimeServices.op_Addition("carexist_", slot)].ToString()) != 1)
 						{
-							((guiupdate) xp.GetComponent(typeof(guiupdate))).caricons[RuntimeServices.op_Addition("car", xl)] = (UnityEngine.Texture2D) UnityEngine.Resources.Load("carimages/blank", typeof(UnityEngine.Texture2D));
+							((guiupdate) self.GetComponent(typeof(guiupdate))).caricons[RuntimeServices.op_Addition("car", slot)] = (UnityEngine.Texture2D) UnityEngine.Resources.Load("carimages/blank", typeof(UnityEngine.Texture2D));
 						}
 					}
-					xl++;
+					slot++;
 				}
-				xl = 1;
-				while (xl <= 20)
+				slot = 1;
+				while (slot <= 20)
 				{
-					xo = Globals.logindata[RuntimeServices.op_Addition("carmodel_", xl)].ToString() + "r";
-					if (!wwwtextures.ContainsKey(RuntimeServices.op_Addition(RuntimeServices.op_Addition("carslot", xl), "r")) && System.Int32.Parse(Globals.logindata[RuntimeServices.op_Addition("carexist_", xl)].ToString()) == 1)
+					carmodelR = Globals.logindata[RuntimeServices.op_Addition("carmodel_", slot)].ToString() + "r";
+					if (!wwwtextures.ContainsKey(RuntimeServices.op_Addition(RuntimeServices.op_Addition("carslot", slot), "r")) && System.Int32.Parse(Globals.logindata[RuntimeServices.op_Addition("carexist_", slot)].ToString()) == 1)
 					{
-						xo = Globals.logindata[RuntimeServices.op_Addition("carmodel_", xl)].ToString() + "r";
-						((guiupdate) xp.GetComponent(typeof(guiupdate))).caricons[RuntimeServices.op_Addition(RuntimeServices.op_Addition("car", xl), "r")] = (UnityEngine.Texture2D) UnityEngine.Resources.Load(RuntimeServices.op_Addition("carimages/", xo), typeof(UnityEngine.Texture2D));
+						carmodelR = Globals.logindata[RuntimeServices.op_Addition("carmodel_", slot)].ToString() + "r";
+						((guiupdate) self.GetComponent(typeof(guiupdate))).caricons[RuntimeServices.op_Addition(RuntimeServices.op_Addition("car", slot), "r")] = (UnityEngine.Texture2D) UnityEngine.Resources.Load(RuntimeServices.op_Addition("carimages/", carmodelR), typeof(UnityEngine.Texture2D));
 					}
 					else
 					{
-						if (!wwwtextures.ContainsKey(RuntimeServices.op_Addition(RuntimeServices.op_Addition("carslot", xl), "r")) && System.Int32.Parse(Globals.logindata[RuntimeServices.op_Addition("carexist_", xl)].ToString()) != 1)
+						if (!wwwtextures.ContainsKey(RuntimeServices.op_Addition(RuntimeServices.op_Addition("carslot", slot), "r")) && System.Int32.Parse(Globals.logindata[RuntimeServices.op_Addition("carexist_", slot)].ToString()) != 1)
 						{
-							((guiupdate) xp.GetComponent(typeof(guiupdate))).caricons[RuntimeServices.op_Addition(RuntimeServices.op_Addition("car", xl), "r")] = (UnityEngine.Texture2D) UnityEngine.Resources.Load("carimages/blank", typeof(UnityEngine.Texture2D));
+							((guiupdate) self.GetComponent(typeof(guiupdate))).caricons[RuntimeServices.op_Addition(RuntimeServices.op_Addition("car", slot), "r")] = (UnityEngine.Texture2D) UnityEngine.Resources.Load("carimages/blank", typeof(UnityEngine.Texture2D));
 						}
 					}
-					xl++;
+					slot++;
 				}
 				Globals.username = Globals.logindata["username"];
 				System.Object bin_tempStr = Globals.logindata["cash"];
@@ -589,7 +589,7 @@ public partial class functions : MonoBehaviour
 			}
 
 			private bool Finish() {
-				((SaveGame) xp.GetComponent(typeof(SaveGame))).Save("User.xml", (object) Globals.usersavedata);
+				((SaveGame) self.GetComponent(typeof(SaveGame))).Save("User.xml", (object) Globals.usersavedata);
 				Globals.message = string.Empty;
 				if (Globals.lvcheck != 66 && Globals.lvcheck != 48 && Globals.lvcheck != 56 && Globals.lvcheck != 42)
 				{
