@@ -432,40 +432,40 @@ public partial class functions : MonoBehaviour {
 				Globals.logindata["rheight"] = int.Parse(Globals.logindata["rheight"].ToString().Replace(".",string.Empty));
 			}
 			else {
-				for(int iii = 1; iii <= 20; ++iii)
+				for(int slot = 1; slot <= 20; ++slot)
 				{
-					string url= Globals.logindata["carmodel_"+iii].ToString();
-					if(!wwwtextures.ContainsKey ("carslot"+iii)){
-						if(int.Parse(Globals.logindata["carexist_"+iii].ToString()) == 1)
+					string carmodel= Globals.logindata["carmodel_"+slot].ToString();
+					if(!wwwtextures.ContainsKey ("carslot"+slot)){
+						if(int.Parse(Globals.logindata["carexist_"+slot].ToString()) == 1)
 						{
-							url=Globals.logindata["carmodel_"+iii].ToString();
-							if(System.IO.File.Exists (System.IO.Path.Combine (Globals.DataPath,iii+".png"))){
-								WWW tempwww= new WWW ("file://"+Globals.DataPath+"/"+iii+".png");
-								yield return tempwww;
-								GetComponent<guiupdate>().caricons["car"+iii] = tempwww.texture;
+							carmodel=Globals.logindata["carmodel_"+slot].ToString();
+							if(System.IO.File.Exists (System.IO.Path.Combine (Globals.DataPath,slot+".png"))){
+								WWW www= new WWW ("file://"+Globals.DataPath+"/"+slot+".png");
+								yield return www;
+								GetComponent<guiupdate>().caricons["car"+slot] = www.texture;
 							}
 							else
-								GetComponent<guiupdate>().caricons["car"+iii] = (Texture2D)Resources.Load ("carimages/"+url, typeof(Texture2D));
+								GetComponent<guiupdate>().caricons["car"+slot] = (Texture2D)Resources.Load ("carimages/"+carmodel, typeof(Texture2D));
 
 						}
-						else if(int.Parse(Globals.logindata["carexist_"+iii].ToString()) != 1){
-							GetComponent<guiupdate>().caricons["car"+iii] = (Texture2D)Resources.Load ("carimages/blank", typeof(Texture2D));
+						else if(int.Parse(Globals.logindata["carexist_"+slot].ToString()) != 1){
+							GetComponent<guiupdate>().caricons["car"+slot] = (Texture2D)Resources.Load ("carimages/blank", typeof(Texture2D));
 						}
 					}
 				}
 				
-				for(int iii = 1; iii <= 20; ++iii)
+				for(int slot = 1; slot <= 20; ++slot)
 				{
-					string url=Globals.logindata["carmodel_"+iii].ToString()+"r";
-					if(!wwwtextures.ContainsKey ("carslot"+iii+"r")){
-						if(int.Parse(Globals.logindata["carexist_"+iii].ToString()) == 1)
+					string carmodelR=Globals.logindata["carmodel_"+slot].ToString()+"r";
+					if(!wwwtextures.ContainsKey ("carslot"+slot+"r")){
+						if(int.Parse(Globals.logindata["carexist_"+slot].ToString()) == 1)
 						{
-							url=Globals.logindata["carmodel_"+iii].ToString()+"r";
-							GetComponent<guiupdate>().caricons["car"+iii+"r"] = (Texture2D)Resources.Load ("carimages/"+url, typeof(Texture2D));
+							carmodelR=Globals.logindata["carmodel_"+slot].ToString()+"r";
+							GetComponent<guiupdate>().caricons["car"+slot+"r"] = (Texture2D)Resources.Load ("carimages/"+carmodelR, typeof(Texture2D));
 							
 						}
-						else if(int.Parse(Globals.logindata["carexist_"+iii].ToString()) != 1){
-							GetComponent<guiupdate>().caricons["car"+iii+"r"] = (Texture2D)Resources.Load ("carimages/blank", typeof(Texture2D));
+						else if(int.Parse(Globals.logindata["carexist_"+slot].ToString()) != 1){
+							GetComponent<guiupdate>().caricons["car"+slot+"r"] = (Texture2D)Resources.Load ("carimages/blank", typeof(Texture2D));
 						}
 					}
 				}
