@@ -12,7 +12,7 @@ public partial class functions : MonoBehaviour
 		Globals.skey = UnityEngine.Random.Range(100000,999999);
 		Globals.ccheck = 0;
 		if(System.IO.File.Exists(System.IO.Path.Combine(Globals.DataPath,"User.xml"))){
-			Globals.usersavedata = ((Component)this).GetComponent<SaveGame>().Loaduser("User.xml",Globals.usersavedata);
+			Globals.usersavedata = GetComponent<SaveGame>().Loaduser("User.xml",Globals.usersavedata);
 			if(Globals.fullmobile==1){
 				if(Globals.bundleIdentifier=="com.NortaLio.LowriderCarGame" || Globals.bundleIdentifier=="com.NortaLio.LowriderCarGamePremium"){
 					Globals.usersavedata.slots="20";
@@ -40,7 +40,7 @@ public partial class functions : MonoBehaviour
 				Globals.usersavedata.pirata="1";
 			}
 			Globals.logindata["pirata"] = Globals.usersavedata.pirata;
-			((Component)this).GetComponent<SaveGame>().Save("User.xml",Globals.usersavedata);
+			GetComponent<SaveGame>().Save("User.xml",Globals.usersavedata);
 		}
 		else{
 			Globals.usersavedata = new user();
@@ -204,7 +204,7 @@ public partial class functions : MonoBehaviour
 			Globals.usersavedata.image18="http://" + Globals.usersavedata.gamedata + ".gameserver.example/gscripts/images/" + Globals.usersavedata.carmodel_18 + ".png";
 			Globals.usersavedata.image19="http://" + Globals.usersavedata.gamedata + ".gameserver.example/gscripts/images/" + Globals.usersavedata.carmodel_19 + ".png";
 			Globals.usersavedata.image20="http://" + Globals.usersavedata.gamedata + ".gameserver.example/gscripts/images/" + Globals.usersavedata.carmodel_20 + ".png";
-			((Component)this).GetComponent<SaveGame>().Save("User.xml",Globals.usersavedata);
+			GetComponent<SaveGame>().Save("User.xml",Globals.usersavedata);
 		}
 		Globals.logindata["username"] = Globals.usersavedata.username;
 		Globals.logindata["password"] = Globals.usersavedata.password;
@@ -372,7 +372,7 @@ public partial class functions : MonoBehaviour
 		if(!System.String.IsNullOrEmpty(Globals.usersavedata.extension)){
 			Globals.logindata["extension"] = Globals.usersavedata.extension;
 			if(Int32.Parse(Globals.usersavedata.extension) >= 0 && Int32.Parse(Globals.usersavedata.extension) <= 2){
-				((Component)this).GetComponent<guiupdate>().@extension=Int32.Parse(Globals.usersavedata.extension);
+				GetComponent<guiupdate>().@extension=Int32.Parse(Globals.usersavedata.extension);
 			}
 		}
 		if(!System.String.IsNullOrEmpty(Globals.usersavedata.hidecars)){
@@ -398,7 +398,7 @@ public partial class functions : MonoBehaviour
 			Globals.usersavedata.brightness = Globals.ambient.r.ToString();
 			Globals.logindata["brightness"] = Globals.usersavedata.brightness;
 		}
-		((Component)this).GetComponent<SaveGame>().Save("User.xml",Globals.usersavedata);
+		GetComponent<SaveGame>().Save("User.xml",Globals.usersavedata);
 		Globals.ambient.g=Globals.ambient.r;
 		Globals.ambient.b=Globals.ambient.r;
 		RenderSettings.ambientLight=Globals.ambient;

@@ -76,7 +76,7 @@ public partial class functions : MonoBehaviour
 						Globals.usersavedata.pirata = "0";
 					}
 					Globals.logindata["pirata"] = Globals.usersavedata.pirata;
-					((SaveGame) self.GetComponent(typeof(SaveGame))).Save("User.xml", (object) Globals.usersavedata);
+					((SaveGame) self.GetComponent(typeof(SaveGame))).Save("User.xml", Globals.usersavedata);
 				}
 				else
 				{
@@ -262,7 +262,7 @@ public partial class functions : MonoBehaviour
 						Globals.usersavedata.pirata = "0";
 					}
 					Globals.logindata["pirata"] = Globals.usersavedata.pirata;
-					((SaveGame) self.GetComponent(typeof(SaveGame))).Save("User.xml", (object) Globals.usersavedata);
+					((SaveGame) self.GetComponent(typeof(SaveGame))).Save("User.xml", Globals.usersavedata);
 				}
 				Globals.logindata["username"] = Globals.usersavedata.username;
 				Globals.logindata["password"] = Globals.usersavedata.password;
@@ -503,7 +503,7 @@ public partial class functions : MonoBehaviour
 				{
 					self.StartCoroutine_Auto(self.loadcar(1));
 					Globals.username = Globals.logindata["username"];
-					Globals.cash = (int) RuntimeServices.UnboxInt32(Globals.logindata["cash"]);
+					Globals.cash = RuntimeServices.UnboxInt32(Globals.logindata["cash"]);
 					Globals.logindata["maxsp"] = System.Int32.Parse(Globals.logindata["maxsp"].ToString().Replace(".", string.Empty));
 					Globals.logindata["maxdp"] = System.Int32.Parse(Globals.logindata["maxdp"].ToString().Replace(".", string.Empty));
 					Globals.logindata["maxst"] = System.Int32.Parse(Globals.logindata["maxst"].ToString().Replace(".", string.Empty));
@@ -589,7 +589,7 @@ public partial class functions : MonoBehaviour
 			}
 
 			private bool Finish() {
-				((SaveGame) self.GetComponent(typeof(SaveGame))).Save("User.xml", (object) Globals.usersavedata);
+				((SaveGame) self.GetComponent(typeof(SaveGame))).Save("User.xml", Globals.usersavedata);
 				Globals.message = string.Empty;
 				if (Globals.lvcheck != 66 && Globals.lvcheck != 48 && Globals.lvcheck != 56 && Globals.lvcheck != 42)
 				{

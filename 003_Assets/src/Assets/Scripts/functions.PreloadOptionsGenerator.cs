@@ -28,7 +28,7 @@ public partial class functions : MonoBehaviour
 					Globals.ccheck = 0;
 					if (File.Exists(Path.Combine(Globals.DataPath, "User.xml")))
 					{
-						Globals.usersavedata = ((Component)self).GetComponent<SaveGame>().Loaduser("User.xml", Globals.usersavedata);
+						Globals.usersavedata = self.GetComponent<SaveGame>().Loaduser("User.xml", Globals.usersavedata);
 						if (Globals.fullmobile == 1)
 						{
 							if (Globals.bundleIdentifier == "com.NortaLio.LowriderCarGame" || Globals.bundleIdentifier == "com.NortaLio.LowriderCarGamePremium")
@@ -65,7 +65,7 @@ public partial class functions : MonoBehaviour
 							Globals.usersavedata.pirata = "0";
 						}
 						Globals.logindata["pirata"] = Globals.usersavedata.pirata;
-						((Component)self).GetComponent<SaveGame>().Save("User.xml", Globals.usersavedata);
+						self.GetComponent<SaveGame>().Save("User.xml", Globals.usersavedata);
 					}
 					else
 					{
@@ -235,7 +235,7 @@ public partial class functions : MonoBehaviour
 						Globals.usersavedata.image18 = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("http://", Globals.usersavedata.gamedata), ".racing-data.example/gscripts/images/"), Globals.usersavedata.carmodel_18), ".png");
 						Globals.usersavedata.image19 = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("http://", Globals.usersavedata.gamedata), ".racing-data.example/gscripts/images/"), Globals.usersavedata.carmodel_19), ".png");
 						Globals.usersavedata.image20 = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("http://", Globals.usersavedata.gamedata), ".racing-data.example/gscripts/images/"), Globals.usersavedata.carmodel_20), ".png");
-						((Component)self).GetComponent<SaveGame>().Save("User.xml", Globals.usersavedata);
+						self.GetComponent<SaveGame>().Save("User.xml", Globals.usersavedata);
 					}
 					Globals.logindata["username"] = Globals.usersavedata.username;
 					Globals.logindata["password"] = Globals.usersavedata.password;
@@ -406,7 +406,7 @@ public partial class functions : MonoBehaviour
 					Globals.logindata["extension"] = Globals.usersavedata.extension;
 					if (int.Parse(Globals.usersavedata.extension) >= 0 && int.Parse(Globals.usersavedata.extension) <= 2)
 					{
-						((Component)self).GetComponent<guiupdate>().extension = int.Parse(Globals.usersavedata.extension);
+						self.GetComponent<guiupdate>().extension = int.Parse(Globals.usersavedata.extension);
 					}
 				}
 				if (!string.IsNullOrEmpty(Globals.usersavedata.hidecars))
@@ -438,7 +438,7 @@ public partial class functions : MonoBehaviour
 					Globals.usersavedata.brightness = Globals.ambient.r.ToString();
 					Globals.logindata["brightness"] = Globals.usersavedata.brightness;
 				}
-				((Component)self).GetComponent<SaveGame>().Save("User.xml", Globals.usersavedata);
+				self.GetComponent<SaveGame>().Save("User.xml", Globals.usersavedata);
 				Globals.ambient.g = Globals.ambient.r;
 				Globals.ambient.b = Globals.ambient.r;
 				RenderSettings.ambientLight = Globals.ambient;
