@@ -29,7 +29,7 @@ public partial class functions : MonoBehaviour
 					return LoadCarIcons();
 				}
 
-				Globals.skey = UnityEngine.Random.Range(0x186a0, 0xf423f);
+				Globals.skey = UnityEngine.Random.Range(100000, 999999);
 				Globals.ccheck = 0;
 				if (File.Exists(Path.Combine(Globals.DataPath, "User.xml")))
 				{
