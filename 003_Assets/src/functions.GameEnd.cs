@@ -11,43 +11,43 @@ public partial class functions : MonoBehaviour
 {
 	internal sealed partial class GameEndGenerator : Boo.Lang.GenericGenerator<Coroutine>
 	{
-		internal functions zj;
+		internal functions self;
 		public GameEndGenerator(functions self_)
 		{
-			zj = self_;
+			self = self_;
 		}
 		public override IEnumerator<Coroutine> GetEnumerator()
 		{
-			return new GameEndEnumerator(zj);
+			return new GameEndEnumerator(self);
 		}
 		internal sealed partial class GameEndEnumerator : Boo.Lang.GenericGeneratorEnumerator<Coroutine>, IEnumerator
 		{
 			internal int yn;
-			internal string yo;
-			internal WWWForm yp;
-			internal int yq;
-			internal WWW yr;
-			internal int ys;
-			internal UnlockedItems yt;
-			internal UnlockedItems yu;
-			internal TextAsset yv;
-			internal XmlReader yw;
-			internal int yx;
-			internal int yy;
-			internal string yz;
-			internal int za;
-			internal int zb;
-			internal string zc;
-			internal string zd;
-			internal int ze;
-			internal int zf;
-			internal int zg;
-			internal SaleItems zh;
-			internal Dictionary<int, int> zi;
-			internal functions zj;
+			internal string url;
+			internal WWWForm form;
+			internal int fieldOrder;
+			internal WWW www;
+			internal int finalcash;
+			internal UnlockedItems blankItems;
+			internal UnlockedItems unlockedItems;
+			internal TextAsset itemsAsset;
+			internal XmlReader reader;
+			internal int first;
+			internal int itemCount;
+			internal string itemid;
+			internal int amount;
+			internal int randitem;
+			internal string time;
+			internal string date;
+			internal int day;
+			internal int hour;
+			internal int shop;
+			internal SaleItems saleItems;
+			internal Dictionary<int, int> distinctItems;
+			internal functions self;
 			public GameEndEnumerator(functions self_)
 			{
-				zj = self_;
+				self = self_;
 			}
 			public override bool MoveNext()
 			{
@@ -57,18 +57,18 @@ public partial class functions : MonoBehaviour
 						yn = 0;
 						if (Globals.logindata[(object)"challenge"].ToString() == "1")
 						{
-							yo = string.Empty;
+							url = string.Empty;
 							if (Application.platform == RuntimePlatform.IPhonePlayer)
 							{
-								yo = RuntimeServices.op_Addition(RuntimeServices.op_Addition("https://", Globals.domain), "/mobile/ios/savechallenge.php");
+								url = RuntimeServices.op_Addition(RuntimeServices.op_Addition("https://", Globals.domain), "/mobile/ios/savechallenge.php");
 							}
 							else
 							{
-								yo = RuntimeServices.op_Addition(RuntimeServices.op_Addition("https://", Globals.domain), "/mobile/ouya/savechallenge.php");
+								url = RuntimeServices.op_Addition(RuntimeServices.op_Addition("https://", Globals.domain), "/mobile/ouya/savechallenge.php");
 							}
-							yp = new WWWForm();
-							yp.AddField("savechallenge", "1");
-							yq = UnityEngine.Random.Range(0, 100);
+							form = new WWWForm();
+							form.AddField("savechallenge", "1");
+							fieldOrder = UnityEngine.Random.Range(0, 100);
 							if (UnityScript.Lang.Extensions.get_length(Globals.c1_maxheightc.ToString()) == 5)
 							{
 								Globals.c1_maxheightc = UnityBuiltins.parseFloat(RuntimeServices.op_Addition("0", Globals.c1_maxheightc.ToString()));
@@ -81,183 +81,183 @@ public partial class functions : MonoBehaviour
 							{
 								Globals.c1_maxheightc = UnityBuiltins.parseFloat(RuntimeServices.op_Addition("000", Globals.c1_maxheightc.ToString()));
 							}
-							if (yq < 25)
+							if (fieldOrder < 25)
 							{
-								yp.AddField(zj.encryptString("username", 0), zj.encryptString(Globals.logindata[(object)"username"].ToString(), 0));
-								yp.AddField(zj.encryptString("password", 0), zj.encryptString(Globals.logindata[(object)"password"].ToString(), 0));
-								yp.AddField(zj.encryptString("score", 0), zj.encryptString(Globals.c1_maxheightc.ToString(), 0));
-								yp.AddField(zj.encryptString("version", 0), zj.encryptString(Globals.version.ToString(), 0));
-								yp.AddField(zj.encryptString("cid", 0), zj.encryptString(Globals.logindata[(object)"cid"].ToString(), 0));
-								yp.AddField(zj.encryptString("rategame", 0), zj.encryptString(Globals.logindata[(object)"rategame"].ToString(), 0));
-								yp.AddField(zj.encryptString("pirata", 0), zj.encryptString(Globals.logindata[(object)"pirata"].ToString(), 0));
-								yp.AddField(zj.encryptString("carid", 0), zj.encryptString(Globals.loaddata[(object)"c1_carid"].ToString(), 0));
-								yp.AddField(zj.encryptString("carname", 0), zj.encryptString(Globals.loaddata[(object)"name"].ToString(), 0));
-								yp.AddField(zj.encryptString("carmodel", 0), zj.encryptString(Globals.loaddata[(object)"c1_carmodel"].ToString(), 0));
-								yp.AddField(zj.encryptString("carclass", 0), zj.encryptString(Globals.loaddata[(object)"c1_carclass"].ToString(), 0));
-								yp.AddField(zj.encryptString("carupgrades", 0), zj.encryptString(zj.encryptString(Globals.loaddata[(object)"c1_carupgrades"].ToString(), 1).ToString(), 0));
-								yp.AddField(zj.encryptString("carcolors", 0), zj.encryptString(Globals.loaddata[(object)"c1_carcolors"].ToString(), 0));
-								yp.AddField(zj.encryptString("color1", 0), zj.encryptString(Globals.loaddata[(object)"c1_color1"].ToString(), 0));
-								yp.AddField(zj.encryptString("color2", 0), zj.encryptString(Globals.loaddata[(object)"c1_color2"].ToString(), 0));
-								yp.AddField(zj.encryptString("color3", 0), zj.encryptString(Globals.loaddata[(object)"c1_color3"].ToString(), 0));
-								yp.AddField(zj.encryptString("color4", 0), zj.encryptString(Globals.loaddata[(object)"c1_color4"].ToString(), 0));
-								yp.AddField(zj.encryptString("color5", 0), zj.encryptString(Globals.loaddata[(object)"c1_color5"].ToString(), 0));
-								yp.AddField(zj.encryptString("color6", 0), zj.encryptString(Globals.loaddata[(object)"c1_color6"].ToString(), 0));
-								yp.AddField(zj.encryptString("color7", 0), zj.encryptString(Globals.loaddata[(object)"c1_color7"].ToString(), 0));
-								yp.AddField(zj.encryptString("cartexture1", 0), zj.encryptString(Globals.loaddata[(object)"c1_cartexture1"].ToString(), 0));
-								yp.AddField(zj.encryptString("cartexture2", 0), zj.encryptString(Globals.loaddata[(object)"c1_cartexture2"].ToString(), 0));
-								yp.AddField(zj.encryptString("plaque", 0), zj.encryptString(Globals.loaddata[(object)"c1_plaque"].ToString(), 0));
+								form.AddField(self.encryptString("username", 0), self.encryptString(Globals.logindata[(object)"username"].ToString(), 0));
+								form.AddField(self.encryptString("password", 0), self.encryptString(Globals.logindata[(object)"password"].ToString(), 0));
+								form.AddField(self.encryptString("score", 0), self.encryptString(Globals.c1_maxheightc.ToString(), 0));
+								form.AddField(self.encryptString("version", 0), self.encryptString(Globals.version.ToString(), 0));
+								form.AddField(self.encryptString("cid", 0), self.encryptString(Globals.logindata[(object)"cid"].ToString(), 0));
+								form.AddField(self.encryptString("rategame", 0), self.encryptString(Globals.logindata[(object)"rategame"].ToString(), 0));
+								form.AddField(self.encryptString("pirata", 0), self.encryptString(Globals.logindata[(object)"pirata"].ToString(), 0));
+								form.AddField(self.encryptString("carid", 0), self.encryptString(Globals.loaddata[(object)"c1_carid"].ToString(), 0));
+								form.AddField(self.encryptString("carname", 0), self.encryptString(Globals.loaddata[(object)"name"].ToString(), 0));
+								form.AddField(self.encryptString("carmodel", 0), self.encryptString(Globals.loaddata[(object)"c1_carmodel"].ToString(), 0));
+								form.AddField(self.encryptString("carclass", 0), self.encryptString(Globals.loaddata[(object)"c1_carclass"].ToString(), 0));
+								form.AddField(self.encryptString("carupgrades", 0), self.encryptString(self.encryptString(Globals.loaddata[(object)"c1_carupgrades"].ToString(), 1).ToString(), 0));
+								form.AddField(self.encryptString("carcolors", 0), self.encryptString(Globals.loaddata[(object)"c1_carcolors"].ToString(), 0));
+								form.AddField(self.encryptString("color1", 0), self.encryptString(Globals.loaddata[(object)"c1_color1"].ToString(), 0));
+								form.AddField(self.encryptString("color2", 0), self.encryptString(Globals.loaddata[(object)"c1_color2"].ToString(), 0));
+								form.AddField(self.encryptString("color3", 0), self.encryptString(Globals.loaddata[(object)"c1_color3"].ToString(), 0));
+								form.AddField(self.encryptString("color4", 0), self.encryptString(Globals.loaddata[(object)"c1_color4"].ToString(), 0));
+								form.AddField(self.encryptString("color5", 0), self.encryptString(Globals.loaddata[(object)"c1_color5"].ToString(), 0));
+								form.AddField(self.encryptString("color6", 0), self.encryptString(Globals.loaddata[(object)"c1_color6"].ToString(), 0));
+								form.AddField(self.encryptString("color7", 0), self.encryptString(Globals.loaddata[(object)"c1_color7"].ToString(), 0));
+								form.AddField(self.encryptString("cartexture1", 0), self.encryptString(Globals.loaddata[(object)"c1_cartexture1"].ToString(), 0));
+								form.AddField(self.encryptString("cartexture2", 0), self.encryptString(Globals.loaddata[(object)"c1_cartexture2"].ToString(), 0));
+								form.AddField(self.encryptString("plaque", 0), self.encryptString(Globals.loaddata[(object)"c1_plaque"].ToString(), 0));
 							}
-							else if (yq < 50)
+							else if (fieldOrder < 50)
 							{
-								yp.AddField(zj.encryptString("password", 0), zj.encryptString(Globals.logindata[(object)"password"].ToString(), 0));
-								yp.AddField(zj.encryptString("version", 0), zj.encryptString(Globals.version.ToString(), 0));
-								yp.AddField(zj.encryptString("score", 0), zj.encryptString(Globals.c1_maxheightc.ToString(), 0));
-								yp.AddField(zj.encryptString("carname", 0), zj.encryptString(Globals.loaddata[(object)"name"].ToString(), 0));
-								yp.AddField(zj.encryptString("carmodel", 0), zj.encryptString(Globals.loaddata[(object)"c1_carmodel"].ToString(), 0));
-								yp.AddField(zj.encryptString("carclass", 0), zj.encryptString(Globals.loaddata[(object)"c1_carclass"].ToString(), 0));
-								yp.AddField(zj.encryptString("carupgrades", 0), zj.encryptString(zj.encryptString(Globals.loaddata[(object)"c1_carupgrades"].ToString(), 1).ToString(), 0));
-								yp.AddField(zj.encryptString("carcolors", 0), zj.encryptString(Globals.loaddata[(object)"c1_carcolors"].ToString(), 0));
-								yp.AddField(zj.encryptString("color1", 0), zj.encryptString(Globals.loaddata[(object)"c1_color1"].ToString(), 0));
-								yp.AddField(zj.encryptString("color2", 0), zj.encryptString(Globals.loaddata[(object)"c1_color2"].ToString(), 0));
-								yp.AddField(zj.encryptString("color3", 0), zj.encryptString(Globals.loaddata[(object)"c1_color3"].ToString(), 0));
-								yp.AddField(zj.encryptString("rategame", 0), zj.encryptString(Globals.logindata[(object)"rategame"].ToString(), 0));
-								yp.AddField(zj.encryptString("pirata", 0), zj.encryptString(Globals.logindata[(object)"pirata"].ToString(), 0));
-								yp.AddField(zj.encryptString("color4", 0), zj.encryptString(Globals.loaddata[(object)"c1_color4"].ToString(), 0));
-								yp.AddField(zj.encryptString("color5", 0), zj.encryptString(Globals.loaddata[(object)"c1_color5"].ToString(), 0));
-								yp.AddField(zj.encryptString("color6", 0), zj.encryptString(Globals.loaddata[(object)"c1_color6"].ToString(), 0));
-								yp.AddField(zj.encryptString("color7", 0), zj.encryptString(Globals.loaddata[(object)"c1_color7"].ToString(), 0));
-								yp.AddField(zj.encryptString("cartexture1", 0), zj.encryptString(Globals.loaddata[(object)"c1_cartexture1"].ToString(), 0));
-								yp.AddField(zj.encryptString("cartexture2", 0), zj.encryptString(Globals.loaddata[(object)"c1_cartexture2"].ToString(), 0));
-								yp.AddField(zj.encryptString("plaque", 0), zj.encryptString(Globals.loaddata[(object)"c1_plaque"].ToString(), 0));
-								yp.AddField(zj.encryptString("carid", 0), zj.encryptString(Globals.loaddata[(object)"c1_carid"].ToString(), 0));
-								yp.AddField(zj.encryptString("cid", 0), zj.encryptString(Globals.logindata[(object)"cid"].ToString(), 0));
-								yp.AddField(zj.encryptString("username", 0), zj.encryptString(Globals.logindata[(object)"username"].ToString(), 0));
+								form.AddField(self.encryptString("password", 0), self.encryptString(Globals.logindata[(object)"password"].ToString(), 0));
+								form.AddField(self.encryptString("version", 0), self.encryptString(Globals.version.ToString(), 0));
+								form.AddField(self.encryptString("score", 0), self.encryptString(Globals.c1_maxheightc.ToString(), 0));
+								form.AddField(self.encryptString("carname", 0), self.encryptString(Globals.loaddata[(object)"name"].ToString(), 0));
+								form.AddField(self.encryptString("carmodel", 0), self.encryptString(Globals.loaddata[(object)"c1_carmodel"].ToString(), 0));
+								form.AddField(self.encryptString("carclass", 0), self.encryptString(Globals.loaddata[(object)"c1_carclass"].ToString(), 0));
+								form.AddField(self.encryptString("carupgrades", 0), self.encryptString(self.encryptString(Globals.loaddata[(object)"c1_carupgrades"].ToString(), 1).ToString(), 0));
+								form.AddField(self.encryptString("carcolors", 0), self.encryptString(Globals.loaddata[(object)"c1_carcolors"].ToString(), 0));
+								form.AddField(self.encryptString("color1", 0), self.encryptString(Globals.loaddata[(object)"c1_color1"].ToString(), 0));
+								form.AddField(self.encryptString("color2", 0), self.encryptString(Globals.loaddata[(object)"c1_color2"].ToString(), 0));
+								form.AddField(self.encryptString("color3", 0), self.encryptString(Globals.loaddata[(object)"c1_color3"].ToString(), 0));
+								form.AddField(self.encryptString("rategame", 0), self.encryptString(Globals.logindata[(object)"rategame"].ToString(), 0));
+								form.AddField(self.encryptString("pirata", 0), self.encryptString(Globals.logindata[(object)"pirata"].ToString(), 0));
+								form.AddField(self.encryptString("color4", 0), self.encryptString(Globals.loaddata[(object)"c1_color4"].ToString(), 0));
+								form.AddField(self.encryptString("color5", 0), self.encryptString(Globals.loaddata[(object)"c1_color5"].ToString(), 0));
+								form.AddField(self.encryptString("color6", 0), self.encryptString(Globals.loaddata[(object)"c1_color6"].ToString(), 0));
+								form.AddField(self.encryptString("color7", 0), self.encryptString(Globals.loaddata[(object)"c1_color7"].ToString(), 0));
+								form.AddField(self.encryptString("cartexture1", 0), self.encryptString(Globals.loaddata[(object)"c1_cartexture1"].ToString(), 0));
+								form.AddField(self.encryptString("cartexture2", 0), self.encryptString(Globals.loaddata[(object)"c1_cartexture2"].ToString(), 0));
+								form.AddField(self.encryptString("plaque", 0), self.encryptString(Globals.loaddata[(object)"c1_plaque"].ToString(), 0));
+								form.AddField(self.encryptString("carid", 0), self.encryptString(Globals.loaddata[(object)"c1_carid"].ToString(), 0));
+								form.AddField(self.encryptString("cid", 0), self.encryptString(Globals.logindata[(object)"cid"].ToString(), 0));
+								form.AddField(self.encryptString("username", 0), self.encryptString(Globals.logindata[(object)"username"].ToString(), 0));
 							}
-							else if (yq < 75)
+							else if (fieldOrder < 75)
 							{
-								yp.AddField(zj.encryptString("cid", 0), zj.encryptString(Globals.logindata[(object)"cid"].ToString(), 0));
-								yp.AddField(zj.encryptString("username", 0), zj.encryptString(Globals.logindata[(object)"username"].ToString(), 0));
-								yp.AddField(zj.encryptString("version", 0), zj.encryptString(Globals.version.ToString(), 0));
-								yp.AddField(zj.encryptString("carname", 0), zj.encryptString(Globals.loaddata[(object)"name"].ToString(), 0));
-								yp.AddField(zj.encryptString("carmodel", 0), zj.encryptString(Globals.loaddata[(object)"c1_carmodel"].ToString(), 0));
-								yp.AddField(zj.encryptString("carclass", 0), zj.encryptString(Globals.loaddata[(object)"c1_carclass"].ToString(), 0));
-								yp.AddField(zj.encryptString("carupgrades", 0), zj.encryptString(zj.encryptString(Globals.loaddata[(object)"c1_carupgrades"].ToString(), 1).ToString(), 0));
-								yp.AddField(zj.encryptString("carcolors", 0), zj.encryptString(Globals.loaddata[(object)"c1_carcolors"].ToString(), 0));
-								yp.AddField(zj.encryptString("color1", 0), zj.encryptString(Globals.loaddata[(object)"c1_color1"].ToString(), 0));
-								yp.AddField(zj.encryptString("color2", 0), zj.encryptString(Globals.loaddata[(object)"c1_color2"].ToString(), 0));
-								yp.AddField(zj.encryptString("color3", 0), zj.encryptString(Globals.loaddata[(object)"c1_color3"].ToString(), 0));
-								yp.AddField(zj.encryptString("rategame", 0), zj.encryptString(Globals.logindata[(object)"rategame"].ToString(), 0));
-								yp.AddField(zj.encryptString("pirata", 0), zj.encryptString(Globals.logindata[(object)"pirata"].ToString(), 0));
-								yp.AddField(zj.encryptString("color4", 0), zj.encryptString(Globals.loaddata[(object)"c1_color4"].ToString(), 0));
-								yp.AddField(zj.encryptString("color5", 0), zj.encryptString(Globals.loaddata[(object)"c1_color5"].ToString(), 0));
-								yp.AddField(zj.encryptString("color6", 0), zj.encryptString(Globals.loaddata[(object)"c1_color6"].ToString(), 0));
-								yp.AddField(zj.encryptString("color7", 0), zj.encryptString(Globals.loaddata[(object)"c1_color7"].ToString(), 0));
-								yp.AddField(zj.encryptString("cartexture1", 0), zj.encryptString(Globals.loaddata[(object)"c1_cartexture1"].ToString(), 0));
-								yp.AddField(zj.encryptString("cartexture2", 0), zj.encryptString(Globals.loaddata[(object)"c1_cartexture2"].ToString(), 0));
-								yp.AddField(zj.encryptString("plaque", 0), zj.encryptString(Globals.loaddata[(object)"c1_plaque"].ToString(), 0));
-								yp.AddField(zj.encryptString("score", 0), zj.encryptString(Globals.c1_maxheightc.ToString(), 0));
-								yp.AddField(zj.encryptString("carid", 0), zj.encryptString(Globals.loaddata[(object)"c1_carid"].ToString(), 0));
-								yp.AddField(zj.encryptString("password", 0), zj.encryptString(Globals.logindata[(object)"password"].ToString(), 0));
+								form.AddField(self.encryptString("cid", 0), self.encryptString(Globals.logindata[(object)"cid"].ToString(), 0));
+								form.AddField(self.encryptString("username", 0), self.encryptString(Globals.logindata[(object)"username"].ToString(), 0));
+								form.AddField(self.encryptString("version", 0), self.encryptString(Globals.version.ToString(), 0));
+								form.AddField(self.encryptString("carname", 0), self.encryptString(Globals.loaddata[(object)"name"].ToString(), 0));
+								form.AddField(self.encryptString("carmodel", 0), self.encryptString(Globals.loaddata[(object)"c1_carmodel"].ToString(), 0));
+								form.AddField(self.encryptString("carclass", 0), self.encryptString(Globals.loaddata[(object)"c1_carclass"].ToString(), 0));
+								form.AddField(self.encryptString("carupgrades", 0), self.encryptString(self.encryptString(Globals.loaddata[(object)"c1_carupgrades"].ToString(), 1).ToString(), 0));
+								form.AddField(self.encryptString("carcolors", 0), self.encryptString(Globals.loaddata[(object)"c1_carcolors"].ToString(), 0));
+								form.AddField(self.encryptString("color1", 0), self.encryptString(Globals.loaddata[(object)"c1_color1"].ToString(), 0));
+								form.AddField(self.encryptString("color2", 0), self.encryptString(Globals.loaddata[(object)"c1_color2"].ToString(), 0));
+								form.AddField(self.encryptString("color3", 0), self.encryptString(Globals.loaddata[(object)"c1_color3"].ToString(), 0));
+								form.AddField(self.encryptString("rategame", 0), self.encryptString(Globals.logindata[(object)"rategame"].ToString(), 0));
+								form.AddField(self.encryptString("pirata", 0), self.encryptString(Globals.logindata[(object)"pirata"].ToString(), 0));
+								form.AddField(self.encryptString("color4", 0), self.encryptString(Globals.loaddata[(object)"c1_color4"].ToString(), 0));
+								form.AddField(self.encryptString("color5", 0), self.encryptString(Globals.loaddata[(object)"c1_color5"].ToString(), 0));
+								form.AddField(self.encryptString("color6", 0), self.encryptString(Globals.loaddata[(object)"c1_color6"].ToString(), 0));
+								form.AddField(self.encryptString("color7", 0), self.encryptString(Globals.loaddata[(object)"c1_color7"].ToString(), 0));
+								form.AddField(self.encryptString("cartexture1", 0), self.encryptString(Globals.loaddata[(object)"c1_cartexture1"].ToString(), 0));
+								form.AddField(self.encryptString("cartexture2", 0), self.encryptString(Globals.loaddata[(object)"c1_cartexture2"].ToString(), 0));
+								form.AddField(self.encryptString("plaque", 0), self.encryptString(Globals.loaddata[(object)"c1_plaque"].ToString(), 0));
+								form.AddField(self.encryptString("score", 0), self.encryptString(Globals.c1_maxheightc.ToString(), 0));
+								form.AddField(self.encryptString("carid", 0), self.encryptString(Globals.loaddata[(object)"c1_carid"].ToString(), 0));
+								form.AddField(self.encryptString("password", 0), self.encryptString(Globals.logindata[(object)"password"].ToString(), 0));
 							}
 							else
 							{
-								yp.AddField(zj.encryptString("password", 0), zj.encryptString(Globals.logindata[(object)"password"].ToString(), 0));
-								yp.AddField(zj.encryptString("carid", 0), zj.encryptString(Globals.loaddata[(object)"c1_carid"].ToString(), 0));
-								yp.AddField(zj.encryptString("carname", 0), zj.encryptString(Globals.loaddata[(object)"name"].ToString(), 0));
-								yp.AddField(zj.encryptString("carmodel", 0), zj.encryptString(Globals.loaddata[(object)"c1_carmodel"].ToString(), 0));
-								yp.AddField(zj.encryptString("carclass", 0), zj.encryptString(Globals.loaddata[(object)"c1_carclass"].ToString(), 0));
-								yp.AddField(zj.encryptString("carupgrades", 0), zj.encryptString(zj.encryptString(Globals.loaddata[(object)"c1_carupgrades"].ToString(), 1).ToString(), 0));
-								yp.AddField(zj.encryptString("carcolors", 0), zj.encryptString(Globals.loaddata[(object)"c1_carcolors"].ToString(), 0));
-								yp.AddField(zj.encryptString("color1", 0), zj.encryptString(Globals.loaddata[(object)"c1_color1"].ToString(), 0));
-								yp.AddField(zj.encryptString("color2", 0), zj.encryptString(Globals.loaddata[(object)"c1_color2"].ToString(), 0));
-								yp.AddField(zj.encryptString("color3", 0), zj.encryptString(Globals.loaddata[(object)"c1_color3"].ToString(), 0));
-								yp.AddField(zj.encryptString("rategame", 0), zj.encryptString(Globals.logindata[(object)"rategame"].ToString(), 0));
-								yp.AddField(zj.encryptString("pirata", 0), zj.encryptString(Globals.logindata[(object)"pirata"].ToString(), 0));
-								yp.AddField(zj.encryptString("color4", 0), zj.encryptString(Globals.loaddata[(object)"c1_color4"].ToString(), 0));
-								yp.AddField(zj.encryptString("color5", 0), zj.encryptString(Globals.loaddata[(object)"c1_color5"].ToString(), 0));
-								yp.AddField(zj.encryptString("color6", 0), zj.encryptString(Globals.loaddata[(object)"c1_color6"].ToString(), 0));
-								yp.AddField(zj.encryptString("color7", 0), zj.encryptString(Globals.loaddata[(object)"c1_color7"].ToString(), 0));
-								yp.AddField(zj.encryptString("cartexture1", 0), zj.encryptString(Globals.loaddata[(object)"c1_cartexture1"].ToString(), 0));
-								yp.AddField(zj.encryptString("cartexture2", 0), zj.encryptString(Globals.loaddata[(object)"c1_cartexture2"].ToString(), 0));
-								yp.AddField(zj.encryptString("plaque", 0), zj.encryptString(Globals.loaddata[(object)"c1_plaque"].ToString(), 0));
-								yp.AddField(zj.encryptString("cid", 0), zj.encryptString(Globals.logindata[(object)"cid"].ToString(), 0));
-								yp.AddField(zj.encryptString("version", 0), zj.encryptString(Globals.version.ToString(), 0));
-								yp.AddField(zj.encryptString("username", 0), zj.encryptString(Globals.logindata[(object)"username"].ToString(), 0));
-								yp.AddField(zj.encryptString("score", 0), zj.encryptString(Globals.c1_maxheightc.ToString(), 0));
+								form.AddField(self.encryptString("password", 0), self.encryptString(Globals.logindata[(object)"password"].ToString(), 0));
+								form.AddField(self.encryptString("carid", 0), self.encryptString(Globals.loaddata[(object)"c1_carid"].ToString(), 0));
+								form.AddField(self.encryptString("carname", 0), self.encryptString(Globals.loaddata[(object)"name"].ToString(), 0));
+								form.AddField(self.encryptString("carmodel", 0), self.encryptString(Globals.loaddata[(object)"c1_carmodel"].ToString(), 0));
+								form.AddField(self.encryptString("carclass", 0), self.encryptString(Globals.loaddata[(object)"c1_carclass"].ToString(), 0));
+								form.AddField(self.encryptString("carupgrades", 0), self.encryptString(self.encryptString(Globals.loaddata[(object)"c1_carupgrades"].ToString(), 1).ToString(), 0));
+								form.AddField(self.encryptString("carcolors", 0), self.encryptString(Globals.loaddata[(object)"c1_carcolors"].ToString(), 0));
+								form.AddField(self.encryptString("color1", 0), self.encryptString(Globals.loaddata[(object)"c1_color1"].ToString(), 0));
+								form.AddField(self.encryptString("color2", 0), self.encryptString(Globals.loaddata[(object)"c1_color2"].ToString(), 0));
+								form.AddField(self.encryptString("color3", 0), self.encryptString(Globals.loaddata[(object)"c1_color3"].ToString(), 0));
+								form.AddField(self.encryptString("rategame", 0), self.encryptString(Globals.logindata[(object)"rategame"].ToString(), 0));
+								form.AddField(self.encryptString("pirata", 0), self.encryptString(Globals.logindata[(object)"pirata"].ToString(), 0));
+								form.AddField(self.encryptString("color4", 0), self.encryptString(Globals.loaddata[(object)"c1_color4"].ToString(), 0));
+								form.AddField(self.encryptString("color5", 0), self.encryptString(Globals.loaddata[(object)"c1_color5"].ToString(), 0));
+								form.AddField(self.encryptString("color6", 0), self.encryptString(Globals.loaddata[(object)"c1_color6"].ToString(), 0));
+								form.AddField(self.encryptString("color7", 0), self.encryptString(Globals.loaddata[(object)"c1_color7"].ToString(), 0));
+								form.AddField(self.encryptString("cartexture1", 0), self.encryptString(Globals.loaddata[(object)"c1_cartexture1"].ToString(), 0));
+								form.AddField(self.encryptString("cartexture2", 0), self.encryptString(Globals.loaddata[(object)"c1_cartexture2"].ToString(), 0));
+								form.AddField(self.encryptString("plaque", 0), self.encryptString(Globals.loaddata[(object)"c1_plaque"].ToString(), 0));
+								form.AddField(self.encryptString("cid", 0), self.encryptString(Globals.logindata[(object)"cid"].ToString(), 0));
+								form.AddField(self.encryptString("version", 0), self.encryptString(Globals.version.ToString(), 0));
+								form.AddField(self.encryptString("username", 0), self.encryptString(Globals.logindata[(object)"username"].ToString(), 0));
+								form.AddField(self.encryptString("score", 0), self.encryptString(Globals.c1_maxheightc.ToString(), 0));
 							}
 							Globals.message = "Loading Results...";
-							yr = new WWW(yo, yp);
-							return Yield(2, zj.StartCoroutine_Auto(zj.WaitForWWW(yr, 60f)));
+							www = new WWW(url, form);
+							return Yield(2, self.StartCoroutine_Auto(self.WaitForWWW(www, 60f)));
 						}
 						break;
 					case 2:
-						if (!string.IsNullOrEmpty(yr.error))
+						if (!string.IsNullOrEmpty(www.error))
 						{
 							Globals.message = "Connection timed out.";
 							Globals.started = 93.4f;
 						}
-						else if (!yr.isDone)
+						else if (!www.isDone)
 						{
 							Globals.message = "Connection timed out.";
 							Globals.started = 93.4f;
 						}
-						else if (yr.text.Trim() == "DEFENDED")
+						else if (www.text.Trim() == "DEFENDED")
 						{
 							Globals.message = "You have successfully defended your title.\nPlease check the multiplayer page for final scores.";
 						}
-						else if (yr.text.Trim() == "RECLAIMEDTITLE")
+						else if (www.text.Trim() == "RECLAIMEDTITLE")
 						{
 							Globals.message = "You have have reclaimed your championship title.\nPlease check the multiplayer page for final scores and your new title.";
 						}
-						else if (yr.text.Trim() == "LOSTTITLE")
+						else if (www.text.Trim() == "LOSTTITLE")
 						{
 							Globals.message = "You have lost your champion title.\nPlease check the multiplayer page for final scores.";
 						}
-						else if (yr.text.Trim() == "FAILEDRECLAIMTITLE")
+						else if (www.text.Trim() == "FAILEDRECLAIMTITLE")
 						{
 							Globals.message = "You failed to reclaim your title.\nPlease check the multiplayer page for final scores.";
 						}
-						else if (yr.text.Trim() == "NEWCHAMP")
+						else if (www.text.Trim() == "NEWCHAMP")
 						{
 							Globals.message = "You have have defeated the champion and won his title.\nPlease check the multiplayer page for final scores and your new title.";
 						}
-						else if (yr.text.Trim() == "WONVACANT")
+						else if (www.text.Trim() == "WONVACANT")
 						{
 							Globals.message = "You have won a vacant title.\nPlease check the multiplayer page for final scores and your new title.";
 						}
-						else if (yr.text.Trim() == "LOSTTITLEMATCH")
+						else if (www.text.Trim() == "LOSTTITLEMATCH")
 						{
 							Globals.message = "You lost to the champion and did not win the title.\nPlease check the multiplayer page for final scores.";
 						}
-						else if (yr.text.Trim() == "LOSTVACANT")
+						else if (www.text.Trim() == "LOSTVACANT")
 						{
 							Globals.message = "You lost and did not win the vacant title.\nPlease check the multiplayer page for final scores.";
 						}
-						else if (yr.text.Trim() == "SAVEDRANKEDWIN")
+						else if (www.text.Trim() == "SAVEDRANKEDWIN")
 						{
 							Globals.message = "You won this ranked challenge.\nPlease check the multiplayer page for final scores.";
 						}
-						else if (yr.text.Trim() == "SAVEDRANKEDLOSS")
+						else if (www.text.Trim() == "SAVEDRANKEDLOSS")
 						{
 							Globals.message = "You lost this ranked challenge.\nPlease check the multiplayer page for final scores.";
 						}
-						else if (yr.text.Trim() == "SAVEDRANKEDTIE")
+						else if (www.text.Trim() == "SAVEDRANKEDTIE")
 						{
 							Globals.message = "This ranked challenge was a tie.\nPlease try again.";
 						}
-						else if (yr.text.Trim() == "WIN")
+						else if (www.text.Trim() == "WIN")
 						{
 							Globals.message = "You won this challenge.\nPlease check the multiplayer page for final scores.";
 						}
-						else if (yr.text.Trim() == "LOSS")
+						else if (www.text.Trim() == "LOSS")
 						{
 							Globals.message = "You lost this challenge.\nPlease check the multiplayer page for final scores.";
 						}
-						else if (yr.text.Trim() == "TIE")
+						else if (www.text.Trim() == "TIE")
 						{
 							Globals.message = "This game was a tie.\nPlease try again..";
 						}
-						else if (yr.text.Trim() == "SAVEDSCORE")
+						else if (www.text.Trim() == "SAVEDSCORE")
 						{
 							Globals.message = "Your score has been recorded, but the other player has not hopped.\nPlease check the multiplayer page later to view the challenge results.";
 						}
@@ -272,13 +272,13 @@ public partial class functions : MonoBehaviour
 				}
 				if (Globals.gametype == 2)
 				{
-					ys = int.Parse(Globals.c1_maxheightd) * Globals.dancingmultiplier;
-					zj.maxcash = Globals.cash + ys;
-					if (zj.maxcash < 300000)
+					finalcash = int.Parse(Globals.c1_maxheightd) * Globals.dancingmultiplier;
+					self.maxcash = Globals.cash + finalcash;
+					if (self.maxcash < 300000)
 					{
-						Globals.cash = zj.maxcash;
+						Globals.cash = self.maxcash;
 						Globals.usersavedata.cash = Globals.cash.ToString();
-						zj.GetComponent<SaveGame>().Save("User.xml", Globals.usersavedata);
+						self.GetComponent<SaveGame>().Save("User.xml", Globals.usersavedata);
 						Globals.logindata[(object)"cash"] = Globals.usersavedata.cash;
 					}
 					if (Globals.dancingmultiplier == 20)
@@ -289,7 +289,7 @@ public partial class functions : MonoBehaviour
 				}
 				else
 				{
-					zj.maxcash = Globals.cash + int.Parse(Globals.betamount);
+					self.maxcash = Globals.cash + int.Parse(Globals.betamount);
 					if (!(Globals.c1_maxheightc <= Globals.c2_maxheightc))
 					{
 						if (Globals.logindata[(object)"challenge"].ToString() != "1")
@@ -298,7 +298,7 @@ public partial class functions : MonoBehaviour
 							Globals.aiwins = 0;
 							if (!(Globals.betamount != "0"))
 							{
-								if (zj.maxcash < 300000)
+								if (self.maxcash < 300000)
 								{
 									if (Globals.bundleIdentifier == "com.NortaLio.LowriderCarGame" || Globals.bundleIdentifier == "com.NortaLio.LowriderCarGamePremium")
 									{
@@ -317,14 +317,14 @@ public partial class functions : MonoBehaviour
 									}
 								}
 							}
-							else if (zj.maxcash < 300000)
+							else if (self.maxcash < 300000)
 							{
 								Globals.cash = Globals.cash + int.Parse(Globals.betamount) + int.Parse(Globals.betamount);
 								Globals.bucket = int.Parse(Globals.betamount) + int.Parse(Globals.betamount);
 							}
 							Globals.logindata[(object)"cash"] = Globals.cash.ToString();
 							Globals.usersavedata.cash = Globals.cash.ToString();
-							zj.GetComponent<SaveGame>().Save("User.xml", Globals.usersavedata);
+							self.GetComponent<SaveGame>().Save("User.xml", Globals.usersavedata);
 							yn += 1;
 						}
 						else
@@ -343,137 +343,137 @@ public partial class functions : MonoBehaviour
 				{
 					if (Globals.fullmobile == 1)
 					{
-						yt = new UnlockedItems();
-						yu = null;
+						blankItems = new UnlockedItems();
+						unlockedItems = null;
 						if (File.Exists(Path.Combine(Globals.DataPath, "UnlockedItems.xml")))
 						{
-							yu = zj.GetComponent<SaveGame>().Loadunlockeditems((object)"UnlockedItems.xml", yt);
+							unlockedItems = self.GetComponent<SaveGame>().Loadunlockeditems((object)"UnlockedItems.xml", blankItems);
 						}
 						else
 						{
-							object loaded = zj.GetComponent<SaveGame>().LoadResource((object)"data/UnlockedItems", (object)yt);
+							object loaded = self.GetComponent<SaveGame>().LoadResource((object)"data/UnlockedItems", (object)blankItems);
 							if (!(loaded is UnlockedItems))
 							{
 								loaded = RuntimeServices.Coerce(loaded, typeof(UnlockedItems));
 							}
-							yu = (UnlockedItems)loaded;
-							zj.GetComponent<SaveGame>().Save("UnlockedItems.xml", yu);
+							unlockedItems = (UnlockedItems)loaded;
+							self.GetComponent<SaveGame>().Save("UnlockedItems.xml", unlockedItems);
 						}
-						zj.i = 0;
-						while (zj.i < yu.Items.Count)
+						self.i = 0;
+						while (self.i < unlockedItems.Items.Count)
 						{
-							Globals.UnlockedItems[(object)zj.i] = yu.Items[zj.i];
-							zj.i = zj.i + 1;
+							Globals.UnlockedItems[(object)self.i] = unlockedItems.Items[self.i];
+							self.i = self.i + 1;
 						}
 						Globals.totalitemsavailable = 0;
 						if (RuntimeServices.EqualityOperator(Globals.allitems[(object)"items"], (object)null))
 						{
-							yv = (TextAsset)Resources.Load("data/Items", typeof(TextAsset));
-							yw = XmlReader.Create(new StringReader(yv.text));
-							yx = 0;
-							yy = 0;
-							while (yw.Read())
+							itemsAsset = (TextAsset)Resources.Load("data/Items", typeof(TextAsset));
+							reader = XmlReader.Create(new StringReader(itemsAsset.text));
+							first = 0;
+							itemCount = 0;
+							while (reader.Read())
 							{
-								if (yx == 0)
+								if (first == 0)
 								{
-									yw.ReadStartElement("Items");
-									yx = 1;
+									reader.ReadStartElement("Items");
+									first = 1;
 								}
-								if (!yw.IsStartElement("item"))
+								if (!reader.IsStartElement("item"))
 								{
 									continue;
 								}
-								yw.ReadStartElement("item");
-								yw.ReadStartElement("itemid");
-								yz = yw.ReadString();
-								if (!Globals.allitems.ContainsValue(yz))
+								reader.ReadStartElement("item");
+								reader.ReadStartElement("itemid");
+								itemid = reader.ReadString();
+								if (!Globals.allitems.ContainsValue(itemid))
 								{
 									Globals.totalitemsavailable++;
 								}
-								Globals.allitems[(object)yy] = yz;
-								yw.ReadEndElement();
-								yw.ReadStartElement("name");
-								Globals.allitems[(object)(yz + "-name")] = yw.ReadString();
-								yw.ReadEndElement();
-								yw.ReadStartElement("description");
-								Globals.allitems[(object)(yz + "-description")] = yw.ReadString();
-								yw.ReadEndElement();
-								yw.ReadStartElement("quality");
-								Globals.allitems[(object)(yz + "-quality")] = yw.ReadString();
-								yw.ReadEndElement();
-								yw.ReadStartElement("type");
-								Globals.allitems[(object)(yz + "-type")] = yw.ReadString();
-								yw.ReadEndElement();
-								yw.ReadStartElement("carmodel");
-								Globals.allitems[(object)(yz + "-carmodel")] = yw.ReadString();
-								yw.ReadEndElement();
-								yw.ReadStartElement("url");
-								Globals.allitems[(object)(yz + "-url")] = yw.ReadString().Replace(".jpg", string.Empty);
-								yw.ReadEndElement();
-								yw.ReadStartElement("shop");
-								Globals.allitems[(object)(yz + "-shop")] = yw.ReadString();
-								yw.ReadEndElement();
-								yw.ReadStartElement("price");
-								Globals.allitems[(object)(yz + "-price")] = yw.ReadString();
-								yw.ReadEndElement();
-								yw.ReadEndElement();
-								yy++;
+								Globals.allitems[(object)itemCount] = itemid;
+								reader.ReadEndElement();
+								reader.ReadStartElement("name");
+								Globals.allitems[(object)(itemid + "-name")] = reader.ReadString();
+								reader.ReadEndElement();
+								reader.ReadStartElement("description");
+								Globals.allitems[(object)(itemid + "-description")] = reader.ReadString();
+								reader.ReadEndElement();
+								reader.ReadStartElement("quality");
+								Globals.allitems[(object)(itemid + "-quality")] = reader.ReadString();
+								reader.ReadEndElement();
+								reader.ReadStartElement("type");
+								Globals.allitems[(object)(itemid + "-type")] = reader.ReadString();
+								reader.ReadEndElement();
+								reader.ReadStartElement("carmodel");
+								Globals.allitems[(object)(itemid + "-carmodel")] = reader.ReadString();
+								reader.ReadEndElement();
+								reader.ReadStartElement("url");
+								Globals.allitems[(object)(itemid + "-url")] = reader.ReadString().Replace(".jpg", string.Empty);
+								reader.ReadEndElement();
+								reader.ReadStartElement("shop");
+								Globals.allitems[(object)(itemid + "-shop")] = reader.ReadString();
+								reader.ReadEndElement();
+								reader.ReadStartElement("price");
+								Globals.allitems[(object)(itemid + "-price")] = reader.ReadString();
+								reader.ReadEndElement();
+								reader.ReadEndElement();
+								itemCount++;
 							}
-							Globals.allitems[(object)"items"] = yy;
-							yw.Close();
+							Globals.allitems[(object)"items"] = itemCount;
+							reader.Close();
 						}
-						za = 0;
+						amount = 0;
 						if (int.Parse(Globals.betamount) >= 5000)
 						{
-							za = 5;
+							amount = 5;
 						}
 						else if (int.Parse(Globals.betamount) >= 3750)
 						{
-							za = 4;
+							amount = 4;
 						}
 						else if (int.Parse(Globals.betamount) >= 2500)
 						{
-							za = 3;
+							amount = 3;
 						}
 						else if (int.Parse(Globals.betamount) >= 1250)
 						{
-							za = 2;
+							amount = 2;
 						}
 						else
 						{
-							za = 1;
+							amount = 1;
 						}
 						Globals.unlockedtext = new Dictionary<int, string>();
 						Globals.unlockedtype = new Dictionary<int, int>();
-						zj.i = 0;
-						while (zj.i < int.Parse(Globals.allitems[(object)"items"].ToString()))
+						self.i = 0;
+						while (self.i < int.Parse(Globals.allitems[(object)"items"].ToString()))
 						{
-							zb = UnityEngine.Random.Range(0, RuntimeServices.UnboxInt32(Globals.allitems[(object)"items"]));
-							if (!RuntimeServices.EqualityOperator(Globals.allitems[(object)(Globals.allitems[(object)zb] + "-name")], (object)null))
+							randitem = UnityEngine.Random.Range(0, RuntimeServices.UnboxInt32(Globals.allitems[(object)"items"]));
+							if (!RuntimeServices.EqualityOperator(Globals.allitems[(object)(Globals.allitems[(object)randitem] + "-name")], (object)null))
 							{
 								if (yn != 2)
 								{
-									if (int.Parse(Globals.allitems[(object)(Globals.allitems[(object)zb] + "-quality")].ToString()) == 5)
+									if (int.Parse(Globals.allitems[(object)(Globals.allitems[(object)randitem] + "-quality")].ToString()) == 5)
 									{
 										yn = 10;
 									}
-									else if (int.Parse(Globals.allitems[(object)(Globals.allitems[(object)zb] + "-quality")].ToString()) == 4)
+									else if (int.Parse(Globals.allitems[(object)(Globals.allitems[(object)randitem] + "-quality")].ToString()) == 4)
 									{
 										yn = 20;
 									}
-									else if (int.Parse(Globals.allitems[(object)(Globals.allitems[(object)zb] + "-quality")].ToString()) == 3)
+									else if (int.Parse(Globals.allitems[(object)(Globals.allitems[(object)randitem] + "-quality")].ToString()) == 3)
 									{
 										yn = 30;
 									}
-									else if (int.Parse(Globals.allitems[(object)(Globals.allitems[(object)zb] + "-quality")].ToString()) == 2)
+									else if (int.Parse(Globals.allitems[(object)(Globals.allitems[(object)randitem] + "-quality")].ToString()) == 2)
 									{
 										yn = 50;
 									}
-									else if (int.Parse(Globals.allitems[(object)(Globals.allitems[(object)zb] + "-quality")].ToString()) == 1)
+									else if (int.Parse(Globals.allitems[(object)(Globals.allitems[(object)randitem] + "-quality")].ToString()) == 1)
 									{
 										yn = 75;
 									}
-									else if (int.Parse(Globals.allitems[(object)(Globals.allitems[(object)zb] + "-quality")].ToString()) == 9)
+									else if (int.Parse(Globals.allitems[(object)(Globals.allitems[(object)randitem] + "-quality")].ToString()) == 9)
 									{
 										yn = 0;
 									}
@@ -482,16 +482,16 @@ public partial class functions : MonoBehaviour
 										yn = 10;
 									}
 								}
-								if (!Globals.UnlockedItems.ContainsValue(Globals.allitems[(object)zb]))
+								if (!Globals.UnlockedItems.ContainsValue(Globals.allitems[(object)randitem]))
 								{
 									if (yn == 2)
 									{
-										if (int.Parse(Globals.allitems[(object)(Globals.allitems[(object)zb] + "-quality")].ToString()) == 5)
+										if (int.Parse(Globals.allitems[(object)(Globals.allitems[(object)randitem] + "-quality")].ToString()) == 5)
 										{
-											if (za > 0)
+											if (amount > 0)
 											{
-												System.Collections.Generic.List<string> unlocked = yu.Items;
-												object itemId = Globals.allitems[(object)zb];
+												System.Collections.Generic.List<string> unlocked = unlockedItems.Items;
+												object itemId = Globals.allitems[(object)randitem];
 												if (!(itemId is string))
 												{
 													itemId = RuntimeServices.Coerce(itemId, typeof(string));
@@ -499,47 +499,47 @@ public partial class functions : MonoBehaviour
 												unlocked.Add((string)itemId);
 												Dictionary<int, string> texts = Globals.unlockedtext;
 												int textIndex = Globals.unlockedtext.Count;
-												object itemName = Globals.allitems[(object)(Globals.allitems[(object)zb] + "-name")];
+												object itemName = Globals.allitems[(object)(Globals.allitems[(object)randitem] + "-name")];
 												if (!(itemName is string))
 												{
 													itemName = RuntimeServices.Coerce(itemName, typeof(string));
 												}
 												texts[textIndex] = (string)itemName;
-												zj.GetComponent<SaveGame>().Save("UnlockedItems.xml", yu);
+												self.GetComponent<SaveGame>().Save("UnlockedItems.xml", unlockedItems);
 												Globals.UnlockedItems.Clear();
-												zj.i = 0;
-												while (zj.i < yu.Items.Count)
+												self.i = 0;
+												while (self.i < unlockedItems.Items.Count)
 												{
-													Globals.UnlockedItems[(object)zj.i] = yu.Items[zj.i];
-													zj.i = zj.i + 1;
+													Globals.UnlockedItems[(object)self.i] = unlockedItems.Items[self.i];
+													self.i = self.i + 1;
 												}
-												zc = DateTime.Now.ToString("hh:mm:ss");
-												zd = DateTime.Now.ToString("MM/dd/yyyy");
-												ze = DateTime.Now.Day;
-												zf = DateTime.Now.Hour;
-												zg = 0;
-												if (!RuntimeServices.EqualityOperator(Globals.allitems[(object)zb], (object)null))
+												time = DateTime.Now.ToString("hh:mm:ss");
+												date = DateTime.Now.ToString("MM/dd/yyyy");
+												day = DateTime.Now.Day;
+												hour = DateTime.Now.Hour;
+												shop = 0;
+												if (!RuntimeServices.EqualityOperator(Globals.allitems[(object)randitem], (object)null))
 												{
-													if (int.Parse(Globals.allitems[(object)(Globals.allitems[(object)zb] + "-quality")].ToString()) == 0)
+													if (int.Parse(Globals.allitems[(object)(Globals.allitems[(object)randitem] + "-quality")].ToString()) == 0)
 													{
-														if (int.Parse(Globals.allitems[(object)zb].ToString()) != 0)
+														if (int.Parse(Globals.allitems[(object)randitem].ToString()) != 0)
 														{
-															zg = 4;
-															if (File.Exists(Path.Combine(Globals.DataPath, RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", zg), ".xml"))))
+															shop = 4;
+															if (File.Exists(Path.Combine(Globals.DataPath, RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", shop), ".xml"))))
 															{
-																zh = new SaleItems();
-																zh = zj.GetComponent<SaveGame>().Loadsaleitems((object)RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", zg), ".xml"), zh);
-																zh.Day = ze;
-																zh.Hour = zf;
+																saleItems = new SaleItems();
+																saleItems = self.GetComponent<SaveGame>().Loadsaleitems((object)RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", shop), ".xml"), saleItems);
+																saleItems.Day = day;
+																saleItems.Hour = hour;
 															}
 															else
 															{
-																zh = new SaleItems();
-																zh.Day = ze;
-																zh.Hour = zf;
+																saleItems = new SaleItems();
+																saleItems.Day = day;
+																saleItems.Hour = hour;
 															}
-															System.Collections.Generic.List<string> saleList = zh.Items;
-															object saleId = Globals.allitems[(object)zb];
+															System.Collections.Generic.List<string> saleList = saleItems.Items;
+															object saleId = Globals.allitems[(object)randitem];
 															if (!(saleId is string))
 															{
 																saleId = RuntimeServices.Coerce(saleId, typeof(string));
@@ -547,122 +547,122 @@ public partial class functions : MonoBehaviour
 															saleList.Add((string)saleId);
 														}
 													}
-													else if (int.Parse(Globals.allitems[(object)zb].ToString()) < 81 && int.Parse(Globals.allitems[(object)(Globals.allitems[(object)zb] + "-quality")].ToString()) != 0)
+													else if (int.Parse(Globals.allitems[(object)randitem].ToString()) < 81 && int.Parse(Globals.allitems[(object)(Globals.allitems[(object)randitem] + "-quality")].ToString()) != 0)
 													{
-														zg = 1;
-														if (File.Exists(Path.Combine(Globals.DataPath, RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", zg), ".xml"))))
+														shop = 1;
+														if (File.Exists(Path.Combine(Globals.DataPath, RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", shop), ".xml"))))
 														{
-															zh = new SaleItems();
-															zh = zj.GetComponent<SaveGame>().Loadsaleitems((object)RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", zg), ".xml"), zh);
-															zh.Day = ze;
-															zh.Hour = zf;
+															saleItems = new SaleItems();
+															saleItems = self.GetComponent<SaveGame>().Loadsaleitems((object)RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", shop), ".xml"), saleItems);
+															saleItems.Day = day;
+															saleItems.Hour = hour;
 														}
 														else
 														{
-															zh = new SaleItems();
-															zh.Day = ze;
-															zh.Hour = zf;
+															saleItems = new SaleItems();
+															saleItems.Day = day;
+															saleItems.Hour = hour;
 														}
-														System.Collections.Generic.List<string> saleList = zh.Items;
-														object saleId = Globals.allitems[(object)zb];
+														System.Collections.Generic.List<string> saleList = saleItems.Items;
+														object saleId = Globals.allitems[(object)randitem];
 														if (!(saleId is string))
 														{
 															saleId = RuntimeServices.Coerce(saleId, typeof(string));
 														}
 														saleList.Add((string)saleId);
 													}
-													else if (int.Parse(Globals.allitems[(object)zb].ToString()) >= 81 && int.Parse(Globals.allitems[(object)zb].ToString()) <= 96 && int.Parse(Globals.allitems[(object)(Globals.allitems[(object)zb] + "-quality")].ToString()) != 0)
+													else if (int.Parse(Globals.allitems[(object)randitem].ToString()) >= 81 && int.Parse(Globals.allitems[(object)randitem].ToString()) <= 96 && int.Parse(Globals.allitems[(object)(Globals.allitems[(object)randitem] + "-quality")].ToString()) != 0)
 													{
-														zg = 2;
-														if (File.Exists(Path.Combine(Globals.DataPath, RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", zg), ".xml"))))
+														shop = 2;
+														if (File.Exists(Path.Combine(Globals.DataPath, RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", shop), ".xml"))))
 														{
-															zh = new SaleItems();
-															zh = zj.GetComponent<SaveGame>().Loadsaleitems((object)RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", zg), ".xml"), zh);
-															zh.Day = ze;
-															zh.Hour = zf;
+															saleItems = new SaleItems();
+															saleItems = self.GetComponent<SaveGame>().Loadsaleitems((object)RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", shop), ".xml"), saleItems);
+															saleItems.Day = day;
+															saleItems.Hour = hour;
 														}
 														else
 														{
-															zh = new SaleItems();
-															zh.Day = ze;
-															zh.Hour = zf;
+															saleItems = new SaleItems();
+															saleItems.Day = day;
+															saleItems.Hour = hour;
 														}
-														System.Collections.Generic.List<string> saleList = zh.Items;
-														object saleId = Globals.allitems[(object)zb];
+														System.Collections.Generic.List<string> saleList = saleItems.Items;
+														object saleId = Globals.allitems[(object)randitem];
 														if (!(saleId is string))
 														{
 															saleId = RuntimeServices.Coerce(saleId, typeof(string));
 														}
 														saleList.Add((string)saleId);
 													}
-													else if (int.Parse(Globals.allitems[(object)zb].ToString()) >= 152 && int.Parse(Globals.allitems[(object)zb].ToString()) <= 155 && int.Parse(Globals.allitems[(object)(Globals.allitems[(object)zb] + "-quality")].ToString()) != 0)
+													else if (int.Parse(Globals.allitems[(object)randitem].ToString()) >= 152 && int.Parse(Globals.allitems[(object)randitem].ToString()) <= 155 && int.Parse(Globals.allitems[(object)(Globals.allitems[(object)randitem] + "-quality")].ToString()) != 0)
 													{
-														zg = 2;
-														if (File.Exists(Path.Combine(Globals.DataPath, RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", zg), ".xml"))))
+														shop = 2;
+														if (File.Exists(Path.Combine(Globals.DataPath, RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", shop), ".xml"))))
 														{
-															zh = new SaleItems();
-															zh = zj.GetComponent<SaveGame>().Loadsaleitems((object)RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", zg), ".xml"), zh);
-															zh.Day = ze;
-															zh.Hour = zf;
+															saleItems = new SaleItems();
+															saleItems = self.GetComponent<SaveGame>().Loadsaleitems((object)RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", shop), ".xml"), saleItems);
+															saleItems.Day = day;
+															saleItems.Hour = hour;
 														}
 														else
 														{
-															zh = new SaleItems();
-															zh.Day = ze;
-															zh.Hour = zf;
+															saleItems = new SaleItems();
+															saleItems.Day = day;
+															saleItems.Hour = hour;
 														}
-														System.Collections.Generic.List<string> saleList = zh.Items;
-														object saleId = Globals.allitems[(object)zb];
+														System.Collections.Generic.List<string> saleList = saleItems.Items;
+														object saleId = Globals.allitems[(object)randitem];
 														if (!(saleId is string))
 														{
 															saleId = RuntimeServices.Coerce(saleId, typeof(string));
 														}
 														saleList.Add((string)saleId);
 													}
-													else if (int.Parse(Globals.allitems[(object)zb].ToString()) > 157 && int.Parse(Globals.allitems[(object)zb].ToString()) < 194 && int.Parse(Globals.allitems[(object)(Globals.allitems[(object)zb] + "-quality")].ToString()) != 0)
+													else if (int.Parse(Globals.allitems[(object)randitem].ToString()) > 157 && int.Parse(Globals.allitems[(object)randitem].ToString()) < 194 && int.Parse(Globals.allitems[(object)(Globals.allitems[(object)randitem] + "-quality")].ToString()) != 0)
 													{
-														zg = 3;
-														if (File.Exists(Path.Combine(Globals.DataPath, RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", zg), ".xml"))))
+														shop = 3;
+														if (File.Exists(Path.Combine(Globals.DataPath, RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", shop), ".xml"))))
 														{
-															zh = new SaleItems();
-															zh = zj.GetComponent<SaveGame>().Loadsaleitems((object)RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", zg), ".xml"), zh);
-															zh.Day = ze;
-															zh.Hour = zf;
+															saleItems = new SaleItems();
+															saleItems = self.GetComponent<SaveGame>().Loadsaleitems((object)RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", shop), ".xml"), saleItems);
+															saleItems.Day = day;
+															saleItems.Hour = hour;
 														}
 														else
 														{
-															zh = new SaleItems();
-															zh.Day = ze;
-															zh.Hour = zf;
+															saleItems = new SaleItems();
+															saleItems.Day = day;
+															saleItems.Hour = hour;
 														}
-														System.Collections.Generic.List<string> saleList = zh.Items;
-														object saleId = Globals.allitems[(object)zb];
+														System.Collections.Generic.List<string> saleList = saleItems.Items;
+														object saleId = Globals.allitems[(object)randitem];
 														if (!(saleId is string))
 														{
 															saleId = RuntimeServices.Coerce(saleId, typeof(string));
 														}
 														saleList.Add((string)saleId);
 													}
-													else if (int.Parse(Globals.allitems[(object)zb].ToString()) >= 97 && int.Parse(Globals.allitems[(object)zb].ToString()) <= 157 && int.Parse(Globals.allitems[(object)(Globals.allitems[(object)zb] + "-quality")].ToString()) != 0)
+													else if (int.Parse(Globals.allitems[(object)randitem].ToString()) >= 97 && int.Parse(Globals.allitems[(object)randitem].ToString()) <= 157 && int.Parse(Globals.allitems[(object)(Globals.allitems[(object)randitem] + "-quality")].ToString()) != 0)
 													{
-														if (int.Parse(Globals.allitems[(object)zb].ToString()) < 152 || int.Parse(Globals.allitems[(object)zb].ToString()) > 155)
+														if (int.Parse(Globals.allitems[(object)randitem].ToString()) < 152 || int.Parse(Globals.allitems[(object)randitem].ToString()) > 155)
 														{
-															zg = 0;
-															if (File.Exists(Path.Combine(Globals.DataPath, RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", zg), ".xml"))))
+															shop = 0;
+															if (File.Exists(Path.Combine(Globals.DataPath, RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", shop), ".xml"))))
 															{
-																zh = new SaleItems();
-																zh = zj.GetComponent<SaveGame>().Loadsaleitems((object)RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", zg), ".xml"), zh);
-																zh.Day = ze;
-																zh.Hour = zf;
+																saleItems = new SaleItems();
+																saleItems = self.GetComponent<SaveGame>().Loadsaleitems((object)RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", shop), ".xml"), saleItems);
+																saleItems.Day = day;
+																saleItems.Hour = hour;
 															}
 															else
 															{
-																zh = new SaleItems();
-																zh.Day = ze;
-																zh.Hour = zf;
+																saleItems = new SaleItems();
+																saleItems.Day = day;
+																saleItems.Hour = hour;
 															}
-															System.Collections.Generic.List<string> saleList = zh.Items;
-															object saleId = Globals.allitems[(object)zb];
+															System.Collections.Generic.List<string> saleList = saleItems.Items;
+															object saleId = Globals.allitems[(object)randitem];
 															if (!(saleId is string))
 															{
 																saleId = RuntimeServices.Coerce(saleId, typeof(string));
@@ -670,24 +670,24 @@ public partial class functions : MonoBehaviour
 															saleList.Add((string)saleId);
 														}
 													}
-													else if (int.Parse(Globals.allitems[(object)zb].ToString()) >= 194 && int.Parse(Globals.allitems[(object)zb].ToString()) <= 199 && int.Parse(Globals.allitems[(object)(Globals.allitems[(object)zb] + "-quality")].ToString()) != 0)
+													else if (int.Parse(Globals.allitems[(object)randitem].ToString()) >= 194 && int.Parse(Globals.allitems[(object)randitem].ToString()) <= 199 && int.Parse(Globals.allitems[(object)(Globals.allitems[(object)randitem] + "-quality")].ToString()) != 0)
 													{
-														zg = 5;
-														if (File.Exists(Path.Combine(Globals.DataPath, RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", zg), ".xml"))))
+														shop = 5;
+														if (File.Exists(Path.Combine(Globals.DataPath, RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", shop), ".xml"))))
 														{
-															zh = new SaleItems();
-															zh = zj.GetComponent<SaveGame>().Loadsaleitems((object)RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", zg), ".xml"), zh);
-															zh.Day = ze;
-															zh.Hour = zf;
+															saleItems = new SaleItems();
+															saleItems = self.GetComponent<SaveGame>().Loadsaleitems((object)RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", shop), ".xml"), saleItems);
+															saleItems.Day = day;
+															saleItems.Hour = hour;
 														}
 														else
 														{
-															zh = new SaleItems();
-															zh.Day = ze;
-															zh.Hour = zf;
+															saleItems = new SaleItems();
+															saleItems.Day = day;
+															saleItems.Hour = hour;
 														}
-														System.Collections.Generic.List<string> saleList = zh.Items;
-														object saleId = Globals.allitems[(object)zb];
+														System.Collections.Generic.List<string> saleList = saleItems.Items;
+														object saleId = Globals.allitems[(object)randitem];
 														if (!(saleId is string))
 														{
 															saleId = RuntimeServices.Coerce(saleId, typeof(string));
@@ -695,21 +695,21 @@ public partial class functions : MonoBehaviour
 														saleList.Add((string)saleId);
 													}
 												}
-												zj.GetComponent<SaveGame>().Save(RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", zg), ".xml"), zh);
-												za--;
+												self.GetComponent<SaveGame>().Save(RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", shop), ".xml"), saleItems);
+												amount--;
 											}
 											else
 											{
-												zj.i = 4000;
+												self.i = 4000;
 											}
 										}
 									}
 									else if (UnityEngine.Random.Range(0, 100) < yn)
 									{
-										if (za > 0)
+										if (amount > 0)
 										{
-											System.Collections.Generic.List<string> unlocked = yu.Items;
-											object itemId = Globals.allitems[(object)zb];
+											System.Collections.Generic.List<string> unlocked = unlockedItems.Items;
+											object itemId = Globals.allitems[(object)randitem];
 											if (!(itemId is string))
 											{
 												itemId = RuntimeServices.Coerce(itemId, typeof(string));
@@ -717,48 +717,48 @@ public partial class functions : MonoBehaviour
 											unlocked.Add((string)itemId);
 											Dictionary<int, string> texts = Globals.unlockedtext;
 											int textIndex = Globals.unlockedtext.Count;
-											object itemName = Globals.allitems[(object)(Globals.allitems[(object)zb] + "-name")];
+											object itemName = Globals.allitems[(object)(Globals.allitems[(object)randitem] + "-name")];
 											if (!(itemName is string))
 											{
 												itemName = RuntimeServices.Coerce(itemName, typeof(string));
 											}
 											texts[textIndex] = (string)itemName;
-											Globals.unlockedtype[Globals.unlockedtype.Count] = int.Parse(Globals.allitems[(object)(Globals.allitems[(object)zb] + "-quality")].ToString());
-											zj.GetComponent<SaveGame>().Save("UnlockedItems.xml", yu);
+											Globals.unlockedtype[Globals.unlockedtype.Count] = int.Parse(Globals.allitems[(object)(Globals.allitems[(object)randitem] + "-quality")].ToString());
+											self.GetComponent<SaveGame>().Save("UnlockedItems.xml", unlockedItems);
 											Globals.UnlockedItems.Clear();
-											zj.i = 0;
-											while (zj.i < yu.Items.Count)
+											self.i = 0;
+											while (self.i < unlockedItems.Items.Count)
 											{
-												Globals.UnlockedItems[(object)zj.i] = yu.Items[zj.i];
-												zj.i = zj.i + 1;
+												Globals.UnlockedItems[(object)self.i] = unlockedItems.Items[self.i];
+												self.i = self.i + 1;
 											}
-											zc = DateTime.Now.ToString("hh:mm:ss");
-											zd = DateTime.Now.ToString("MM/dd/yyyy");
-											ze = DateTime.Now.Day;
-											zf = DateTime.Now.Hour;
-											zg = 0;
-											if (!RuntimeServices.EqualityOperator(Globals.allitems[(object)zb], (object)null))
+											time = DateTime.Now.ToString("hh:mm:ss");
+											date = DateTime.Now.ToString("MM/dd/yyyy");
+											day = DateTime.Now.Day;
+											hour = DateTime.Now.Hour;
+											shop = 0;
+											if (!RuntimeServices.EqualityOperator(Globals.allitems[(object)randitem], (object)null))
 											{
-												if (int.Parse(Globals.allitems[(object)(Globals.allitems[(object)zb] + "-quality")].ToString()) == 0)
+												if (int.Parse(Globals.allitems[(object)(Globals.allitems[(object)randitem] + "-quality")].ToString()) == 0)
 												{
-													if (int.Parse(Globals.allitems[(object)zb].ToString()) != 0)
+													if (int.Parse(Globals.allitems[(object)randitem].ToString()) != 0)
 													{
-														zg = 4;
-														if (File.Exists(Path.Combine(Globals.DataPath, RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", zg), ".xml"))))
+														shop = 4;
+														if (File.Exists(Path.Combine(Globals.DataPath, RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", shop), ".xml"))))
 														{
-															zh = new SaleItems();
-															zh = zj.GetComponent<SaveGame>().Loadsaleitems((object)RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", zg), ".xml"), zh);
-															zh.Day = ze;
-															zh.Hour = zf;
+															saleItems = new SaleItems();
+															saleItems = self.GetComponent<SaveGame>().Loadsaleitems((object)RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", shop), ".xml"), saleItems);
+															saleItems.Day = day;
+															saleItems.Hour = hour;
 														}
 														else
 														{
-															zh = new SaleItems();
-															zh.Day = ze;
-															zh.Hour = zf;
+															saleItems = new SaleItems();
+															saleItems.Day = day;
+															saleItems.Hour = hour;
 														}
-														System.Collections.Generic.List<string> saleList = zh.Items;
-														object saleId = Globals.allitems[(object)zb];
+														System.Collections.Generic.List<string> saleList = saleItems.Items;
+														object saleId = Globals.allitems[(object)randitem];
 														if (!(saleId is string))
 														{
 															saleId = RuntimeServices.Coerce(saleId, typeof(string));
@@ -766,122 +766,122 @@ public partial class functions : MonoBehaviour
 														saleList.Add((string)saleId);
 													}
 												}
-												else if (int.Parse(Globals.allitems[(object)zb].ToString()) < 81 && int.Parse(Globals.allitems[(object)(Globals.allitems[(object)zb] + "-quality")].ToString()) != 0)
+												else if (int.Parse(Globals.allitems[(object)randitem].ToString()) < 81 && int.Parse(Globals.allitems[(object)(Globals.allitems[(object)randitem] + "-quality")].ToString()) != 0)
 												{
-													zg = 1;
-													if (File.Exists(Path.Combine(Globals.DataPath, RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", zg), ".xml"))))
+													shop = 1;
+													if (File.Exists(Path.Combine(Globals.DataPath, RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", shop), ".xml"))))
 													{
-														zh = new SaleItems();
-														zh = zj.GetComponent<SaveGame>().Loadsaleitems((object)RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", zg), ".xml"), zh);
-														zh.Day = ze;
-														zh.Hour = zf;
+														saleItems = new SaleItems();
+														saleItems = self.GetComponent<SaveGame>().Loadsaleitems((object)RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", shop), ".xml"), saleItems);
+														saleItems.Day = day;
+														saleItems.Hour = hour;
 													}
 													else
 													{
-														zh = new SaleItems();
-														zh.Day = ze;
-														zh.Hour = zf;
+														saleItems = new SaleItems();
+														saleItems.Day = day;
+														saleItems.Hour = hour;
 													}
-													System.Collections.Generic.List<string> saleList = zh.Items;
-													object saleId = Globals.allitems[(object)zb];
+													System.Collections.Generic.List<string> saleList = saleItems.Items;
+													object saleId = Globals.allitems[(object)randitem];
 													if (!(saleId is string))
 													{
 														saleId = RuntimeServices.Coerce(saleId, typeof(string));
 													}
 													saleList.Add((string)saleId);
 												}
-												else if (int.Parse(Globals.allitems[(object)zb].ToString()) >= 81 && int.Parse(Globals.allitems[(object)zb].ToString()) <= 96 && int.Parse(Globals.allitems[(object)(Globals.allitems[(object)zb] + "-quality")].ToString()) != 0)
+												else if (int.Parse(Globals.allitems[(object)randitem].ToString()) >= 81 && int.Parse(Globals.allitems[(object)randitem].ToString()) <= 96 && int.Parse(Globals.allitems[(object)(Globals.allitems[(object)randitem] + "-quality")].ToString()) != 0)
 												{
-													zg = 2;
-													if (File.Exists(Path.Combine(Globals.DataPath, RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", zg), ".xml"))))
+													shop = 2;
+													if (File.Exists(Path.Combine(Globals.DataPath, RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", shop), ".xml"))))
 													{
-														zh = new SaleItems();
-														zh = zj.GetComponent<SaveGame>().Loadsaleitems((object)RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", zg), ".xml"), zh);
-														zh.Day = ze;
-														zh.Hour = zf;
+														saleItems = new SaleItems();
+														saleItems = self.GetComponent<SaveGame>().Loadsaleitems((object)RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", shop), ".xml"), saleItems);
+														saleItems.Day = day;
+														saleItems.Hour = hour;
 													}
 													else
 													{
-														zh = new SaleItems();
-														zh.Day = ze;
-														zh.Hour = zf;
+														saleItems = new SaleItems();
+														saleItems.Day = day;
+														saleItems.Hour = hour;
 													}
-													System.Collections.Generic.List<string> saleList = zh.Items;
-													object saleId = Globals.allitems[(object)zb];
+													System.Collections.Generic.List<string> saleList = saleItems.Items;
+													object saleId = Globals.allitems[(object)randitem];
 													if (!(saleId is string))
 													{
 														saleId = RuntimeServices.Coerce(saleId, typeof(string));
 													}
 													saleList.Add((string)saleId);
 												}
-												else if (int.Parse(Globals.allitems[(object)zb].ToString()) >= 152 && int.Parse(Globals.allitems[(object)zb].ToString()) <= 155 && int.Parse(Globals.allitems[(object)(Globals.allitems[(object)zb] + "-quality")].ToString()) != 0)
+												else if (int.Parse(Globals.allitems[(object)randitem].ToString()) >= 152 && int.Parse(Globals.allitems[(object)randitem].ToString()) <= 155 && int.Parse(Globals.allitems[(object)(Globals.allitems[(object)randitem] + "-quality")].ToString()) != 0)
 												{
-													zg = 2;
-													if (File.Exists(Path.Combine(Globals.DataPath, RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", zg), ".xml"))))
+													shop = 2;
+													if (File.Exists(Path.Combine(Globals.DataPath, RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", shop), ".xml"))))
 													{
-														zh = new SaleItems();
-														zh = zj.GetComponent<SaveGame>().Loadsaleitems((object)RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", zg), ".xml"), zh);
-														zh.Day = ze;
-														zh.Hour = zf;
+														saleItems = new SaleItems();
+														saleItems = self.GetComponent<SaveGame>().Loadsaleitems((object)RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", shop), ".xml"), saleItems);
+														saleItems.Day = day;
+														saleItems.Hour = hour;
 													}
 													else
 													{
-														zh = new SaleItems();
-														zh.Day = ze;
-														zh.Hour = zf;
+														saleItems = new SaleItems();
+														saleItems.Day = day;
+														saleItems.Hour = hour;
 													}
-													System.Collections.Generic.List<string> saleList = zh.Items;
-													object saleId = Globals.allitems[(object)zb];
+													System.Collections.Generic.List<string> saleList = saleItems.Items;
+													object saleId = Globals.allitems[(object)randitem];
 													if (!(saleId is string))
 													{
 														saleId = RuntimeServices.Coerce(saleId, typeof(string));
 													}
 													saleList.Add((string)saleId);
 												}
-												else if (int.Parse(Globals.allitems[(object)zb].ToString()) > 157 && int.Parse(Globals.allitems[(object)zb].ToString()) < 194 && int.Parse(Globals.allitems[(object)(Globals.allitems[(object)zb] + "-quality")].ToString()) != 0)
+												else if (int.Parse(Globals.allitems[(object)randitem].ToString()) > 157 && int.Parse(Globals.allitems[(object)randitem].ToString()) < 194 && int.Parse(Globals.allitems[(object)(Globals.allitems[(object)randitem] + "-quality")].ToString()) != 0)
 												{
-													zg = 3;
-													if (File.Exists(Path.Combine(Globals.DataPath, RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", zg), ".xml"))))
+													shop = 3;
+													if (File.Exists(Path.Combine(Globals.DataPath, RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", shop), ".xml"))))
 													{
-														zh = new SaleItems();
-														zh = zj.GetComponent<SaveGame>().Loadsaleitems((object)RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", zg), ".xml"), zh);
-														zh.Day = ze;
-														zh.Hour = zf;
+														saleItems = new SaleItems();
+														saleItems = self.GetComponent<SaveGame>().Loadsaleitems((object)RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", shop), ".xml"), saleItems);
+														saleItems.Day = day;
+														saleItems.Hour = hour;
 													}
 													else
 													{
-														zh = new SaleItems();
-														zh.Day = ze;
-														zh.Hour = zf;
+														saleItems = new SaleItems();
+														saleItems.Day = day;
+														saleItems.Hour = hour;
 													}
-													System.Collections.Generic.List<string> saleList = zh.Items;
-													object saleId = Globals.allitems[(object)zb];
+													System.Collections.Generic.List<string> saleList = saleItems.Items;
+													object saleId = Globals.allitems[(object)randitem];
 													if (!(saleId is string))
 													{
 														saleId = RuntimeServices.Coerce(saleId, typeof(string));
 													}
 													saleList.Add((string)saleId);
 												}
-												else if (int.Parse(Globals.allitems[(object)zb].ToString()) >= 97 && int.Parse(Globals.allitems[(object)zb].ToString()) <= 157 && int.Parse(Globals.allitems[(object)(Globals.allitems[(object)zb] + "-quality")].ToString()) != 0)
+												else if (int.Parse(Globals.allitems[(object)randitem].ToString()) >= 97 && int.Parse(Globals.allitems[(object)randitem].ToString()) <= 157 && int.Parse(Globals.allitems[(object)(Globals.allitems[(object)randitem] + "-quality")].ToString()) != 0)
 												{
-													if (int.Parse(Globals.allitems[(object)zb].ToString()) < 152 || int.Parse(Globals.allitems[(object)zb].ToString()) > 155)
+													if (int.Parse(Globals.allitems[(object)randitem].ToString()) < 152 || int.Parse(Globals.allitems[(object)randitem].ToString()) > 155)
 													{
-														zg = 0;
-														if (File.Exists(Path.Combine(Globals.DataPath, RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", zg), ".xml"))))
+														shop = 0;
+														if (File.Exists(Path.Combine(Globals.DataPath, RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", shop), ".xml"))))
 														{
-															zh = new SaleItems();
-															zh = zj.GetComponent<SaveGame>().Loadsaleitems((object)RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", zg), ".xml"), zh);
-															zh.Day = ze;
-															zh.Hour = zf;
+															saleItems = new SaleItems();
+															saleItems = self.GetComponent<SaveGame>().Loadsaleitems((object)RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", shop), ".xml"), saleItems);
+															saleItems.Day = day;
+															saleItems.Hour = hour;
 														}
 														else
 														{
-															zh = new SaleItems();
-															zh.Day = ze;
-															zh.Hour = zf;
+															saleItems = new SaleItems();
+															saleItems.Day = day;
+															saleItems.Hour = hour;
 														}
-														System.Collections.Generic.List<string> saleList = zh.Items;
-														object saleId = Globals.allitems[(object)zb];
+														System.Collections.Generic.List<string> saleList = saleItems.Items;
+														object saleId = Globals.allitems[(object)randitem];
 														if (!(saleId is string))
 														{
 															saleId = RuntimeServices.Coerce(saleId, typeof(string));
@@ -889,24 +889,24 @@ public partial class functions : MonoBehaviour
 														saleList.Add((string)saleId);
 													}
 												}
-												else if (int.Parse(Globals.allitems[(object)zb].ToString()) >= 194 && int.Parse(Globals.allitems[(object)zb].ToString()) <= 199 && int.Parse(Globals.allitems[(object)(Globals.allitems[(object)zb] + "-quality")].ToString()) != 0)
+												else if (int.Parse(Globals.allitems[(object)randitem].ToString()) >= 194 && int.Parse(Globals.allitems[(object)randitem].ToString()) <= 199 && int.Parse(Globals.allitems[(object)(Globals.allitems[(object)randitem] + "-quality")].ToString()) != 0)
 												{
-													zg = 5;
-													if (File.Exists(Path.Combine(Globals.DataPath, RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", zg), ".xml"))))
+													shop = 5;
+													if (File.Exists(Path.Combine(Globals.DataPath, RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", shop), ".xml"))))
 													{
-														zh = new SaleItems();
-														zh = zj.GetComponent<SaveGame>().Loadsaleitems((object)RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", zg), ".xml"), zh);
-														zh.Day = ze;
-														zh.Hour = zf;
+														saleItems = new SaleItems();
+														saleItems = self.GetComponent<SaveGame>().Loadsaleitems((object)RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", shop), ".xml"), saleItems);
+														saleItems.Day = day;
+														saleItems.Hour = hour;
 													}
 													else
 													{
-														zh = new SaleItems();
-														zh.Day = ze;
-														zh.Hour = zf;
+														saleItems = new SaleItems();
+														saleItems.Day = day;
+														saleItems.Hour = hour;
 													}
-													System.Collections.Generic.List<string> saleList = zh.Items;
-													object saleId = Globals.allitems[(object)zb];
+													System.Collections.Generic.List<string> saleList = saleItems.Items;
+													object saleId = Globals.allitems[(object)randitem];
 													if (!(saleId is string))
 													{
 														saleId = RuntimeServices.Coerce(saleId, typeof(string));
@@ -914,45 +914,45 @@ public partial class functions : MonoBehaviour
 													saleList.Add((string)saleId);
 												}
 											}
-											zj.GetComponent<SaveGame>().Save(RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", zg), ".xml"), zh);
-											za--;
+											self.GetComponent<SaveGame>().Save(RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", shop), ".xml"), saleItems);
+											amount--;
 										}
 										else
 										{
-											zj.i = 4000;
+											self.i = 4000;
 											print("Done with unlocks");
 										}
 									}
 								}
 							}
-							zj.i = zj.i + 1;
+							self.i = self.i + 1;
 						}
-						zi = new Dictionary<int, int>();
-						zj.i = 0;
-						while (zj.i < int.Parse(Globals.allitems[(object)"items"].ToString()))
+						distinctItems = new Dictionary<int, int>();
+						self.i = 0;
+						while (self.i < int.Parse(Globals.allitems[(object)"items"].ToString()))
 						{
-							Dictionary<int, int> knownIds = zi;
-							object currentId = Globals.allitems[(object)zj.i];
+							Dictionary<int, int> knownIds = distinctItems;
+							object currentId = Globals.allitems[(object)self.i];
 							if (!(currentId is string))
 							{
 								currentId = RuntimeServices.Coerce(currentId, typeof(string));
 							}
 							if (!knownIds.ContainsValue(int.Parse((string)currentId)))
 							{
-								Dictionary<int, int> targetIds = zi;
-								int index = zj.i;
-								object addedId = Globals.allitems[(object)zj.i];
+								Dictionary<int, int> targetIds = distinctItems;
+								int index = self.i;
+								object addedId = Globals.allitems[(object)self.i];
 								if (!(addedId is string))
 								{
 									addedId = RuntimeServices.Coerce(addedId, typeof(string));
 								}
 								targetIds.Add(index, int.Parse((string)addedId));
 							}
-							zj.i = zj.i + 1;
+							self.i = self.i + 1;
 						}
 						print("User has " + Globals.UnlockedItems.Count + " unlocked.");
-						print("The game has a total of " + zi.Count + " items.");
-						if (Globals.UnlockedItems.Count == zi.Count)
+						print("The game has a total of " + distinctItems.Count + " items.");
+						if (Globals.UnlockedItems.Count == distinctItems.Count)
 						{
 							Globals.unlockedtext[0] = "Complete";
 						}
