@@ -347,11 +347,11 @@ public partial class functions : MonoBehaviour
 						unlockedItems = null;
 						if (File.Exists(Path.Combine(Globals.DataPath, "UnlockedItems.xml")))
 						{
-							unlockedItems = self.GetComponent<SaveGame>().Loadunlockeditems((object)"UnlockedItems.xml", blankItems);
+							unlockedItems = self.GetComponent<SaveGame>().Loadunlockeditems("UnlockedItems.xml", blankItems);
 						}
 						else
 						{
-							object loaded = self.GetComponent<SaveGame>().LoadResource((object)"data/UnlockedItems", (object)blankItems);
+							object loaded = self.GetComponent<SaveGame>().LoadResource("data/UnlockedItems", blankItems);
 							if (!(loaded is UnlockedItems))
 							{
 								loaded = RuntimeServices.Coerce(loaded, typeof(UnlockedItems));
@@ -366,7 +366,7 @@ public partial class functions : MonoBehaviour
 							self.i = self.i + 1;
 						}
 						Globals.totalitemsavailable = 0;
-						if (RuntimeServices.EqualityOperator(Globals.allitems[(object)"items"], (object)null))
+						if (RuntimeServices.EqualityOperator(Globals.allitems[(object)"items"], null))
 						{
 							itemsAsset = (TextAsset)Resources.Load("data/Items", typeof(TextAsset));
 							reader = XmlReader.Create(new StringReader(itemsAsset.text));
@@ -449,7 +449,7 @@ public partial class functions : MonoBehaviour
 						while (self.i < int.Parse(Globals.allitems[(object)"items"].ToString()))
 						{
 							randitem = UnityEngine.Random.Range(0, RuntimeServices.UnboxInt32(Globals.allitems[(object)"items"]));
-							if (!RuntimeServices.EqualityOperator(Globals.allitems[(object)(Globals.allitems[(object)randitem] + "-name")], (object)null))
+							if (!RuntimeServices.EqualityOperator(Globals.allitems[(object)(Globals.allitems[(object)randitem] + "-name")], null))
 							{
 								if (yn != 2)
 								{
@@ -490,21 +490,18 @@ public partial class functions : MonoBehaviour
 										{
 											if (amount > 0)
 											{
-												System.Collections.Generic.List<string> unlocked = unlockedItems.Items;
 												object itemId = Globals.allitems[(object)randitem];
 												if (!(itemId is string))
 												{
 													itemId = RuntimeServices.Coerce(itemId, typeof(string));
 												}
-												unlocked.Add((string)itemId);
-												Dictionary<int, string> texts = Globals.unlockedtext;
-												int textIndex = Globals.unlockedtext.Count;
+												unlockedItems.Items.Add((string)itemId);
 												object itemName = Globals.allitems[(object)(Globals.allitems[(object)randitem] + "-name")];
 												if (!(itemName is string))
 												{
 													itemName = RuntimeServices.Coerce(itemName, typeof(string));
 												}
-												texts[textIndex] = (string)itemName;
+												Globals.unlockedtext[Globals.unlockedtext.Count] = (string)itemName;
 												self.GetComponent<SaveGame>().Save("UnlockedItems.xml", unlockedItems);
 												Globals.UnlockedItems.Clear();
 												self.i = 0;
@@ -518,7 +515,7 @@ public partial class functions : MonoBehaviour
 												day = DateTime.Now.Day;
 												hour = DateTime.Now.Hour;
 												shop = 0;
-												if (!RuntimeServices.EqualityOperator(Globals.allitems[(object)randitem], (object)null))
+												if (!RuntimeServices.EqualityOperator(Globals.allitems[(object)randitem], null))
 												{
 													if (int.Parse(Globals.allitems[(object)(Globals.allitems[(object)randitem] + "-quality")].ToString()) == 0)
 													{
@@ -528,7 +525,7 @@ public partial class functions : MonoBehaviour
 															if (File.Exists(Path.Combine(Globals.DataPath, RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", shop), ".xml"))))
 															{
 																saleItems = new SaleItems();
-																saleItems = self.GetComponent<SaveGame>().Loadsaleitems((object)RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", shop), ".xml"), saleItems);
+																saleItems = self.GetComponent<SaveGame>().Loadsaleitems(RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", shop), ".xml"), saleItems);
 																saleItems.Day = day;
 																saleItems.Hour = hour;
 															}
@@ -538,13 +535,12 @@ public partial class functions : MonoBehaviour
 																saleItems.Day = day;
 																saleItems.Hour = hour;
 															}
-															System.Collections.Generic.List<string> saleList = saleItems.Items;
 															object saleId = Globals.allitems[(object)randitem];
 															if (!(saleId is string))
 															{
 																saleId = RuntimeServices.Coerce(saleId, typeof(string));
 															}
-															saleList.Add((string)saleId);
+															saleItems.Items.Add((string)saleId);
 														}
 													}
 													else if (int.Parse(Globals.allitems[(object)randitem].ToString()) < 81 && int.Parse(Globals.allitems[(object)(Globals.allitems[(object)randitem] + "-quality")].ToString()) != 0)
@@ -553,7 +549,7 @@ public partial class functions : MonoBehaviour
 														if (File.Exists(Path.Combine(Globals.DataPath, RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", shop), ".xml"))))
 														{
 															saleItems = new SaleItems();
-															saleItems = self.GetComponent<SaveGame>().Loadsaleitems((object)RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", shop), ".xml"), saleItems);
+															saleItems = self.GetComponent<SaveGame>().Loadsaleitems(RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", shop), ".xml"), saleItems);
 															saleItems.Day = day;
 															saleItems.Hour = hour;
 														}
@@ -563,13 +559,12 @@ public partial class functions : MonoBehaviour
 															saleItems.Day = day;
 															saleItems.Hour = hour;
 														}
-														System.Collections.Generic.List<string> saleList = saleItems.Items;
 														object saleId = Globals.allitems[(object)randitem];
 														if (!(saleId is string))
 														{
 															saleId = RuntimeServices.Coerce(saleId, typeof(string));
 														}
-														saleList.Add((string)saleId);
+														saleItems.Items.Add((string)saleId);
 													}
 													else if (int.Parse(Globals.allitems[(object)randitem].ToString()) >= 81 && int.Parse(Globals.allitems[(object)randitem].ToString()) <= 96 && int.Parse(Globals.allitems[(object)(Globals.allitems[(object)randitem] + "-quality")].ToString()) != 0)
 													{
@@ -577,7 +572,7 @@ public partial class functions : MonoBehaviour
 														if (File.Exists(Path.Combine(Globals.DataPath, RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", shop), ".xml"))))
 														{
 															saleItems = new SaleItems();
-															saleItems = self.GetComponent<SaveGame>().Loadsaleitems((object)RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", shop), ".xml"), saleItems);
+															saleItems = self.GetComponent<SaveGame>().Loadsaleitems(RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", shop), ".xml"), saleItems);
 															saleItems.Day = day;
 															saleItems.Hour = hour;
 														}
@@ -587,13 +582,12 @@ public partial class functions : MonoBehaviour
 															saleItems.Day = day;
 															saleItems.Hour = hour;
 														}
-														System.Collections.Generic.List<string> saleList = saleItems.Items;
 														object saleId = Globals.allitems[(object)randitem];
 														if (!(saleId is string))
 														{
 															saleId = RuntimeServices.Coerce(saleId, typeof(string));
 														}
-														saleList.Add((string)saleId);
+														saleItems.Items.Add((string)saleId);
 													}
 													else if (int.Parse(Globals.allitems[(object)randitem].ToString()) >= 152 && int.Parse(Globals.allitems[(object)randitem].ToString()) <= 155 && int.Parse(Globals.allitems[(object)(Globals.allitems[(object)randitem] + "-quality")].ToString()) != 0)
 													{
@@ -601,7 +595,7 @@ public partial class functions : MonoBehaviour
 														if (File.Exists(Path.Combine(Globals.DataPath, RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", shop), ".xml"))))
 														{
 															saleItems = new SaleItems();
-															saleItems = self.GetComponent<SaveGame>().Loadsaleitems((object)RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", shop), ".xml"), saleItems);
+															saleItems = self.GetComponent<SaveGame>().Loadsaleitems(RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", shop), ".xml"), saleItems);
 															saleItems.Day = day;
 															saleItems.Hour = hour;
 														}
@@ -611,13 +605,12 @@ public partial class functions : MonoBehaviour
 															saleItems.Day = day;
 															saleItems.Hour = hour;
 														}
-														System.Collections.Generic.List<string> saleList = saleItems.Items;
 														object saleId = Globals.allitems[(object)randitem];
 														if (!(saleId is string))
 														{
 															saleId = RuntimeServices.Coerce(saleId, typeof(string));
 														}
-														saleList.Add((string)saleId);
+														saleItems.Items.Add((string)saleId);
 													}
 													else if (int.Parse(Globals.allitems[(object)randitem].ToString()) > 157 && int.Parse(Globals.allitems[(object)randitem].ToString()) < 194 && int.Parse(Globals.allitems[(object)(Globals.allitems[(object)randitem] + "-quality")].ToString()) != 0)
 													{
@@ -625,7 +618,7 @@ public partial class functions : MonoBehaviour
 														if (File.Exists(Path.Combine(Globals.DataPath, RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", shop), ".xml"))))
 														{
 															saleItems = new SaleItems();
-															saleItems = self.GetComponent<SaveGame>().Loadsaleitems((object)RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", shop), ".xml"), saleItems);
+															saleItems = self.GetComponent<SaveGame>().Loadsaleitems(RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", shop), ".xml"), saleItems);
 															saleItems.Day = day;
 															saleItems.Hour = hour;
 														}
@@ -635,13 +628,12 @@ public partial class functions : MonoBehaviour
 															saleItems.Day = day;
 															saleItems.Hour = hour;
 														}
-														System.Collections.Generic.List<string> saleList = saleItems.Items;
 														object saleId = Globals.allitems[(object)randitem];
 														if (!(saleId is string))
 														{
 															saleId = RuntimeServices.Coerce(saleId, typeof(string));
 														}
-														saleList.Add((string)saleId);
+														saleItems.Items.Add((string)saleId);
 													}
 													else if (int.Parse(Globals.allitems[(object)randitem].ToString()) >= 97 && int.Parse(Globals.allitems[(object)randitem].ToString()) <= 157 && int.Parse(Globals.allitems[(object)(Globals.allitems[(object)randitem] + "-quality")].ToString()) != 0)
 													{
@@ -651,7 +643,7 @@ public partial class functions : MonoBehaviour
 															if (File.Exists(Path.Combine(Globals.DataPath, RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", shop), ".xml"))))
 															{
 																saleItems = new SaleItems();
-																saleItems = self.GetComponent<SaveGame>().Loadsaleitems((object)RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", shop), ".xml"), saleItems);
+																saleItems = self.GetComponent<SaveGame>().Loadsaleitems(RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", shop), ".xml"), saleItems);
 																saleItems.Day = day;
 																saleItems.Hour = hour;
 															}
@@ -661,13 +653,12 @@ public partial class functions : MonoBehaviour
 																saleItems.Day = day;
 																saleItems.Hour = hour;
 															}
-															System.Collections.Generic.List<string> saleList = saleItems.Items;
 															object saleId = Globals.allitems[(object)randitem];
 															if (!(saleId is string))
 															{
 																saleId = RuntimeServices.Coerce(saleId, typeof(string));
 															}
-															saleList.Add((string)saleId);
+															saleItems.Items.Add((string)saleId);
 														}
 													}
 													else if (int.Parse(Globals.allitems[(object)randitem].ToString()) >= 194 && int.Parse(Globals.allitems[(object)randitem].ToString()) <= 199 && int.Parse(Globals.allitems[(object)(Globals.allitems[(object)randitem] + "-quality")].ToString()) != 0)
@@ -676,7 +667,7 @@ public partial class functions : MonoBehaviour
 														if (File.Exists(Path.Combine(Globals.DataPath, RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", shop), ".xml"))))
 														{
 															saleItems = new SaleItems();
-															saleItems = self.GetComponent<SaveGame>().Loadsaleitems((object)RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", shop), ".xml"), saleItems);
+															saleItems = self.GetComponent<SaveGame>().Loadsaleitems(RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", shop), ".xml"), saleItems);
 															saleItems.Day = day;
 															saleItems.Hour = hour;
 														}
@@ -686,13 +677,12 @@ public partial class functions : MonoBehaviour
 															saleItems.Day = day;
 															saleItems.Hour = hour;
 														}
-														System.Collections.Generic.List<string> saleList = saleItems.Items;
 														object saleId = Globals.allitems[(object)randitem];
 														if (!(saleId is string))
 														{
 															saleId = RuntimeServices.Coerce(saleId, typeof(string));
 														}
-														saleList.Add((string)saleId);
+														saleItems.Items.Add((string)saleId);
 													}
 												}
 												self.GetComponent<SaveGame>().Save(RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", shop), ".xml"), saleItems);
@@ -708,21 +698,18 @@ public partial class functions : MonoBehaviour
 									{
 										if (amount > 0)
 										{
-											System.Collections.Generic.List<string> unlocked = unlockedItems.Items;
 											object itemId = Globals.allitems[(object)randitem];
 											if (!(itemId is string))
 											{
 												itemId = RuntimeServices.Coerce(itemId, typeof(string));
 											}
-											unlocked.Add((string)itemId);
-											Dictionary<int, string> texts = Globals.unlockedtext;
-											int textIndex = Globals.unlockedtext.Count;
+											unlockedItems.Items.Add((string)itemId);
 											object itemName = Globals.allitems[(object)(Globals.allitems[(object)randitem] + "-name")];
 											if (!(itemName is string))
 											{
 												itemName = RuntimeServices.Coerce(itemName, typeof(string));
 											}
-											texts[textIndex] = (string)itemName;
+											Globals.unlockedtext[Globals.unlockedtext.Count] = (string)itemName;
 											Globals.unlockedtype[Globals.unlockedtype.Count] = int.Parse(Globals.allitems[(object)(Globals.allitems[(object)randitem] + "-quality")].ToString());
 											self.GetComponent<SaveGame>().Save("UnlockedItems.xml", unlockedItems);
 											Globals.UnlockedItems.Clear();
@@ -737,7 +724,7 @@ public partial class functions : MonoBehaviour
 											day = DateTime.Now.Day;
 											hour = DateTime.Now.Hour;
 											shop = 0;
-											if (!RuntimeServices.EqualityOperator(Globals.allitems[(object)randitem], (object)null))
+											if (!RuntimeServices.EqualityOperator(Globals.allitems[(object)randitem], null))
 											{
 												if (int.Parse(Globals.allitems[(object)(Globals.allitems[(object)randitem] + "-quality")].ToString()) == 0)
 												{
@@ -747,7 +734,7 @@ public partial class functions : MonoBehaviour
 														if (File.Exists(Path.Combine(Globals.DataPath, RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", shop), ".xml"))))
 														{
 															saleItems = new SaleItems();
-															saleItems = self.GetComponent<SaveGame>().Loadsaleitems((object)RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", shop), ".xml"), saleItems);
+															saleItems = self.GetComponent<SaveGame>().Loadsaleitems(RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", shop), ".xml"), saleItems);
 															saleItems.Day = day;
 															saleItems.Hour = hour;
 														}
@@ -757,13 +744,12 @@ public partial class functions : MonoBehaviour
 															saleItems.Day = day;
 															saleItems.Hour = hour;
 														}
-														System.Collections.Generic.List<string> saleList = saleItems.Items;
 														object saleId = Globals.allitems[(object)randitem];
 														if (!(saleId is string))
 														{
 															saleId = RuntimeServices.Coerce(saleId, typeof(string));
 														}
-														saleList.Add((string)saleId);
+														saleItems.Items.Add((string)saleId);
 													}
 												}
 												else if (int.Parse(Globals.allitems[(object)randitem].ToString()) < 81 && int.Parse(Globals.allitems[(object)(Globals.allitems[(object)randitem] + "-quality")].ToString()) != 0)
@@ -772,7 +758,7 @@ public partial class functions : MonoBehaviour
 													if (File.Exists(Path.Combine(Globals.DataPath, RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", shop), ".xml"))))
 													{
 														saleItems = new SaleItems();
-														saleItems = self.GetComponent<SaveGame>().Loadsaleitems((object)RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", shop), ".xml"), saleItems);
+														saleItems = self.GetComponent<SaveGame>().Loadsaleitems(RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", shop), ".xml"), saleItems);
 														saleItems.Day = day;
 														saleItems.Hour = hour;
 													}
@@ -782,13 +768,12 @@ public partial class functions : MonoBehaviour
 														saleItems.Day = day;
 														saleItems.Hour = hour;
 													}
-													System.Collections.Generic.List<string> saleList = saleItems.Items;
 													object saleId = Globals.allitems[(object)randitem];
 													if (!(saleId is string))
 													{
 														saleId = RuntimeServices.Coerce(saleId, typeof(string));
 													}
-													saleList.Add((string)saleId);
+													saleItems.Items.Add((string)saleId);
 												}
 												else if (int.Parse(Globals.allitems[(object)randitem].ToString()) >= 81 && int.Parse(Globals.allitems[(object)randitem].ToString()) <= 96 && int.Parse(Globals.allitems[(object)(Globals.allitems[(object)randitem] + "-quality")].ToString()) != 0)
 												{
@@ -796,7 +781,7 @@ public partial class functions : MonoBehaviour
 													if (File.Exists(Path.Combine(Globals.DataPath, RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", shop), ".xml"))))
 													{
 														saleItems = new SaleItems();
-														saleItems = self.GetComponent<SaveGame>().Loadsaleitems((object)RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", shop), ".xml"), saleItems);
+														saleItems = self.GetComponent<SaveGame>().Loadsaleitems(RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", shop), ".xml"), saleItems);
 														saleItems.Day = day;
 														saleItems.Hour = hour;
 													}
@@ -806,13 +791,12 @@ public partial class functions : MonoBehaviour
 														saleItems.Day = day;
 														saleItems.Hour = hour;
 													}
-													System.Collections.Generic.List<string> saleList = saleItems.Items;
 													object saleId = Globals.allitems[(object)randitem];
 													if (!(saleId is string))
 													{
 														saleId = RuntimeServices.Coerce(saleId, typeof(string));
 													}
-													saleList.Add((string)saleId);
+													saleItems.Items.Add((string)saleId);
 												}
 												else if (int.Parse(Globals.allitems[(object)randitem].ToString()) >= 152 && int.Parse(Globals.allitems[(object)randitem].ToString()) <= 155 && int.Parse(Globals.allitems[(object)(Globals.allitems[(object)randitem] + "-quality")].ToString()) != 0)
 												{
@@ -820,7 +804,7 @@ public partial class functions : MonoBehaviour
 													if (File.Exists(Path.Combine(Globals.DataPath, RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", shop), ".xml"))))
 													{
 														saleItems = new SaleItems();
-														saleItems = self.GetComponent<SaveGame>().Loadsaleitems((object)RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", shop), ".xml"), saleItems);
+														saleItems = self.GetComponent<SaveGame>().Loadsaleitems(RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", shop), ".xml"), saleItems);
 														saleItems.Day = day;
 														saleItems.Hour = hour;
 													}
@@ -830,13 +814,12 @@ public partial class functions : MonoBehaviour
 														saleItems.Day = day;
 														saleItems.Hour = hour;
 													}
-													System.Collections.Generic.List<string> saleList = saleItems.Items;
 													object saleId = Globals.allitems[(object)randitem];
 													if (!(saleId is string))
 													{
 														saleId = RuntimeServices.Coerce(saleId, typeof(string));
 													}
-													saleList.Add((string)saleId);
+													saleItems.Items.Add((string)saleId);
 												}
 												else if (int.Parse(Globals.allitems[(object)randitem].ToString()) > 157 && int.Parse(Globals.allitems[(object)randitem].ToString()) < 194 && int.Parse(Globals.allitems[(object)(Globals.allitems[(object)randitem] + "-quality")].ToString()) != 0)
 												{
@@ -844,7 +827,7 @@ public partial class functions : MonoBehaviour
 													if (File.Exists(Path.Combine(Globals.DataPath, RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", shop), ".xml"))))
 													{
 														saleItems = new SaleItems();
-														saleItems = self.GetComponent<SaveGame>().Loadsaleitems((object)RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", shop), ".xml"), saleItems);
+														saleItems = self.GetComponent<SaveGame>().Loadsaleitems(RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", shop), ".xml"), saleItems);
 														saleItems.Day = day;
 														saleItems.Hour = hour;
 													}
@@ -854,13 +837,12 @@ public partial class functions : MonoBehaviour
 														saleItems.Day = day;
 														saleItems.Hour = hour;
 													}
-													System.Collections.Generic.List<string> saleList = saleItems.Items;
 													object saleId = Globals.allitems[(object)randitem];
 													if (!(saleId is string))
 													{
 														saleId = RuntimeServices.Coerce(saleId, typeof(string));
 													}
-													saleList.Add((string)saleId);
+													saleItems.Items.Add((string)saleId);
 												}
 												else if (int.Parse(Globals.allitems[(object)randitem].ToString()) >= 97 && int.Parse(Globals.allitems[(object)randitem].ToString()) <= 157 && int.Parse(Globals.allitems[(object)(Globals.allitems[(object)randitem] + "-quality")].ToString()) != 0)
 												{
@@ -870,7 +852,7 @@ public partial class functions : MonoBehaviour
 														if (File.Exists(Path.Combine(Globals.DataPath, RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", shop), ".xml"))))
 														{
 															saleItems = new SaleItems();
-															saleItems = self.GetComponent<SaveGame>().Loadsaleitems((object)RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", shop), ".xml"), saleItems);
+															saleItems = self.GetComponent<SaveGame>().Loadsaleitems(RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", shop), ".xml"), saleItems);
 															saleItems.Day = day;
 															saleItems.Hour = hour;
 														}
@@ -880,13 +862,12 @@ public partial class functions : MonoBehaviour
 															saleItems.Day = day;
 															saleItems.Hour = hour;
 														}
-														System.Collections.Generic.List<string> saleList = saleItems.Items;
 														object saleId = Globals.allitems[(object)randitem];
 														if (!(saleId is string))
 														{
 															saleId = RuntimeServices.Coerce(saleId, typeof(string));
 														}
-														saleList.Add((string)saleId);
+														saleItems.Items.Add((string)saleId);
 													}
 												}
 												else if (int.Parse(Globals.allitems[(object)randitem].ToString()) >= 194 && int.Parse(Globals.allitems[(object)randitem].ToString()) <= 199 && int.Parse(Globals.allitems[(object)(Globals.allitems[(object)randitem] + "-quality")].ToString()) != 0)
@@ -895,7 +876,7 @@ public partial class functions : MonoBehaviour
 													if (File.Exists(Path.Combine(Globals.DataPath, RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", shop), ".xml"))))
 													{
 														saleItems = new SaleItems();
-														saleItems = self.GetComponent<SaveGame>().Loadsaleitems((object)RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", shop), ".xml"), saleItems);
+														saleItems = self.GetComponent<SaveGame>().Loadsaleitems(RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", shop), ".xml"), saleItems);
 														saleItems.Day = day;
 														saleItems.Hour = hour;
 													}
@@ -905,13 +886,12 @@ public partial class functions : MonoBehaviour
 														saleItems.Day = day;
 														saleItems.Hour = hour;
 													}
-													System.Collections.Generic.List<string> saleList = saleItems.Items;
 													object saleId = Globals.allitems[(object)randitem];
 													if (!(saleId is string))
 													{
 														saleId = RuntimeServices.Coerce(saleId, typeof(string));
 													}
-													saleList.Add((string)saleId);
+													saleItems.Items.Add((string)saleId);
 												}
 											}
 											self.GetComponent<SaveGame>().Save(RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", shop), ".xml"), saleItems);
@@ -931,22 +911,19 @@ public partial class functions : MonoBehaviour
 						self.i = 0;
 						while (self.i < int.Parse(Globals.allitems[(object)"items"].ToString()))
 						{
-							Dictionary<int, int> knownIds = distinctItems;
 							object currentId = Globals.allitems[(object)self.i];
 							if (!(currentId is string))
 							{
 								currentId = RuntimeServices.Coerce(currentId, typeof(string));
 							}
-							if (!knownIds.ContainsValue(int.Parse((string)currentId)))
+							if (!distinctItems.ContainsValue(int.Parse((string)currentId)))
 							{
-								Dictionary<int, int> targetIds = distinctItems;
-								int index = self.i;
 								object addedId = Globals.allitems[(object)self.i];
 								if (!(addedId is string))
 								{
 									addedId = RuntimeServices.Coerce(addedId, typeof(string));
 								}
-								targetIds.Add(index, int.Parse((string)addedId));
+								distinctItems.Add(self.i, int.Parse((string)addedId));
 							}
 							self.i = self.i + 1;
 						}
