@@ -8,31 +8,31 @@ public partial class functions : MonoBehaviour {
 	}
 	 virtual public IEnumerator  loadcar ( object number  )  {
 		string line;
-		string wwwlink = "";
+		string url = "";
 		if ((Application.platform == RuntimePlatform.IPhonePlayer)) {
-			wwwlink = "https://" + Globals.domain + "/mobile/ios/loadcar.php";
+			url = "https://" + Globals.domain + "/mobile/ios/loadcar.php";
 		}
 		else {
-			wwwlink = "https://" + Globals.domain + "/mobile/ouya/loadcar.php";
+			url = "https://" + Globals.domain + "/mobile/ouya/loadcar.php";
 		}
 		WWWForm form = new WWWForm ();
 		form.AddField ( "loadcar" , "1" );
-		int randtemp = Random.Range ( 0 , 100 );
-		if ((randtemp < 25)) {
+		int fieldOrder = Random.Range ( 0 , 100 );
+		if ((fieldOrder < 25)) {
 			form.AddField ( encryptString ( "challenger" , 0 ) , encryptString ( Globals.logindata [ "challenger"] .ToString() , 0 ) );
 			form.AddField ( encryptString ( "password" , 0 ) , encryptString ( Globals.logindata [ "password"] .ToString() , 0 ) );
 			form.AddField ( encryptString ( "version" , 0 ) , encryptString ( Globals.version .ToString() , 0 ) );
 			form.AddField ( encryptString ( "username" , 0 ) , encryptString ( Globals.logindata [ "username"] .ToString() , 0 ) );
 			form.AddField ( encryptString ( "pirata" , 0 ) , encryptString ( Globals.logindata [ "pirata"] .ToString() , 0 ) );
 		}
-		else if ((randtemp < 50)) {
+		else if ((fieldOrder < 50)) {
 			form.AddField ( encryptString ( "challenger" , 0 ) , encryptString ( Globals.logindata [ "challenger"] .ToString() , 0 ) );
 			form.AddField ( encryptString ( "password" , 0 ) , encryptString ( Globals.logindata [ "password"] .ToString() , 0 ) );
 			form.AddField ( encryptString ( "pirata" , 0 ) , encryptString ( Globals.logindata [ "pirata"] .ToString() , 0 ) );
 			form.AddField ( encryptString ( "username" , 0 ) , encryptString ( Globals.logindata [ "username"] .ToString() , 0 ) );
 			form.AddField ( encryptString ( "version" , 0 ) , encryptString ( Globals.version .ToString() , 0 ) );
 		}
-		else if ((randtemp < 75)) {
+		else if ((fieldOrder < 75)) {
 			form.AddField ( encryptString ( "pirata" , 0 ) , encryptString ( Globals.logindata [ "pirata"] .ToString() , 0 ) );
 			form.AddField ( encryptString ( "username" , 0 ) , encryptString ( Globals.logindata [ "username"] .ToString() , 0 ) );
 			form.AddField ( encryptString ( "version" , 0 ) , encryptString ( Globals.version .ToString() , 0 ) );
@@ -46,7 +46,7 @@ public partial class functions : MonoBehaviour {
 			form.AddField ( encryptString ( "challenger" , 0 ) , encryptString ( Globals.logindata [ "challenger"] .ToString() , 0 ) );
 			form.AddField ( encryptString ( "password" , 0 ) , encryptString ( Globals.logindata [ "password"] .ToString() , 0 ) );
 		}
-		WWW download = new WWW ( wwwlink , form );
+		WWW download = new WWW ( url , form );
 		yield return StartCoroutine ( WaitForWWW ( download , 60f ) );
 		if (System.String.IsNullOrEmpty ( download.error ) && download.isDone && download.text.Split ( ';' ).Length > 7) {
 			line = download.text;
@@ -118,17 +118,17 @@ public partial class functions : MonoBehaviour {
 		yield break;
 	}
 	 virtual public IEnumerator  decline (  )  {
-		string wwwlink = "";
+		string url = "";
 		if ((Application.platform == RuntimePlatform.IPhonePlayer)) {
-			wwwlink = "https://" + Globals.domain + "/mobile/ios/declinechallenge.php";
+			url = "https://" + Globals.domain + "/mobile/ios/declinechallenge.php";
 		}
 		else {
-			wwwlink = "https://" + Globals.domain + "/mobile/ouya/declinechallenge.php";
+			url = "https://" + Globals.domain + "/mobile/ouya/declinechallenge.php";
 		}
 		WWWForm form = new WWWForm ();
 		form.AddField ( "declinechallenge" , "1" );
-		int randtemp = Random.Range ( 0 , 100 );
-		if ((randtemp < 25)) {
+		int fieldOrder = Random.Range ( 0 , 100 );
+		if ((fieldOrder < 25)) {
 			form.AddField ( encryptString ( "password" , 0 ) , encryptString ( Globals.logindata [ "password"] .ToString() , 0 ) );
 			form.AddField ( encryptString ( "cid" , 0 ) , encryptString ( Globals.logindata [ "cid"] .ToString() , 0 ) );
 			form.AddField ( encryptString ( "username" , 0 ) , encryptString ( Globals.logindata [ "username"] .ToString() , 0 ) );
@@ -138,7 +138,7 @@ public partial class functions : MonoBehaviour {
 			form.AddField ( encryptString ( "pirata" , 0 ) , encryptString ( Globals.logindata [ "pirata"] .ToString() , 0 ) );
 			form.AddField ( encryptString ( "cuser" , 0 ) , encryptString ( Globals.logindata [ "cuser"] .ToString() , 0 ) );
 		}
-		else if ((randtemp < 50)) {
+		else if ((fieldOrder < 50)) {
 			form.AddField ( encryptString ( "username" , 0 ) , encryptString ( Globals.logindata [ "username"] .ToString() , 0 ) );
 			form.AddField ( encryptString ( "version" , 0 ) , encryptString ( Globals.version .ToString() , 0 ) );
 			form.AddField ( encryptString ( "cuser" , 0 ) , encryptString ( Globals.logindata [ "cuser"] .ToString() , 0 ) );
@@ -148,7 +148,7 @@ public partial class functions : MonoBehaviour {
 			form.AddField ( encryptString ( "challenger" , 0 ) , encryptString ( Globals.logindata [ "challenger"] .ToString() , 0 ) );
 			form.AddField ( encryptString ( "password" , 0 ) , encryptString ( Globals.logindata [ "password"] .ToString() , 0 ) );
 		}
-		else if ((randtemp < 75)) {
+		else if ((fieldOrder < 75)) {
 			form.AddField ( encryptString ( "cid" , 0 ) , encryptString ( Globals.logindata [ "cid"] .ToString() , 0 ) );
 			form.AddField ( encryptString ( "challenger" , 0 ) , encryptString ( Globals.logindata [ "challenger"] .ToString() , 0 ) );
 			form.AddField ( encryptString ( "username" , 0 ) , encryptString ( Globals.logindata [ "username"] .ToString() , 0 ) );
@@ -168,7 +168,7 @@ public partial class functions : MonoBehaviour {
 			form.AddField ( encryptString ( "username" , 0 ) , encryptString ( Globals.logindata [ "username"] .ToString() , 0 ) );
 			form.AddField ( encryptString ( "cuser" , 0 ) , encryptString ( Globals.logindata [ "cuser"] .ToString() , 0 ) );
 		}
-		WWW download = new WWW ( wwwlink , form );
+		WWW download = new WWW ( url , form );
 		yield return StartCoroutine ( WaitForWWW ( download , 60f ) );
 		if (System.String.IsNullOrEmpty ( download.error ) && download.isDone && download.text.Contains ( "Saved" )) {
 			Globals.logindata [ ("challengedone" + Globals.logindata [ "currentchallenge"])] = "1";

@@ -17,7 +17,7 @@ public partial class functions : MonoBehaviour {
 		var form = new WWWForm();
 		form.AddField("savescore", "1");
 		
-		int num = Random.Range(0,100);
+		int fieldOrder = Random.Range(0,100);
 		int finalcash = 0;
 		
 		if(password == null) {
@@ -30,7 +30,7 @@ public partial class functions : MonoBehaviour {
 		}
 		
 				
-		if(num < 25) {
+		if(fieldOrder < 25) {
 			form.AddField(encryptString("carclass", 0), encryptString(Globals.loaddata["c1_carclass"].ToString(), 0));
 			form.AddField(encryptString("carname", 0), encryptString(car.ToString(), 0));
 			form.AddField(encryptString("username", 0), encryptString(username.ToString(), 0));
@@ -43,7 +43,7 @@ public partial class functions : MonoBehaviour {
 			form.AddField(encryptString("rategame", 0), encryptString(Globals.logindata["rategame"].ToString(), 0));
 			form.AddField(encryptString("pirata", 0), encryptString(Globals.logindata["pirata"].ToString(), 0));
 			form.AddField(encryptString("version", 0), encryptString(Globals.version.ToString(), 0));
-		} else if(num < 50) {
+		} else if(fieldOrder < 50) {
 			form.AddField(encryptString("carmodel", 0), encryptString(Globals.loaddata["c1_carmodel"].ToString(), 0));
       		form.AddField(encryptString("suspension", 0), encryptString(Globals.susfl.ToString(), 0));
 			form.AddField(encryptString("carclass", 0), encryptString(Globals.loaddata["c1_carclass"].ToString(), 0));
@@ -56,7 +56,7 @@ public partial class functions : MonoBehaviour {
 			form.AddField(encryptString("maxheightc", 0), encryptString(Globals.c1_maxheightc.ToString(), 0));
 			form.AddField(encryptString("version", 0), encryptString(Globals.version.ToString(), 0));
 			form.AddField(encryptString("username", 0), encryptString(username.ToString(), 0));
-		} else if(num < 75) {
+		} else if(fieldOrder < 75) {
 			form.AddField(encryptString("username", 0), encryptString(username.ToString(), 0));
 			form.AddField(encryptString("carclass", 0), encryptString(Globals.loaddata["c1_carclass"].ToString(), 0));
 			form.AddField(encryptString("carmodel", 0), encryptString(Globals.loaddata["c1_carmodel"].ToString(), 0));
@@ -98,20 +98,20 @@ public partial class functions : MonoBehaviour {
 			form.AddField(encryptString("finalcash", 0), encryptString(finalcash.ToString(), 0));
 		}	
 		
-		var W = new WWW(url, form);
+		var www = new WWW(url, form);
 		
-		yield return StartCoroutine(WaitForWWW(W, 60f));
+		yield return StartCoroutine(WaitForWWW(www, 60f));
 				
-		if(string.IsNullOrEmpty(W.error)) {
+		if(string.IsNullOrEmpty(www.error)) {
 			
 				
-			if (W.isDone) {
+			if (www.isDone) {
 				
-				if(W.text.Contains("WRONGUSER")) {
+				if(www.text.Contains("WRONGUSER")) {
 					Globals.logindata["username"] = "User1";
 					Globals.message = "Username already taken. Please enter another name.";
 					Globals.started = 93.5f;		
-				} else if(W.text.TrimEnd() == "PASS") {
+				} else if(www.text.TrimEnd() == "PASS") {
 					Globals.message = "Please enter a password and email to secure your account.";
 					Globals.started = 93.6f;										
 				} else {
@@ -274,12 +274,12 @@ public partial class functions : MonoBehaviour {
 					Globals.started = 93.1f;					
 				}					
 			} else {
-				print(W.text);
+				print(www.text);
 				Globals.message = "Timed out.";
 				Globals.started = 93.3f;
 			}
 		} else {
-			print(W.text);
+			print(www.text);
 			Globals.message = "Timed out.";
 			Globals.started = 93.3f;
 		}

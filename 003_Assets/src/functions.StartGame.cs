@@ -26,21 +26,21 @@ public partial class functions : UnityEngine.MonoBehaviour
         int v = 1;
         while (v <= 20)
         {
-            string url;
-            url = ((string)(Globals.logindata["carmodel_" + v])).ToString();
+            string carmodel;
+            carmodel = ((string)(Globals.logindata["carmodel_" + v])).ToString();
             if (!(wwwtextures.ContainsKey("carslot" + v)) && ((int)(int.Parse(((string)(Globals.logindata["carexist_" + v])).ToString()))) == 1)
             {
                 {
-                    url = ((string)(Globals.logindata["carmodel_" + v])).ToString();
+                    carmodel = ((string)(Globals.logindata["carmodel_" + v])).ToString();
                     if (File.Exists(Path.Combine(Globals.DataPath, v + ".png")))
                     {
-                        var tempwww = new WWW("file://" + Globals.DataPath + "/" + v + ".png");
-                        yield return tempwww;
-                        this.GetComponent<guiupdate>().caricons["car" + v] = tempwww.texture;
+                        var www = new WWW("file://" + Globals.DataPath + "/" + v + ".png");
+                        yield return www;
+                        this.GetComponent<guiupdate>().caricons["car" + v] = www.texture;
                     }
                     else
                     {
-                        this.GetComponent<guiupdate>().caricons["car" + v] = (Texture2D)Resources.Load("carimages/" + url, typeof(Texture2D));
+                        this.GetComponent<guiupdate>().caricons["car" + v] = (Texture2D)Resources.Load("carimages/" + carmodel, typeof(Texture2D));
                     }
                 }
             }
@@ -57,13 +57,13 @@ public partial class functions : UnityEngine.MonoBehaviour
         v = 1;
         while (v <= 20)
         {
-            string url2;
-            url2 = ((string)(Globals.logindata["carmodel_" + v])).ToString() + "r";
+            string carmodelr;
+            carmodelr = ((string)(Globals.logindata["carmodel_" + v])).ToString() + "r";
             if (!(wwwtextures.ContainsKey("carslot" + v + "r")) && ((int)(int.Parse(((string)(Globals.logindata["carexist_" + v])).ToString()))) == 1)
             {
                 {
-                    url2 = ((string)(Globals.logindata["carmodel_" + v])).ToString() + "r";
-                    this.GetComponent<guiupdate>().caricons["car" + v + "r"] = (Texture2D)Resources.Load("carimages/" + url2, typeof(Texture2D));
+                    carmodelr = ((string)(Globals.logindata["carmodel_" + v])).ToString() + "r";
+                    this.GetComponent<guiupdate>().caricons["car" + v + "r"] = (Texture2D)Resources.Load("carimages/" + carmodelr, typeof(Texture2D));
                 }
             }
             else if (!(wwwtextures.ContainsKey("carslot" + v + "r")) && ((int)(int.Parse(((string)(Globals.logindata["carexist_" + v])).ToString()))) != 1)
@@ -88,21 +88,21 @@ public partial class functions : UnityEngine.MonoBehaviour
         //current race session
         if (((string)(Globals.logindata["challenge"])).ToString() == "1")
         {
-            var wwwlink = string.Empty;
+            var url = string.Empty;
             if (Application.platform == RuntimePlatform.IPhonePlayer)
             {
-                wwwlink = "https://" + Globals.domain + "/mobile/ios/startedchallenge.php";
+                url = "https://" + Globals.domain + "/mobile/ios/startedchallenge.php";
             }
             else
             {
-                wwwlink = "https://" + Globals.domain + "/mobile/ouya/startedchallenge.php";
+                url = "https://" + Globals.domain + "/mobile/ouya/startedchallenge.php";
             }
 
             WWWForm form;
             form = new WWWForm();
             form.AddField("startedchallenge", "1");
-            int randtemp = UnityEngine.Random.Range(0, 100);
-            if (randtemp < 25)
+            int fieldOrder = UnityEngine.Random.Range(0, 100);
+            if (fieldOrder < 25)
             {
                 form.AddField(this.encryptString("username", 0), this.encryptString(((string)(Globals.logindata["username"])).ToString(), 0));
                 form.AddField(this.encryptString("password", 0), this.encryptString(((string)(Globals.logindata["password"])).ToString(), 0));
@@ -110,7 +110,7 @@ public partial class functions : UnityEngine.MonoBehaviour
                 form.AddField(this.encryptString("pirata", 0), this.encryptString(((string)(Globals.logindata["pirata"])).ToString(), 0));
                 form.AddField(this.encryptString("cid", 0), this.encryptString(((string)(Globals.logindata["cid"])).ToString(), 0));
             }
-            else if (randtemp < 50)
+            else if (fieldOrder < 50)
             {
                 form.AddField(this.encryptString("password", 0), this.encryptString(((string)(Globals.logindata["password"])).ToString(), 0));
                 form.AddField(this.encryptString("rategame", 0), this.encryptString(((string)(Globals.logindata["rategame"])).ToString(), 0));
@@ -118,7 +118,7 @@ public partial class functions : UnityEngine.MonoBehaviour
                 form.AddField(this.encryptString("cid", 0), this.encryptString(((string)(Globals.logindata["cid"])).ToString(), 0));
                 form.AddField(this.encryptString("username", 0), this.encryptString(((string)(Globals.logindata["username"])).ToString(), 0));
             }
-            else if (randtemp < 75)
+            else if (fieldOrder < 75)
             {
                 form.AddField(this.encryptString("cid", 0), this.encryptString(((string)(Globals.logindata["cid"])).ToString(), 0));
                 form.AddField(this.encryptString("username", 0), this.encryptString(((string)(Globals.logindata["username"])).ToString(), 0));
@@ -135,7 +135,7 @@ public partial class functions : UnityEngine.MonoBehaviour
                 form.AddField(this.encryptString("pirata", 0), this.encryptString(((string)(Globals.logindata["pirata"])).ToString(), 0));
             }
 
-            var download = new WWW(wwwlink, form);
+            var download = new WWW(url, form);
             yield return StartCoroutine(WaitForWWW(download, 60.0f));
             print(download.text);
             if (string.IsNullOrEmpty(download.error))
@@ -251,11 +251,11 @@ public partial class functions : UnityEngine.MonoBehaviour
             if (Globals.allitems["items"] == null)
             {
                 {
-                    var itemdatatext = ((TextAsset)(Resources.Load("data/Items", typeof(TextAsset))));
+                    var itemsAsset = ((TextAsset)(Resources.Load("data/Items", typeof(TextAsset))));
                     XmlReader reader;
-                    reader = XmlReader.Create(new StringReader(itemdatatext.text));
+                    reader = XmlReader.Create(new StringReader(itemsAsset.text));
                     int first = 0;
-                    int q = 0;
+                    int itemCount = 0;
                     while (reader.Read())
                     {
                         if (first == 0)
@@ -270,7 +270,7 @@ public partial class functions : UnityEngine.MonoBehaviour
                                 reader.ReadStartElement("item");
                                 reader.ReadStartElement("itemid");
                                 var itemid = reader.ReadString();
-                                Globals.allitems[q] = itemid;
+                                Globals.allitems[itemCount] = itemid;
                                 reader.ReadEndElement();
                                 reader.ReadStartElement("name");
                                 Globals.allitems[itemid + "-name"] = reader.ReadString();
@@ -297,12 +297,12 @@ public partial class functions : UnityEngine.MonoBehaviour
                                 Globals.allitems[itemid + "-price"] = reader.ReadString();
                                 reader.ReadEndElement();
                                 reader.ReadEndElement();
-                                ++q;
+                                ++itemCount;
                             }
                         }
                     }
 
-                    Globals.allitems["items"] = q;
+                    Globals.allitems["items"] = itemCount;
                     reader.Close();
                 }
             }
@@ -425,15 +425,15 @@ public partial class functions : UnityEngine.MonoBehaviour
     {
         var Acarnames = new UnityScript.Lang.Array(new object[] { "1", "3", "5", "7", "9", "b", "d", "f", "h", "j", "l", "n", "p", "r", "t", "v", "x", "z", "B", "D", "F", "H", "J", "L" });
         var Ccarnames = new UnityScript.Lang.Array(new object[] { "2", "4", "6", "8", "a", "c", "e", "g", "i", "k", "m", "o", "q", "s", "u", "w", "y", "A", "C", "E", "G", "I", "K", "M" });
-        int ca = 0;
-        int cb = 0;
+        int firstClass = 0;
+        int secondClass = 0;
         i = 0;
         while (i < Acarnames.length)
         {
             if (carupgrades[0].ToString() == ((string)(Acarnames[i])).ToString())
             {
                 {
-                    ca = 1;
+                    firstClass = 1;
                 }
             }
 
@@ -446,7 +446,7 @@ public partial class functions : UnityEngine.MonoBehaviour
             if (carupgrades[0].ToString() == ((string)(Ccarnames[i])).ToString())
             {
                 {
-                    ca = 2;
+                    firstClass = 2;
                 }
             }
 
@@ -459,7 +459,7 @@ public partial class functions : UnityEngine.MonoBehaviour
             if (carupgrades[1].ToString() == ((string)(Acarnames[i])).ToString())
             {
                 {
-                    cb = 1;
+                    secondClass = 1;
                 }
             }
 
@@ -472,7 +472,7 @@ public partial class functions : UnityEngine.MonoBehaviour
             if (carupgrades[1].ToString() == ((string)(Ccarnames[i])).ToString())
             {
                 {
-                    cb = 2;
+                    secondClass = 2;
                 }
             }
 
@@ -480,7 +480,7 @@ public partial class functions : UnityEngine.MonoBehaviour
         }
 
         int carcheck = 0;
-        if (ca != cb)
+        if (firstClass != secondClass)
         {
             carcheck = 2;
         }
