@@ -28,7 +28,7 @@ public partial class functions : UnityEngine.MonoBehaviour
         {
             string carmodel;
             carmodel = ((string)(Globals.logindata["carmodel_" + v])).ToString();
-            if (!(wwwtextures.ContainsKey("carslot" + v)) && ((int)(int.Parse(((string)(Globals.logindata["carexist_" + v])).ToString()))) == 1)
+            if (!(wwwtextures.ContainsKey("carslot" + v)) && int.Parse(((string)(Globals.logindata["carexist_" + v])).ToString()) == 1)
             {
                 {
                     carmodel = ((string)(Globals.logindata["carmodel_" + v])).ToString();
@@ -44,7 +44,7 @@ public partial class functions : UnityEngine.MonoBehaviour
                     }
                 }
             }
-            else if (!(wwwtextures.ContainsKey("carslot" + v)) && ((int)(int.Parse(((string)(Globals.logindata["carexist_" + v])).ToString()))) != 1)
+            else if (!(wwwtextures.ContainsKey("carslot" + v)) && int.Parse(((string)(Globals.logindata["carexist_" + v])).ToString()) != 1)
             {
                 {
                     this.GetComponent<guiupdate>().caricons["car" + v] = (Texture2D)Resources.Load("carimages/" + "blank", typeof(Texture2D));
@@ -59,14 +59,14 @@ public partial class functions : UnityEngine.MonoBehaviour
         {
             string carmodelr;
             carmodelr = ((string)(Globals.logindata["carmodel_" + v])).ToString() + "r";
-            if (!(wwwtextures.ContainsKey("carslot" + v + "r")) && ((int)(int.Parse(((string)(Globals.logindata["carexist_" + v])).ToString()))) == 1)
+            if (!(wwwtextures.ContainsKey("carslot" + v + "r")) && int.Parse(((string)(Globals.logindata["carexist_" + v])).ToString()) == 1)
             {
                 {
                     carmodelr = ((string)(Globals.logindata["carmodel_" + v])).ToString() + "r";
                     this.GetComponent<guiupdate>().caricons["car" + v + "r"] = (Texture2D)Resources.Load("carimages/" + carmodelr, typeof(Texture2D));
                 }
             }
-            else if (!(wwwtextures.ContainsKey("carslot" + v + "r")) && ((int)(int.Parse(((string)(Globals.logindata["carexist_" + v])).ToString()))) != 1)
+            else if (!(wwwtextures.ContainsKey("carslot" + v + "r")) && int.Parse(((string)(Globals.logindata["carexist_" + v])).ToString()) != 1)
             {
                 {
                     this.GetComponent<guiupdate>().caricons["car" + v + "r"] = (Texture2D)Resources.Load("carimages/" + "blank", typeof(Texture2D));
@@ -233,7 +233,7 @@ public partial class functions : UnityEngine.MonoBehaviour
             UnlockedItems items = null;
             if (File.Exists(Path.Combine(Globals.DataPath, "UnlockedItems.xml")))
             {
-                items = ((UnlockedItems)this.GetComponent<SaveGame>().Loadunlockeditems("UnlockedItems.xml", unlockeditems));
+                items = this.GetComponent<SaveGame>().Loadunlockeditems("UnlockedItems.xml", unlockeditems);
             }
             else
             {
