@@ -67,7 +67,7 @@ public partial class functions : MonoBehaviour {
             Globals.logindata["carcolorhex"] = tokens[7] as string;
             Globals.challengelist ["Race Car Pro 0"] = (Globals.logindata ["carreview"] as string);
             Globals.logindata ["currentchallenge"] = tokens [ 0];
-            string chr = (Globals.logindata [ "currentchallenge"] .ToString() as string);
+            string challengeId = (Globals.logindata [ "currentchallenge"] .ToString() as string);
             if ((Globals.logindata [ ("challengedone" + Globals.logindata [ "currentchallenge"])] == null || ("" + Globals.logindata [ ("challengedone" + Globals.logindata [ "currentchallenge"])]) == "0")) {
                 line = download.text;
                 string[] tokens2 = line.Split ( ';' );
