@@ -195,7 +195,7 @@ public partial class functions : MonoBehaviour
 		((guiupdate) GetComponent(typeof(guiupdate))).shot1.Apply();
 		Texture2D imagetoencode = null;
 		imagetoencode = ((guiupdate) GetComponent(typeof(guiupdate))).shot1;
-		byte[] bytes1 = imagetoencode.EncodeToPNG();
+		byte[] image = imagetoencode.EncodeToPNG();
 		Globals.screenshotstatus = 2;
 		((Behaviour) GetComponent(typeof(guiupdate))).enabled = true;
 		yield return new WaitForEndOfFrame();
@@ -205,13 +205,13 @@ public partial class functions : MonoBehaviour
 		Globals.screenshotstatus = 0;
 		((guiupdate) GetComponent(typeof(guiupdate))).shot2.Apply();
 		imagetoencode = ((guiupdate) GetComponent(typeof(guiupdate))).shot2;
-		byte[] bytes2 = imagetoencode.EncodeToPNG();
+		byte[] thumb = imagetoencode.EncodeToPNG();
 		string pathtosave = String.Empty;
 		if (Application.platform == RuntimePlatform.IPhonePlayer)
 		{
 			pathtosave = RuntimeServices.op_Addition(Application.dataPath, "/../../Documents/");
-			File.WriteAllBytes(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(pathtosave, Globals.carsavedata.name), "_"), Globals.carnum), "_"), UnityEngine.Random.Range(0, 1000).ToString()), ".png"), bytes1);
-			File.WriteAllBytes(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(Globals.DataPath, "/"), Globals.carnum), ".png"), bytes2);
+			File.WriteAllBytes(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(pathtosave, Globals.carsavedata.name), "_"), Globals.carnum), "_"), UnityEngine.Random.Range(0, 1000).ToString()), ".png"), image);
+			File.WriteAllBytes(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(Globals.DataPath, "/"), Globals.carnum), ".png"), thumb);
 		}
 		else
 		{
@@ -236,38 +236,38 @@ public partial class functions : MonoBehaviour
 				if (Directory.Exists("/mnt/sdcard/DCIM/100MEDIA"))
 				{
 					pathtosave = "/mnt/sdcard/DCIM/100MEDIA/";
-					File.WriteAllBytes(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(pathtosave, Globals.carsavedata.name), "_"), Globals.carnum), "_"), UnityEngine.Random.Range(0, 1000).ToString()), ".png"), bytes1);
+					File.WriteAllBytes(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(pathtosave, Globals.carsavedata.name), "_"), Globals.carnum), "_"), UnityEngine.Random.Range(0, 1000).ToString()), ".png"), image);
 				}
-				File.WriteAllBytes(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(Globals.DataPath, "/"), Globals.carnum), ".png"), bytes2);
+				File.WriteAllBytes(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(Globals.DataPath, "/"), Globals.carnum), ".png"), thumb);
 			}
 			else
 			{
 				pathtosave = RuntimeServices.op_Addition(Globals.DataPath, "/");
-				File.WriteAllBytes(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(pathtosave, Globals.carsavedata.name), "_"), Globals.carnum), "_"), UnityEngine.Random.Range(0, 1000).ToString()), ".png"), bytes1);
-				File.WriteAllBytes(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(Globals.DataPath, "/"), Globals.carnum), ".png"), bytes2);
+				File.WriteAllBytes(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(pathtosave, Globals.carsavedata.name), "_"), Globals.carnum), "_"), UnityEngine.Random.Range(0, 1000).ToString()), ".png"), image);
+				File.WriteAllBytes(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(Globals.DataPath, "/"), Globals.carnum), ".png"), thumb);
 			}
 		}
-		int v;
+		int car;
 		if (Globals.selectchallengecar != 0 || RuntimeServices.EqualityOperator(Globals.carnum.ToString(), Globals.logindata["spcar"]) || RuntimeServices.EqualityOperator(Globals.carnum.ToString(), Globals.logindata["dpcar"]))
 		{
-			StartCoroutine_Auto(savechallengecar(Globals.carnum, bytes2, bytes1));
-			StartCoroutine_Auto(savechallengecarBIG(Globals.carnum, bytes2, bytes1));
+			StartCoroutine_Auto(savechallengecar(Globals.carnum, thumb, image));
+			StartCoroutine_Auto(savechallengecarBIG(Globals.carnum, thumb, image));
 			((Behaviour) GetComponent(typeof(guiupdate))).enabled = true;
 			Globals.started = 93.1f;
 			Globals.screenshot = 0;
 			Globals.screenshotstatus = 0;
 			Globals.selectchallengecar = 0;
 			Globals.message = String.Empty;
-			v = 1;
-			while (v <= 20)
+			car = 1;
+			while (car <= 20)
 			{
-				if (File.Exists(Path.Combine(Globals.DataPath, RuntimeServices.op_Addition(v, ".png"))))
+				if (File.Exists(Path.Combine(Globals.DataPath, RuntimeServices.op_Addition(car, ".png"))))
 				{
-					WWW tempwww = new WWW(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("file://", Globals.DataPath), "/"), v), ".png"));
-					yield return tempwww;
-					((guiupdate) GetComponent(typeof(guiupdate))).caricons[RuntimeServices.op_Addition("car", v)] = tempwww.texture;
+					WWW iconDownload = new WWW(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("file://", Globals.DataPath), "/"), car), ".png"));
+					yield return iconDownload;
+					((guiupdate) GetComponent(typeof(guiupdate))).caricons[RuntimeServices.op_Addition("car", car)] = iconDownload.texture;
 				}
-				v++;
+				car++;
 			}
 		}
 		else
@@ -278,16 +278,16 @@ public partial class functions : MonoBehaviour
 			Globals.screenshotstatus = 0;
 			Globals.selectchallengecar = 0;
 			Globals.message = String.Empty;
-			v = 1;
-			while (v <= 20)
+			car = 1;
+			while (car <= 20)
 			{
-				if (File.Exists(Path.Combine(Globals.DataPath, RuntimeServices.op_Addition(v, ".png"))))
+				if (File.Exists(Path.Combine(Globals.DataPath, RuntimeServices.op_Addition(car, ".png"))))
 				{
-					WWW tempwww = new WWW(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("file://", Globals.DataPath), "/"), v), ".png"));
-					yield return tempwww;
-					((guiupdate) GetComponent(typeof(guiupdate))).caricons[RuntimeServices.op_Addition("car", v)] = tempwww.texture;
+					WWW iconDownload = new WWW(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("file://", Globals.DataPath), "/"), car), ".png"));
+					yield return iconDownload;
+					((guiupdate) GetComponent(typeof(guiupdate))).caricons[RuntimeServices.op_Addition("car", car)] = iconDownload.texture;
 				}
-				v++;
+				car++;
 			}
 			StartCoroutine_Auto(getchallenges(Globals.logindata["username"], Globals.carsavedata.name, Globals.logindata["password"], Globals.logindata["email"], 0));
 		}
@@ -299,8 +299,8 @@ public partial class functions : MonoBehaviour
 		{
 			@decimal = 15;
 		}
-		string b = "0123456789ABCDEF";
-		return RuntimeServices.op_Addition(String.Empty, b[@decimal]);
+		string hexDigits = "0123456789ABCDEF";
+		return RuntimeServices.op_Addition(String.Empty, hexDigits[@decimal]);
 	}
 	public IEnumerator WaitForWWW(WWW www, float timeout)
 	{
@@ -316,15 +316,15 @@ public partial class functions : MonoBehaviour
 	}
 	public virtual string GetMD5HashString(string unhashed)
 	{
-		byte[] b = System.Text.Encoding.ASCII.GetBytes(unhashed);
-		MD5 c = MD5.Create();
-		byte[] f = c.ComputeHash(b);
-		System.Text.StringBuilder r = new System.Text.StringBuilder();
-		for (int w = 0; w < f.Length; w++)
+		byte[] bytes = System.Text.Encoding.ASCII.GetBytes(unhashed);
+		MD5 md5 = MD5.Create();
+		byte[] hash = md5.ComputeHash(bytes);
+		System.Text.StringBuilder hex = new System.Text.StringBuilder();
+		for (int i = 0; i < hash.Length; i++)
 		{
-			r.Append(f[w].ToString("x2"));
+			hex.Append(hash[i].ToString("x2"));
 		}
-		return r.ToString();
+		return hex.ToString();
 	}
 	public virtual string encryptString(string strToEncrypt, int localEncrypt)
 	{
@@ -434,168 +434,168 @@ public partial class functions : MonoBehaviour
 		}
 		else
 		{
-			int b = (text.Length - 1) / charCount + 1;
-			string[] c = new string[b];
-			for (int f = 0; f < b - 1; f++)
+			int count = (text.Length - 1) / charCount + 1;
+			string[] parts = new string[count];
+			for (int i = 0; i < count - 1; i++)
 			{
-				c[f] = text.Substring(f * 3, 3);
+				parts[i] = text.Substring(i * 3, 3);
 			}
-			c[b - 1] = text.Substring((b - 1) * 3);
-			result = c;
+			parts[count - 1] = text.Substring((count - 1) * 3);
+			result = parts;
 		}
 		return result;
 	}
 	public virtual bool checkcarnames(object carname, object carnum)
 	{
-		int b = 0;
-		int c = int.Parse(carnum.ToString());
+		int found = 0;
+		int ownCar = int.Parse(carnum.ToString());
 		i = 1;
 		while (i <= 20)
 		{
-			if (i != c && b != 1)
+			if (i != ownCar && found != 1)
 			{
 				if (File.Exists(Path.Combine(Globals.DataPath, RuntimeServices.op_Addition(RuntimeServices.op_Addition("Car", i), ".xml"))))
 				{
 					Globals.tempcarsavedata = ((SaveGame) GetComponent(typeof(SaveGame))).Loadcar(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Car", i), ".xml"), Globals.tempcarsavedata);
 					if (Globals.tempcarsavedata.name.ToString().ToLower() == carname.ToString().ToLower())
 					{
-						b = 1;
+						found = 1;
 					}
 				}
-				if (Globals.logindata[RuntimeServices.op_Addition("carname_", i)].ToString().ToLower() == carname.ToString().ToLower() && b != 1)
+				if (Globals.logindata[RuntimeServices.op_Addition("carname_", i)].ToString().ToLower() == carname.ToString().ToLower() && found != 1)
 				{
-					b = 1;
+					found = 1;
 				}
 			}
 			i++;
 		}
-		return (b == 1 ? true : false);
+		return (found == 1 ? true : false);
 	}
 	public virtual string getcarmodel(object carid)
 	{
-		string b = String.Empty;
+		string model = String.Empty;
 		if (RuntimeServices.EqualityOperator(carid, 6))
 		{
-			b = "64 Impala";
+			model = "64 Impala";
 		}
 		else
 		{
 			if (RuntimeServices.EqualityOperator(carid, 5))
 			{
-				b = "Monte Carlo";
+				model = "Monte Carlo";
 			}
 			else
 			{
 				if (RuntimeServices.EqualityOperator(carid, 4))
 				{
-					b = "Cadillac";
+					model = "Cadillac";
 				}
 				else
 				{
 					if (RuntimeServices.EqualityOperator(carid, 3))
 					{
-						b = "Caprice";
+						model = "Caprice";
 					}
 					else
 					{
 						if (RuntimeServices.EqualityOperator(carid, 2))
 						{
-							b = "Town Car";
+							model = "Town Car";
 						}
 						else
 						{
 							if (RuntimeServices.EqualityOperator(carid, 1))
 							{
-								b = "63 Impala";
+								model = "63 Impala";
 							}
 						}
 					}
 				}
 			}
 		}
-		return b;
+		return model;
 	}
 	public virtual int getcarid(object carmodel)
 	{
-		int b = 0;
+		int id = 0;
 		if (RuntimeServices.EqualityOperator(carmodel, "64 Impala"))
 		{
-			b = 6;
+			id = 6;
 		}
 		else
 		{
 			if (RuntimeServices.EqualityOperator(carmodel, "Monte Carlo"))
 			{
-				b = 5;
+				id = 5;
 			}
 			else
 			{
 				if (RuntimeServices.EqualityOperator(carmodel, "Cadillac"))
 				{
-					b = 4;
+					id = 4;
 				}
 				else
 				{
 					if (RuntimeServices.EqualityOperator(carmodel, "Caprice"))
 					{
-						b = 3;
+						id = 3;
 					}
 					else
 					{
 						if (RuntimeServices.EqualityOperator(carmodel, "Town Car"))
 						{
-							b = 2;
+							id = 2;
 						}
 						else
 						{
 							if (RuntimeServices.EqualityOperator(carmodel, "63 Impala"))
 							{
-								b = 1;
+								id = 1;
 							}
 						}
 					}
 				}
 			}
 		}
-		return b;
+		return id;
 	}
 	public virtual string getclass(object classid)
 	{
-		string b = String.Empty;
-		object c = classid;
+		string className = String.Empty;
+		object classText = classid;
 		if (!(classid is string))
 		{
-			c = RuntimeServices.Coerce(c, typeof(string));
+			classText = RuntimeServices.Coerce(classText, typeof(string));
 		}
-		classid = int.Parse(((string) c));
+		classid = int.Parse(((string) classText));
 		if (RuntimeServices.EqualityOperator(classid, 1))
 		{
-			b = "Single Pump";
+			className = "Single Pump";
 		}
 		else
 		{
 			if (RuntimeServices.EqualityOperator(classid, 2))
 			{
-				b = "Double Pump";
+				className = "Double Pump";
 			}
 		}
-		return b;
+		return className;
 	}
 	public virtual int getclassid(object carclass)
 	{
-		int b = 0;
+		int id = 0;
 		if (RuntimeServices.EqualityOperator(carclass, "Single Pump"))
 		{
-			b = 1;
+			id = 1;
 		}
 		else
 		{
 			if (RuntimeServices.EqualityOperator(carclass, "Double Pump"))
 			{
-				b = 2;
+				id = 2;
 			}
 		}
-		return b;
+		return id;
 	}
 	public virtual IEnumerator retrieveaccount(object user, object password, object resetcode)
 	{
@@ -603,21 +603,21 @@ public partial class functions : MonoBehaviour
 	}
 	public virtual IEnumerator resetpassword(object user, object password)
 	{
-		string wwwlink = String.Empty;
+		string url = String.Empty;
 		if (Application.platform == RuntimePlatform.IPhonePlayer)
 		{
-			wwwlink = RuntimeServices.op_Addition(RuntimeServices.op_Addition("https://", Globals.domain), "/mobile/ios/resetpassword.php");
+			url = RuntimeServices.op_Addition(RuntimeServices.op_Addition("https://", Globals.domain), "/mobile/ios/resetpassword.php");
 		}
 		else
 		{
-			wwwlink = RuntimeServices.op_Addition(RuntimeServices.op_Addition("https://", Globals.domain), "/mobile/ouya/resetpassword.php");
+			url = RuntimeServices.op_Addition(RuntimeServices.op_Addition("https://", Globals.domain), "/mobile/ouya/resetpassword.php");
 		}
 		WWWForm form = new WWWForm();
 		form.AddField("resetpassword", "1");
-		int randtemp = UnityEngine.Random.Range(0, 100);
+		int fieldOrder = UnityEngine.Random.Range(0, 100);
 		object cleanpass = password;
 		password = GetMD5HashString(((string) RuntimeServices.Coerce(password, typeof(string))));
-		if (randtemp < 25)
+		if (fieldOrder < 25)
 		{
 			form.AddField(encryptString("username", 0), encryptString(user.ToString(), 0));
 			form.AddField(encryptString("password", 0), encryptString(password.ToString(), 0));
@@ -628,7 +628,7 @@ public partial class functions : MonoBehaviour
 		}
 		else
 		{
-			if (randtemp < 50)
+			if (fieldOrder < 50)
 			{
 				form.AddField(encryptString("password", 0), encryptString(password.ToString(), 0));
 				form.AddField(encryptString("cleanpass", 0), encryptString(cleanpass.ToString(), 0));
@@ -639,7 +639,7 @@ public partial class functions : MonoBehaviour
 			}
 			else
 			{
-				if (randtemp < 75)
+				if (fieldOrder < 75)
 				{
 					form.AddField(encryptString("username", 0), encryptString(user.ToString(), 0));
 					form.AddField(encryptString("password", 0), encryptString(password.ToString(), 0));
@@ -659,7 +659,7 @@ public partial class functions : MonoBehaviour
 				}
 			}
 		}
-		WWW download = new WWW(wwwlink, form);
+		WWW download = new WWW(url, form);
 		yield return StartCoroutine_Auto(WaitForWWW(download, 60f));
 		if (String.IsNullOrEmpty(download.error))
 		{
