@@ -165,9 +165,9 @@ public partial class functions : MonoBehaviour {
                 Globals.faqstring = Globals.faqstring.Replace("{NEW}", System.String.Empty);
                 print("Cleared New FAQ");
             }
-            string[] veri = Globals.faqstring.Split(";"[0]);
-            for (var i = 0; i < veri.Length; i++) {
-                Globals.faq[i] = veri[i];
+            string[] entries = Globals.faqstring.Split(";"[0]);
+            for (var i = 0; i < entries.Length; i++) {
+                Globals.faq[i] = entries[i];
             }
         }
         yield break;
@@ -182,9 +182,9 @@ public partial class functions : MonoBehaviour {
             Globals.faqstring = Globals.faqstring.Replace("{NEW}", System.String.Empty);
             print("Cleared New FAQ");
         }
-        string[] veri = Globals.faqstring.Split(";"[0]);
-        for (i = 0;i < veri.Length;i++) {
-            Globals.faq[i] = veri[i];
+        string[] entries = Globals.faqstring.Split(";"[0]);
+        for (i = 0;i < entries.Length;i++) {
+            Globals.faq[i] = entries[i];
         }
     }
 	
@@ -317,12 +317,12 @@ public partial class functions : MonoBehaviour {
 	
 	public virtual IEnumerator  reportissue ( object reportissue ,   object email ){
         Globals.message = "Sending Issue.";
-        string wwwlink = String.Empty;
+        string url = String.Empty;
         if (Application.platform == RuntimePlatform.IPhonePlayer) {
-            wwwlink = new StringBuilder().Append("https://").Append(Globals.domain).Append("/mobile/ios/reportissue.php").ToString();
+            url = new StringBuilder().Append("https://").Append(Globals.domain).Append("/mobile/ios/reportissue.php").ToString();
         }
         else {
-            wwwlink = new StringBuilder().Append("https://").Append(Globals.domain).Append("/mobile/ouya/reportissue.php").ToString();
+            url = new StringBuilder().Append("https://").Append(Globals.domain).Append("/mobile/ouya/reportissue.php").ToString();
         }
         WWWForm form = new WWWForm();
         form.AddField("reportissue", "1");
@@ -429,7 +429,7 @@ public partial class functions : MonoBehaviour {
             form.AddField(encryptString(new StringBuilder().Append("AndroidPurchasesxml").Append(i).ToString(), 0), "Error3");
         }
         Globals.message = "Sending Issue.....";
-        var download = new WWW(wwwlink, form);
+        var download = new WWW(url, form);
         yield return StartCoroutine(WaitForWWW(download, 60.0f));
         if (String.IsNullOrEmpty(download.error)) {
             if (download.isDone) {
