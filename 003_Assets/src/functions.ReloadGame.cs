@@ -91,50 +91,50 @@ public partial class functions : MonoBehaviour
 
     public void updatecolor(object number)
     { 
-        string br = "c1_";
-        string ber = null;
-        string bert = null;
+        string prefix = "c1_";
+        string colorKey = null;
+        string colorValue = null;
         for (i = 1; (i <= 7); i++)
         {
             if ((i == 1))
             {
-                ber = "color1";
+                colorKey = "color1";
             }
             else
             {
                 if ((i == 2))
                 {
-                    ber = "color2";
+                    colorKey = "color2";
                 }
                 else
                 {
                     if ((i == 3))
                     {
-                        ber = "color3";
+                        colorKey = "color3";
                     }
                     else
                     {
                         if ((i == 4))
                         {
-                            ber = "color4";
+                            colorKey = "color4";
                         }
                         else
                         {
                             if ((i == 5))
                             {
-                                ber = "color5";
+                                colorKey = "color5";
                             }
                             else
                             {
                                 if ((i == 6))
                                 {
-                                    ber = "color6";
+                                    colorKey = "color6";
                                 }
                                 else
                                 {
                                     if ((i == 7))
                                     {
-                                        ber = "color7";
+                                        colorKey = "color7";
                                     }
                                 }
                             }
@@ -142,46 +142,46 @@ public partial class functions : MonoBehaviour
                     }
                 }
             }
-            bert = (Globals.tempdata[ber].ToString().Substring(0, 6) + string.Empty) + Globals.tempdata[ber + "_type"];
+            colorValue = (Globals.tempdata[colorKey].ToString().Substring(0, 6) + string.Empty) + Globals.tempdata[colorKey + "_type"];
             if ((i == 1))
             {
-                Globals.carsavedata.c1_color1 = bert;
+                Globals.carsavedata.c1_color1 = colorValue;
             }
             else
             {
                 if ((i == 2))
                 {
-                    Globals.carsavedata.c1_color2 = bert;
+                    Globals.carsavedata.c1_color2 = colorValue;
                 }
                 else
                 {
                     if ((i == 3))
                     {
-                        Globals.carsavedata.c1_color3 = bert;
+                        Globals.carsavedata.c1_color3 = colorValue;
                     }
                     else
                     {
                         if ((i == 4))
                         {
-                            Globals.carsavedata.c1_color4 = bert;
+                            Globals.carsavedata.c1_color4 = colorValue;
                         }
                         else
                         {
                             if ((i == 5))
                             {
-                                Globals.carsavedata.c1_color5 = bert;
+                                Globals.carsavedata.c1_color5 = colorValue;
                             }
                             else
                             {
                                 if ((i == 6))
                                 {
-                                    Globals.carsavedata.c1_color6 = bert;
+                                    Globals.carsavedata.c1_color6 = colorValue;
                                 }
                                 else
                                 {
                                     if ((i == 7))
                                     {
-                                        Globals.carsavedata.c1_color7 = bert;
+                                        Globals.carsavedata.c1_color7 = colorValue;
                                     }
                                 }
                             }
@@ -189,7 +189,7 @@ public partial class functions : MonoBehaviour
                     }
                 }
             }
-            Globals.loaddata[br + string.Empty + ber] = bert;
+            Globals.loaddata[prefix + string.Empty + colorKey] = colorValue;
         }
         Globals.carsavedata.c1_carcolors = (string)RuntimeServices.Coerce(Globals.tempdata["carcolors"], typeof(string));
         Globals.loaddata["c1_carcolors"] = Globals.tempdata["carcolors"];
