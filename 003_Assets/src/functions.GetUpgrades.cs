@@ -8,23 +8,23 @@ using Array = UnityScript.Lang.Array;
     {
         public virtual void getupgrades(object number, string upgrades)
         {
-            Array upgradefour = new Array(new object[] { "1", "b", "h", "n", "t", "C", "I", "O" });
-            Array upgradefive = new Array(new object[] { "2", "c", "i", "o", "u", "D", "J", "P" });
-            Array upgradesix = new Array(new object[] { "3", "d", "j", "p", "v", "E", "K", "Q" });
-            Array upgradeseven = new Array(new object[] { "4", "e", "k", "q", "w", "F", "L", "R" });
-            Array upgradeeight = new Array(new object[] { "5", "f", "l", "r", "x", "G", "M", "S" });
-            Array upgradenine = new Array(new object[] { "6", "g", "m", "s", "y", "H", "N", "T" });
-            Array upgradezero = new Array(new object[] { "7", "b", "c", "d", "e", "f", "g", "z", "A", "B", "C", "D", "E", "F", "G", "H", "I", "J", "K", "L", "M", "N", "O", "P", "Q", "R", "S", "T" });
-            Array upgradeone = new Array(new object[] { "8", "h", "i", "j", "k", "l", "m", "z", "C", "D", "E", "F", "G", "H" });
-            Array upgradetwo = new Array(new object[] { "9", "n", "o", "p", "q", "r", "s", "A", "I", "J", "K", "L", "M", "N" });
-            Array upgradethree = new Array(new object[] { "a", "t", "u", "v", "w", "x", "y", "B", "O", "P", "Q", "R", "S", "T" });
-            Array grillemouldings1 = new Array(new object[] { "1", "8", "9", "a", "b", "c", "q", "r", "s", "t", "y", "z", "A", "B", "K", "L", "M", "N" });
-            Array grillemouldings2 = new Array(new object[] { "2", "d", "e", "f", "g", "h", "u", "v", "w", "x", "C", "D", "E", "F", "O", "P", "Q", "R" });
-            Array grillemouldings3 = new Array(new object[] { "4", "9", "e", "i", "m", "n", "q", "u", "y", "z", "C", "D", "G", "H", "K", "L", "O", "P" });
-            Array grillemouldings4 = new Array(new object[] { "5", "a", "f", "j", "o", "p", "r", "v", "A", "B", "E", "F", "I", "J", "M", "N", "Q", "R" });
-            Array grillemouldings5 = new Array(new object[] { "3", "8", "d", "i", "j", "k", "l", "q", "r", "s", "t", "u", "v", "w", "x", "G", "H", "I", "J", "K", "L", "M", "N", "O", "P", "Q", "R" });
-            Array grillemouldings6 = new Array(new object[] { "6", "b", "g", "k", "m", "o", "s", "w", "y", "A", "C", "E", "G", "I", "K", "M", "O", "Q" });
-            Array grillemouldings7 = new Array(new object[] { "7", "c", "h", "l", "n", "p", "t", "x", "z", "B", "D", "F", "H", "J", "L", "N", "P", "R" });
+            Array top1 = new Array(new object[] { "1", "b", "h", "n", "t", "C", "I", "O" });
+            Array top2 = new Array(new object[] { "2", "c", "i", "o", "u", "D", "J", "P" });
+            Array top3 = new Array(new object[] { "3", "d", "j", "p", "v", "E", "K", "Q" });
+            Array top4 = new Array(new object[] { "4", "e", "k", "q", "w", "F", "L", "R" });
+            Array top5 = new Array(new object[] { "5", "f", "l", "r", "x", "G", "M", "S" });
+            Array top6 = new Array(new object[] { "6", "g", "m", "s", "y", "H", "N", "T" });
+            Array shavedjams = new Array(new object[] { "7", "b", "c", "d", "e", "f", "g", "z", "A", "B", "C", "D", "E", "F", "G", "H", "I", "J", "K", "L", "M", "N", "O", "P", "Q", "R", "S", "T" });
+            Array vougue = new Array(new object[] { "8", "h", "i", "j", "k", "l", "m", "z", "C", "D", "E", "F", "G", "H" });
+            Array thickwhites = new Array(new object[] { "9", "n", "o", "p", "q", "r", "s", "A", "I", "J", "K", "L", "M", "N" });
+            Array fatwhites = new Array(new object[] { "a", "t", "u", "v", "w", "x", "y", "B", "O", "P", "Q", "R", "S", "T" });
+            Array moulding2 = new Array(new object[] { "1", "8", "9", "a", "b", "c", "q", "r", "s", "t", "y", "z", "A", "B", "K", "L", "M", "N" });
+            Array moulding3 = new Array(new object[] { "2", "d", "e", "f", "g", "h", "u", "v", "w", "x", "C", "D", "E", "F", "O", "P", "Q", "R" });
+            Array bumperkit1 = new Array(new object[] { "4", "9", "e", "i", "m", "n", "q", "u", "y", "z", "C", "D", "G", "H", "K", "L", "O", "P" });
+            Array bumperkit2 = new Array(new object[] { "5", "a", "f", "j", "o", "p", "r", "v", "A", "B", "E", "F", "I", "J", "M", "N", "Q", "R" });
+            Array exhaust2 = new Array(new object[] { "3", "8", "d", "i", "j", "k", "l", "q", "r", "s", "t", "u", "v", "w", "x", "G", "H", "I", "J", "K", "L", "M", "N", "O", "P", "Q", "R" });
+            Array skirts1 = new Array(new object[] { "6", "b", "g", "k", "m", "o", "s", "w", "y", "A", "C", "E", "G", "I", "K", "M", "O", "Q" });
+            Array skirts2 = new Array(new object[] { "7", "c", "h", "l", "n", "p", "t", "x", "z", "B", "D", "F", "H", "J", "L", "N", "P", "R" });
             Array interiorone = new Array(new object[] { "1" });
             Array interiortwo = new Array(new object[] { "2" });
             Array interiorthree = new Array(new object[] { "3" });
@@ -67,94 +67,94 @@ using Array = UnityScript.Lang.Array;
             Array interiorE = new Array(new object[] { "E" });
             Array interiorF = new Array(new object[] { "F" });
             Array interiorG = new Array(new object[] { "G" });
-            Array suspension1 = new Array(new object[] { "1", "b", "c", "d", "e", "f", "g", "E", "F", "G", "H", "I" });
-            Array suspension2 = new Array(new object[] { "2", "h", "i", "j", "k", "l", "m", "J", "K", "L", "M", "N" });
-            Array suspension3 = new Array(new object[] { "3", "n", "o", "p", "q", "r", "s", "O", "P", "Q", "R", "S" });
-            Array suspension4 = new Array(new object[] { "4", "t", "u", "v", "w", "x", "y", "T", "U", "V", "W", "X" });
-            Array suspension = new Array(new object[] { "5", "g", "m", "s", "y", "z", "A", "B", "C", "D", "E", "F", "G", "H", "I", "J", "K", "L", "M", "N", "O", "P", "Q", "R", "S", "T", "U", "V", "W", "X" });
-            Array frontlights6 = new Array(new object[] { "6", "b", "h", "n", "t", "z", "E", "J", "O", "T" });
-            Array frontlights5 = new Array(new object[] { "7", "c", "i", "o", "u", "A", "F", "K", "P", "U" });
-            Array frontlights4 = new Array(new object[] { "8", "d", "j", "p", "v", "B", "G", "L", "Q", "V" });
-            Array frontlights3 = new Array(new object[] { "9", "e", "k", "q", "w", "C", "H", "M", "R", "W" });
-            Array frontlights2 = new Array(new object[] { "a", "f", "l", "r", "x", "D", "I", "N", "S", "X" });
-            Array frontlights1 = new Array(new object[] { "1", "b", "c", "d", "e", "f", "g", "h", "C", "D", "E", "F", "G", "H" });
-            Array frontlights7 = new Array(new object[] { "2", "i", "j", "k", "l", "m", "n", "o", "I", "J", "K", "L", "M", "N" });
-            Array frontlights8 = new Array(new object[] { "3", "p", "q", "r", "s", "t", "u", "v", "O", "P", "Q", "R", "S", "T" });
-            Array frontlights9 = new Array(new object[] { "4", "b", "i", "p", "w", "C", "I", "O" });
-            Array frontlightszero = new Array(new object[] { "5", "c", "j", "q", "x", "D", "J", "P" });
-            Array frontlightsone = new Array(new object[] { "6", "d", "k", "r", "y", "E", "K", "Q" });
-            Array frontlightstwo = new Array(new object[] { "7", "e", "l", "s", "z", "F", "L", "R" });
-            Array frontlightsthree = new Array(new object[] { "8", "f", "m", "t", "A", "G", "M", "S" });
-            Array frontlightsfour = new Array(new object[] { "9", "g", "n", "u", "B", "H", "N", "T" });
-            Array frontlightsfive = new Array(new object[] { "a", "h", "o", "v", "w", "x", "y", "z", "A", "B", "C", "D", "E", "F", "G", "H", "I", "J", "K", "L", "M", "N", "O", "P", "Q", "R", "S", "T" });
+            Array grill2 = new Array(new object[] { "1", "b", "c", "d", "e", "f", "g", "E", "F", "G", "H", "I" });
+            Array grill3 = new Array(new object[] { "2", "h", "i", "j", "k", "l", "m", "J", "K", "L", "M", "N" });
+            Array grill4 = new Array(new object[] { "3", "n", "o", "p", "q", "r", "s", "O", "P", "Q", "R", "S" });
+            Array grill5 = new Array(new object[] { "4", "t", "u", "v", "w", "x", "y", "T", "U", "V", "W", "X" });
+            Array moldedgrill = new Array(new object[] { "5", "g", "m", "s", "y", "z", "A", "B", "C", "D", "E", "F", "G", "H", "I", "J", "K", "L", "M", "N", "O", "P", "Q", "R", "S", "T", "U", "V", "W", "X" });
+            Array shavedmouldings1 = new Array(new object[] { "6", "b", "h", "n", "t", "z", "E", "J", "O", "T" });
+            Array shavedmouldings2 = new Array(new object[] { "7", "c", "i", "o", "u", "A", "F", "K", "P", "U" });
+            Array shavedmouldings3 = new Array(new object[] { "8", "d", "j", "p", "v", "B", "G", "L", "Q", "V" });
+            Array shavedmouldings4 = new Array(new object[] { "9", "e", "k", "q", "w", "C", "H", "M", "R", "W" });
+            Array shavedmouldings5 = new Array(new object[] { "a", "f", "l", "r", "x", "D", "I", "N", "S", "X" });
+            Array toptype2 = new Array(new object[] { "1", "b", "c", "d", "e", "f", "g", "h", "C", "D", "E", "F", "G", "H" });
+            Array toptype3 = new Array(new object[] { "2", "i", "j", "k", "l", "m", "n", "o", "I", "J", "K", "L", "M", "N" });
+            Array toptype4 = new Array(new object[] { "3", "p", "q", "r", "s", "t", "u", "v", "O", "P", "Q", "R", "S", "T" });
+            Array battery2 = new Array(new object[] { "4", "b", "i", "p", "w", "C", "I", "O" });
+            Array battery3 = new Array(new object[] { "5", "c", "j", "q", "x", "D", "J", "P" });
+            Array battery4 = new Array(new object[] { "6", "d", "k", "r", "y", "E", "K", "Q" });
+            Array battery5 = new Array(new object[] { "7", "e", "l", "s", "z", "F", "L", "R" });
+            Array battery6 = new Array(new object[] { "8", "f", "m", "t", "A", "G", "M", "S" });
+            Array battery7 = new Array(new object[] { "9", "g", "n", "u", "B", "H", "N", "T" });
+            Array shavedbackwindow = new Array(new object[] { "a", "h", "o", "v", "w", "x", "y", "z", "A", "B", "C", "D", "E", "F", "G", "H", "I", "J", "K", "L", "M", "N", "O", "P", "Q", "R", "S", "T" });
             Array moldedbumper = new Array(new object[] { "6", "a", "e", "i", "m", "q", "u", "v", "y", "A", "C", "E", "G", "I", "K", "M", "O", "Q" });
             Array shavedbumper = new Array(new object[] { "7", "b", "f", "j", "n", "r", "w", "x", "z", "B", "D", "F", "H", "J", "L", "N", "P", "R" });
             Array shavedone = new Array(new object[] { "8", "c", "g", "k", "o", "s", "u", "w", "y", "z", "C", "D", "G", "H", "K", "L", "O", "P" });
             Array shavedtwo = new Array(new object[] { "9", "d", "h", "l", "p", "t", "v", "x", "A", "B", "E", "F", "I", "J", "M", "N", "Q", "R" });
-            Array backlights6 = new Array(new object[] { "1", "a", "b", "c", "d", "y", "z", "A", "B" });
-            Array backlights5 = new Array(new object[] { "2", "e", "f", "g", "h", "C", "D", "E", "F" });
-            Array backlights4 = new Array(new object[] { "3", "i", "j", "k", "l", "G", "H", "I", "J" });
-            Array backlights3 = new Array(new object[] { "4", "m", "n", "o", "p", "K", "L", "M", "N" });
-            Array backlights2 = new Array(new object[] { "5", "q", "r", "s", "t", "O", "P", "Q", "R" });
-            Array backlights1 = new Array(new object[] { "1", "a", "b", "c", "d", "e", "y", "z", "A", "B" });
-            Array backlights7 = new Array(new object[] { "2", "f", "g", "h", "i", "j", "C", "D", "E", "F" });
-            Array backlights8 = new Array(new object[] { "3", "k", "l", "m", "n", "o", "G", "H", "I", "J" });
-            Array backlights9 = new Array(new object[] { "4", "p", "q", "r", "s", "t", "K", "L", "M", "N" });
-            Array backlightszero = new Array(new object[] { "5", "a", "f", "k", "p", "u", "y", "C", "G", "K" });
-            Array backlightsone = new Array(new object[] { "6", "b", "g", "l", "q", "v", "z", "D", "H", "L" });
-            Array backlightstwo = new Array(new object[] { "7", "c", "h", "m", "r", "w", "A", "E", "I", "M" });
-            Array backlightsthree = new Array(new object[] { "8", "d", "i", "n", "s", "x", "B", "F", "J", "N" });
-            Array backlightsfour = new Array(new object[] { "9", "e", "j", "o", "t", "u", "v", "w", "x", "y", "z", "A", "B", "C", "D", "E", "F", "G", "H", "I", "J", "K", "L", "M", "N" });
-            Array kolocal1 = new Array(new object[] { "3", "4", "5", "6", "d", "e", "f", "g", "h", "i", "j", "k", "l", "m", "n", "o", "v", "w", "x", "y", "z", "A", "B", "C", "D", "E", "F", "G", "J", "K", "L", "M" });
-            Array kolocal2 = new Array(new object[] { "5", "6", "j", "k", "l", "m", "n", "o", "B", "C", "D", "E", "F", "G", "L", "M" });
-            Array kolocal3 = new Array(new object[] { "7", "8", "d", "e", "j", "k", "p", "q", "r", "s", "v", "w", "x", "y", "B", "C", "D", "E", "H", "I", "J", "K", "L", "M" });
-            Array kolocal4 = new Array(new object[] { "9", "a", "f", "g", "l", "m", "p", "q", "t", "u", "v", "w", "z", "A", "B", "C", "F", "G", "H", "I", "J", "K", "L", "M" });
-            Array kolocal5 = new Array(new object[] { "b", "c", "h", "i", "n", "o", "r", "s", "t", "u", "x", "y", "z", "A", "D", "E", "F", "G", "H", "I", "J", "K", "L", "M" });
-            Array skirts1 = new Array(new object[] { "1", "3", "5", "7", "9", "b", "d", "f", "h", "j", "l", "n", "p", "r", "t", "v", "x", "z", "B", "D", "F", "H", "J", "L" });
-            Array skirts2 = new Array(new object[] { "2", "4", "6", "8", "a", "c", "e", "g", "i", "k", "m", "o", "q", "s", "u", "w", "y", "A", "C", "E", "G", "I", "K", "M" });
-            Array wheels6 = new Array(new object[] { "1", "9", "f", "l", "r", "x", "D" });
-            Array wheels5 = new Array(new object[] { "2", "a", "g", "m", "s", "y", "E" });
-            Array wheels4 = new Array(new object[] { "3", "b", "h", "n", "t", "z", "F" });
-            Array wheels3 = new Array(new object[] { "4", "c", "i", "o", "u", "A", "G" });
-            Array wheels2 = new Array(new object[] { "5", "d", "j", "p", "v", "B", "H" });
-            Array wheels1 = new Array(new object[] { "6", "e", "k", "q", "w", "C", "I" });
+            Array suspension1 = new Array(new object[] { "1", "a", "b", "c", "d", "y", "z", "A", "B" });
+            Array suspension2 = new Array(new object[] { "2", "e", "f", "g", "h", "C", "D", "E", "F" });
+            Array suspension3 = new Array(new object[] { "3", "i", "j", "k", "l", "G", "H", "I", "J" });
+            Array suspension4 = new Array(new object[] { "4", "m", "n", "o", "p", "K", "L", "M", "N" });
+            Array flipper = new Array(new object[] { "5", "q", "r", "s", "t", "O", "P", "Q", "R" });
+            Array frontlights1 = new Array(new object[] { "1", "a", "b", "c", "d", "e", "y", "z", "A", "B" });
+            Array frontlights2 = new Array(new object[] { "2", "f", "g", "h", "i", "j", "C", "D", "E", "F" });
+            Array frontlights3 = new Array(new object[] { "3", "k", "l", "m", "n", "o", "G", "H", "I", "J" });
+            Array frontlights4 = new Array(new object[] { "4", "p", "q", "r", "s", "t", "K", "L", "M", "N" });
+            Array backlights1 = new Array(new object[] { "5", "a", "f", "k", "p", "u", "y", "C", "G", "K" });
+            Array backlights2 = new Array(new object[] { "6", "b", "g", "l", "q", "v", "z", "D", "H", "L" });
+            Array backlights3 = new Array(new object[] { "7", "c", "h", "m", "r", "w", "A", "E", "I", "M" });
+            Array backlights4 = new Array(new object[] { "8", "d", "i", "n", "s", "x", "B", "F", "J", "N" });
+            Array splitbumper = new Array(new object[] { "9", "e", "j", "o", "t", "u", "v", "w", "x", "y", "z", "A", "B", "C", "D", "E", "F", "G", "H", "I", "J", "K", "L", "M", "N" });
+            Array cylinderupgrade = new Array(new object[] { "3", "4", "5", "6", "d", "e", "f", "g", "h", "i", "j", "k", "l", "m", "n", "o", "v", "w", "x", "y", "z", "A", "B", "C", "D", "E", "F", "G", "J", "K", "L", "M" });
+            Array hoseupgrade = new Array(new object[] { "5", "6", "j", "k", "l", "m", "n", "o", "B", "C", "D", "E", "F", "G", "L", "M" });
+            Array fittingupgrade = new Array(new object[] { "7", "8", "d", "e", "j", "k", "p", "q", "r", "s", "v", "w", "x", "y", "B", "C", "D", "E", "H", "I", "J", "K", "L", "M" });
+            Array springsupgrade = new Array(new object[] { "9", "a", "f", "g", "l", "m", "p", "q", "t", "u", "v", "w", "z", "A", "B", "C", "F", "G", "H", "I", "J", "K", "L", "M" });
+            Array adexupgrade = new Array(new object[] { "b", "c", "h", "i", "n", "o", "r", "s", "t", "u", "x", "y", "z", "A", "D", "E", "F", "G", "H", "I", "J", "K", "L", "M" });
+            Array firstpump = new Array(new object[] { "1", "3", "5", "7", "9", "b", "d", "f", "h", "j", "l", "n", "p", "r", "t", "v", "x", "z", "B", "D", "F", "H", "J", "L" });
+            Array secondpump = new Array(new object[] { "2", "4", "6", "8", "a", "c", "e", "g", "i", "k", "m", "o", "q", "s", "u", "w", "y", "A", "C", "E", "G", "I", "K", "M" });
+            Array wheels1 = new Array(new object[] { "1", "9", "f", "l", "r", "x", "D" });
+            Array wheels2 = new Array(new object[] { "2", "a", "g", "m", "s", "y", "E" });
+            Array wheels3 = new Array(new object[] { "3", "b", "h", "n", "t", "z", "F" });
+            Array wheels4 = new Array(new object[] { "4", "c", "i", "o", "u", "A", "G" });
+            Array wheels5 = new Array(new object[] { "5", "d", "j", "p", "v", "B", "H" });
+            Array wheels6 = new Array(new object[] { "6", "e", "k", "q", "w", "C", "I" });
             Array wheels7 = new Array(new object[] { "7" });
             Array wheelszero = new Array(new object[] { "8" });
-            Array wheelsone = new Array(new object[] { "9", "a", "b", "c", "d", "e" });
-            Array wheelstwo = new Array(new object[] { "f", "g", "h", "i", "j", "k" });
-            Array wheelsthree = new Array(new object[] { "l", "m", "n", "o", "p", "q" });
-            Array wheelsfour = new Array(new object[] { "r", "s", "t", "u", "v", "w" });
-            Array wheelsfive = new Array(new object[] { "x", "y", "z", "A", "B", "C" });
-            Array wheelssix = new Array(new object[] { "D", "E", "F", "G", "H", "I" });
+            Array ko1 = new Array(new object[] { "9", "a", "b", "c", "d", "e" });
+            Array ko2 = new Array(new object[] { "f", "g", "h", "i", "j", "k" });
+            Array ko3 = new Array(new object[] { "l", "m", "n", "o", "p", "q" });
+            Array ko4 = new Array(new object[] { "r", "s", "t", "u", "v", "w" });
+            Array ko5 = new Array(new object[] { "x", "y", "z", "A", "B", "C" });
+            Array ko6 = new Array(new object[] { "D", "E", "F", "G", "H", "I" });
             i = 0;
-            for (; i < wheelssix.length; i++)
+            for (; i < ko6.length; i++)
             {
-                if (upgrades[14].ToString() == wheelssix[i].ToString())
+                if (upgrades[14].ToString() == ko6[i].ToString())
                 {
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_ko")] = (object)6;
                     i = 500;
                 }
-                else if (upgrades[14].ToString() == wheelsfive[i].ToString())
+                else if (upgrades[14].ToString() == ko5[i].ToString())
                 {
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_ko")] = (object)5;
                     i = 500;
                 }
-                else if (upgrades[14].ToString() == wheelsfour[i].ToString())
+                else if (upgrades[14].ToString() == ko4[i].ToString())
                 {
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_ko")] = (object)4;
                     i = 500;
                 }
-                else if (upgrades[14].ToString() == wheelsthree[i].ToString())
+                else if (upgrades[14].ToString() == ko3[i].ToString())
                 {
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_ko")] = (object)3;
                     i = 500;
                 }
-                else if (upgrades[14].ToString() == wheelstwo[i].ToString())
+                else if (upgrades[14].ToString() == ko2[i].ToString())
                 {
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_ko")] = (object)2;
                     i = 500;
                 }
-                else if (upgrades[14].ToString() == wheelsone[i].ToString())
+                else if (upgrades[14].ToString() == ko1[i].ToString())
                 {
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_ko")] = (object)1;
                     i = 500;
@@ -165,34 +165,34 @@ using Array = UnityScript.Lang.Array;
                 }
             }
             i = 0;
-            for (; i < wheels1.length; i++)
+            for (; i < wheels6.length; i++)
             {
-                if (upgrades[14].ToString() == wheels1[i].ToString())
+                if (upgrades[14].ToString() == wheels6[i].ToString())
                 {
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_wheels")] = (object)6;
                     i = 500;
                 }
-                else if (upgrades[14].ToString() == wheels2[i].ToString())
+                else if (upgrades[14].ToString() == wheels5[i].ToString())
                 {
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_wheels")] = (object)5;
                     i = 500;
                 }
-                else if (upgrades[14].ToString() == wheels3[i].ToString())
+                else if (upgrades[14].ToString() == wheels4[i].ToString())
                 {
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_wheels")] = (object)4;
                     i = 500;
                 }
-                else if (upgrades[14].ToString() == wheels4[i].ToString())
+                else if (upgrades[14].ToString() == wheels3[i].ToString())
                 {
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_wheels")] = (object)3;
                     i = 500;
                 }
-                else if (upgrades[14].ToString() == wheels5[i].ToString())
+                else if (upgrades[14].ToString() == wheels2[i].ToString())
                 {
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_wheels")] = (object)2;
                     i = 500;
                 }
-                else if (upgrades[14].ToString() == wheels6[i].ToString())
+                else if (upgrades[14].ToString() == wheels1[i].ToString())
                 {
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_wheels")] = (object)1;
                     i = 500;
@@ -209,36 +209,36 @@ using Array = UnityScript.Lang.Array;
                 Globals.blpump = 3;
                 Globals.brpump = 3;
                 i = 0;
-                for (; i < skirts2.length; i++)
+                for (; i < secondpump.length; i++)
                 {
-                    if (upgrades[0].ToString() == skirts2[i].ToString())
+                    if (upgrades[0].ToString() == secondpump[i].ToString())
                     {
                         Globals.flpump = 2;
                         i = 5000;
                     }
                 }
                 i = 0;
-                for (; i < skirts2.length; i++)
+                for (; i < secondpump.length; i++)
                 {
-                    if (upgrades[1].ToString() == skirts2[i].ToString())
+                    if (upgrades[1].ToString() == secondpump[i].ToString())
                     {
                         Globals.frpump = 2;
                         i = 5000;
                     }
                 }
                 i = 0;
-                for (; i < skirts2.length; i++)
+                for (; i < secondpump.length; i++)
                 {
-                    if (upgrades[2].ToString() == skirts2[i].ToString())
+                    if (upgrades[2].ToString() == secondpump[i].ToString())
                     {
                         Globals.blpump = 4;
                         i = 5000;
                     }
                 }
                 i = 0;
-                for (; i < skirts2.length; i++)
+                for (; i < secondpump.length; i++)
                 {
-                    if (upgrades[3].ToString() == skirts2[i].ToString())
+                    if (upgrades[3].ToString() == secondpump[i].ToString())
                     {
                         Globals.brpump = 4;
                         i = 5000;
@@ -247,21 +247,21 @@ using Array = UnityScript.Lang.Array;
             }
             i = 0;
 
-            while (i < kolocal1.length)
+            while (i < cylinderupgrade.length)
             {
-                if (upgrades[0].ToString() == kolocal1[i].ToString())
+                if (upgrades[0].ToString() == cylinderupgrade[i].ToString())
                 {
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_flcylinderupgrade")] = (object)1;
                 }
-                if (upgrades[1].ToString() == kolocal1[i].ToString())
+                if (upgrades[1].ToString() == cylinderupgrade[i].ToString())
                 {
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_frcylinderupgrade")] = (object)1;
                 }
-                if (upgrades[2].ToString() == kolocal1[i].ToString())
+                if (upgrades[2].ToString() == cylinderupgrade[i].ToString())
                 {
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_blcylinderupgrade")] = (object)1;
                 }
-                if (upgrades[3].ToString() == kolocal1[i].ToString())
+                if (upgrades[3].ToString() == cylinderupgrade[i].ToString())
                 {
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_brcylinderupgrade")] = (object)1;
                 }
@@ -269,21 +269,21 @@ using Array = UnityScript.Lang.Array;
             }
             i = 0;
 
-            while (i < kolocal2.length)
+            while (i < hoseupgrade.length)
             {
-                if (upgrades[0].ToString() == kolocal2[i].ToString())
+                if (upgrades[0].ToString() == hoseupgrade[i].ToString())
                 {
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_flhoseupgrade")] = (object)1;
                 }
-                if (upgrades[1].ToString() == kolocal2[i].ToString())
+                if (upgrades[1].ToString() == hoseupgrade[i].ToString())
                 {
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_frhoseupgrade")] = (object)1;
                 }
-                if (upgrades[2].ToString() == kolocal2[i].ToString())
+                if (upgrades[2].ToString() == hoseupgrade[i].ToString())
                 {
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_blhoseupgrade")] = (object)1;
                 }
-                if (upgrades[3].ToString() == kolocal2[i].ToString())
+                if (upgrades[3].ToString() == hoseupgrade[i].ToString())
                 {
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_brhoseupgrade")] = (object)1;
                 }
@@ -291,21 +291,21 @@ using Array = UnityScript.Lang.Array;
             }
             i = 0;
 
-            while (i < kolocal3.length)
+            while (i < fittingupgrade.length)
             {
-                if (upgrades[0].ToString() == kolocal3[i].ToString())
+                if (upgrades[0].ToString() == fittingupgrade[i].ToString())
                 {
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_flfittingupgrade")] = (object)1;
                 }
-                if (upgrades[1].ToString() == kolocal3[i].ToString())
+                if (upgrades[1].ToString() == fittingupgrade[i].ToString())
                 {
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_frfittingupgrade")] = (object)1;
                 }
-                if (upgrades[2].ToString() == kolocal3[i].ToString())
+                if (upgrades[2].ToString() == fittingupgrade[i].ToString())
                 {
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_blfittingupgrade")] = (object)1;
                 }
-                if (upgrades[3].ToString() == kolocal3[i].ToString())
+                if (upgrades[3].ToString() == fittingupgrade[i].ToString())
                 {
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_brfittingupgrade")] = (object)1;
                 }
@@ -313,21 +313,21 @@ using Array = UnityScript.Lang.Array;
             }
             i = 0;
 
-            while (i < kolocal4.length)
+            while (i < springsupgrade.length)
             {
-                if (upgrades[0].ToString() == kolocal4[i].ToString())
+                if (upgrades[0].ToString() == springsupgrade[i].ToString())
                 {
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_flspringsupgrade")] = (object)1;
                 }
-                if (upgrades[1].ToString() == kolocal4[i].ToString())
+                if (upgrades[1].ToString() == springsupgrade[i].ToString())
                 {
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_frspringsupgrade")] = (object)1;
                 }
-                if (upgrades[2].ToString() == kolocal4[i].ToString())
+                if (upgrades[2].ToString() == springsupgrade[i].ToString())
                 {
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_blspringsupgrade")] = (object)1;
                 }
-                if (upgrades[3].ToString() == kolocal4[i].ToString())
+                if (upgrades[3].ToString() == springsupgrade[i].ToString())
                 {
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_brspringsupgrade")] = (object)1;
                 }
@@ -335,21 +335,21 @@ using Array = UnityScript.Lang.Array;
             }
             i = 0;
 
-            while (i < kolocal5.length)
+            while (i < adexupgrade.length)
             {
-                if (upgrades[0].ToString() == kolocal5[i].ToString())
+                if (upgrades[0].ToString() == adexupgrade[i].ToString())
                 {
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_fladexupgrade")] = (object)1;
                 }
-                if (upgrades[1].ToString() == kolocal5[i].ToString())
+                if (upgrades[1].ToString() == adexupgrade[i].ToString())
                 {
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_fradexupgrade")] = (object)1;
                 }
-                if (upgrades[2].ToString() == kolocal5[i].ToString())
+                if (upgrades[2].ToString() == adexupgrade[i].ToString())
                 {
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_bladexupgrade")] = (object)1;
                 }
-                if (upgrades[3].ToString() == kolocal5[i].ToString())
+                if (upgrades[3].ToString() == adexupgrade[i].ToString())
                 {
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_bradexupgrade")] = (object)1;
                 }
@@ -357,34 +357,34 @@ using Array = UnityScript.Lang.Array;
             }
             Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_top")] = (object)0;
             i = 0;
-            for (; i < upgradefour.length; i++)
+            for (; i < top1.length; i++)
             {
-                if (upgrades[8].ToString() == upgradefour[i].ToString())
+                if (upgrades[8].ToString() == top1[i].ToString())
                 {
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_top")] = (object)1;
                     i = 500;
                 }
-                else if (upgrades[8].ToString() == upgradefive[i].ToString())
+                else if (upgrades[8].ToString() == top2[i].ToString())
                 {
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_top")] = (object)2;
                     i = 500;
                 }
-                else if (upgrades[8].ToString() == upgradesix[i].ToString())
+                else if (upgrades[8].ToString() == top3[i].ToString())
                 {
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_top")] = (object)3;
                     i = 500;
                 }
-                else if (upgrades[8].ToString() == upgradeseven[i].ToString())
+                else if (upgrades[8].ToString() == top4[i].ToString())
                 {
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_top")] = (object)4;
                     i = 500;
                 }
-                else if (upgrades[8].ToString() == upgradeeight[i].ToString())
+                else if (upgrades[8].ToString() == top5[i].ToString())
                 {
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_top")] = (object)5;
                     i = 500;
                 }
-                else if (upgrades[8].ToString() == upgradenine[i].ToString())
+                else if (upgrades[8].ToString() == top6[i].ToString())
                 {
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_top")] = (object)6;
                     i = 500;
@@ -392,9 +392,9 @@ using Array = UnityScript.Lang.Array;
             }
             Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_shavedjams")] = (object)0;
             i = 0;
-            for (; i < upgradezero.length; i++)
+            for (; i < shavedjams.length; i++)
             {
-                if (upgrades[8].ToString() == upgradezero[i].ToString())
+                if (upgrades[8].ToString() == shavedjams[i].ToString())
                 {
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_shavedjams")] = (object)1;
                     i = 500;
@@ -404,27 +404,27 @@ using Array = UnityScript.Lang.Array;
             Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_fatwhites")] = (object)0;
             Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_vougue")] = (object)0;
             i = 0;
-            for (; i < upgradetwo.length; i++)
+            for (; i < thickwhites.length; i++)
             {
-                if (upgrades[8].ToString() == upgradetwo[i].ToString())
+                if (upgrades[8].ToString() == thickwhites[i].ToString())
                 {
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_thickwhites")] = (object)1;
                     i = 500;
                 }
             }
             i = 0;
-            for (; i < upgradethree.length; i++)
+            for (; i < fatwhites.length; i++)
             {
-                if (upgrades[8].ToString() == upgradethree[i].ToString())
+                if (upgrades[8].ToString() == fatwhites[i].ToString())
                 {
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_fatwhites")] = (object)1;
                     i = 500;
                 }
             }
             i = 0;
-            for (; i < upgradeone.length; i++)
+            for (; i < vougue.length; i++)
             {
-                if (upgrades[8].ToString() == upgradeone[i].ToString())
+                if (upgrades[8].ToString() == vougue[i].ToString())
                 {
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_vougue")] = (object)1;
                     i = 500;
@@ -432,14 +432,14 @@ using Array = UnityScript.Lang.Array;
             }
             Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_moulding")] = (object)1;
             i = 0;
-            for (; i < grillemouldings2.length; i++)
+            for (; i < moulding3.length; i++)
             {
-                if (upgrades[9].ToString() == grillemouldings2[i].ToString())
+                if (upgrades[9].ToString() == moulding3[i].ToString())
                 {
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_moulding")] = (object)3;
                     i = 500;
                 }
-                else if (upgrades[9].ToString() == grillemouldings1[i].ToString())
+                else if (upgrades[9].ToString() == moulding2[i].ToString())
                 {
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_moulding")] = (object)2;
                     i = 500;
@@ -447,14 +447,14 @@ using Array = UnityScript.Lang.Array;
             }
             Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_bumperkit")] = (object)0;
             i = 0;
-            for (; i < grillemouldings3.length; i++)
+            for (; i < bumperkit1.length; i++)
             {
-                if (upgrades[9].ToString() == grillemouldings3[i].ToString())
+                if (upgrades[9].ToString() == bumperkit1[i].ToString())
                 {
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_bumperkit")] = (object)1;
                     i = 500;
                 }
-                else if (upgrades[9].ToString() == grillemouldings4[i].ToString())
+                else if (upgrades[9].ToString() == bumperkit2[i].ToString())
                 {
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_bumperkit")] = (object)2;
                     i = 500;
@@ -462,14 +462,14 @@ using Array = UnityScript.Lang.Array;
             }
             Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_skirts")] = (object)0;
             i = 0;
-            for (; i < grillemouldings6.length; i++)
+            for (; i < skirts1.length; i++)
             {
-                if (upgrades[9].ToString() == grillemouldings6[i].ToString())
+                if (upgrades[9].ToString() == skirts1[i].ToString())
                 {
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_skirts")] = (object)1;
                     i = 500;
                 }
-                else if (upgrades[9].ToString() == grillemouldings7[i].ToString())
+                else if (upgrades[9].ToString() == skirts2[i].ToString())
                 {
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_skirts")] = (object)2;
                     i = 500;
@@ -477,9 +477,9 @@ using Array = UnityScript.Lang.Array;
             }
             Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_exhaust")] = (object)1;
             i = 0;
-            for (; i < grillemouldings5.length; i++)
+            for (; i < exhaust2.length; i++)
             {
-                if (upgrades[9].ToString() == grillemouldings5[i].ToString())
+                if (upgrades[9].ToString() == exhaust2[i].ToString())
                 {
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_exhaust")] = (object)2;
                     i = 500;
@@ -702,24 +702,24 @@ using Array = UnityScript.Lang.Array;
             }
             Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_grill")] = (object)1;
             i = 0;
-            for (; i < suspension4.length; i++)
+            for (; i < grill5.length; i++)
             {
-                if (upgrades[11].ToString() == suspension4[i].ToString())
+                if (upgrades[11].ToString() == grill5[i].ToString())
                 {
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_grill")] = (object)5;
                     i = 500;
                 }
-                else if (upgrades[11].ToString() == suspension3[i].ToString())
+                else if (upgrades[11].ToString() == grill4[i].ToString())
                 {
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_grill")] = (object)4;
                     i = 500;
                 }
-                else if (upgrades[11].ToString() == suspension2[i].ToString())
+                else if (upgrades[11].ToString() == grill3[i].ToString())
                 {
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_grill")] = (object)3;
                     i = 500;
                 }
-                else if (upgrades[11].ToString() == suspension1[i].ToString())
+                else if (upgrades[11].ToString() == grill2[i].ToString())
                 {
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_grill")] = (object)2;
                     i = 500;
@@ -727,9 +727,9 @@ using Array = UnityScript.Lang.Array;
             }
             Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_moldedgrill")] = (object)0;
             i = 0;
-            for (; i < suspension.length; i++)
+            for (; i < moldedgrill.length; i++)
             {
-                if (upgrades[11].ToString() == suspension[i].ToString())
+                if (upgrades[11].ToString() == moldedgrill[i].ToString())
                 {
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_moldedgrill")] = (object)1;
                     i = 500;
@@ -737,29 +737,29 @@ using Array = UnityScript.Lang.Array;
             }
             Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_shavedmouldings")] = (object)0;
             i = 0;
-            for (; i < frontlights6.length; i++)
+            for (; i < shavedmouldings1.length; i++)
             {
-                if (upgrades[11].ToString() == frontlights2[i].ToString())
+                if (upgrades[11].ToString() == shavedmouldings5[i].ToString())
                 {
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_shavedmouldings")] = (object)5;
                     i = 500;
                 }
-                else if (upgrades[11].ToString() == frontlights3[i].ToString())
+                else if (upgrades[11].ToString() == shavedmouldings4[i].ToString())
                 {
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_shavedmouldings")] = (object)4;
                     i = 500;
                 }
-                else if (upgrades[11].ToString() == frontlights4[i].ToString())
+                else if (upgrades[11].ToString() == shavedmouldings3[i].ToString())
                 {
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_shavedmouldings")] = (object)3;
                     i = 500;
                 }
-                else if (upgrades[11].ToString() == frontlights5[i].ToString())
+                else if (upgrades[11].ToString() == shavedmouldings2[i].ToString())
                 {
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_shavedmouldings")] = (object)2;
                     i = 500;
                 }
-                else if (upgrades[11].ToString() == frontlights6[i].ToString())
+                else if (upgrades[11].ToString() == shavedmouldings1[i].ToString())
                 {
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_shavedmouldings")] = (object)1;
                     i = 500;
@@ -767,34 +767,34 @@ using Array = UnityScript.Lang.Array;
             }
             Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_battery")] = (object)1;
             i = 0;
-            for (; i < frontlights9.length; i++)
+            for (; i < battery2.length; i++)
             {
-                if (upgrades[12].ToString() == frontlights9[i].ToString())
+                if (upgrades[12].ToString() == battery2[i].ToString())
                 {
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_battery")] = (object)2;
                     i = 500;
                 }
-                else if (upgrades[12].ToString() == frontlightszero[i].ToString())
+                else if (upgrades[12].ToString() == battery3[i].ToString())
                 {
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_battery")] = (object)3;
                     i = 500;
                 }
-                else if (upgrades[12].ToString() == frontlightsone[i].ToString())
+                else if (upgrades[12].ToString() == battery4[i].ToString())
                 {
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_battery")] = (object)4;
                     i = 500;
                 }
-                else if (upgrades[12].ToString() == frontlightstwo[i].ToString())
+                else if (upgrades[12].ToString() == battery5[i].ToString())
                 {
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_battery")] = (object)5;
                     i = 500;
                 }
-                else if (upgrades[12].ToString() == frontlightsthree[i].ToString())
+                else if (upgrades[12].ToString() == battery6[i].ToString())
                 {
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_battery")] = (object)6;
                     i = 500;
                 }
-                else if (upgrades[12].ToString() == frontlightsfour[i].ToString())
+                else if (upgrades[12].ToString() == battery7[i].ToString())
                 {
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_battery")] = (object)7;
                     i = 500;
@@ -802,19 +802,19 @@ using Array = UnityScript.Lang.Array;
             }
             Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_toptype")] = (object)1;
             i = 0;
-            for (; i < frontlights8.length; i++)
+            for (; i < toptype4.length; i++)
             {
-                if (upgrades[12].ToString() == frontlights8[i].ToString())
+                if (upgrades[12].ToString() == toptype4[i].ToString())
                 {
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_toptype")] = (object)4;
                     i = 500;
                 }
-                else if (upgrades[12].ToString() == frontlights7[i].ToString())
+                else if (upgrades[12].ToString() == toptype3[i].ToString())
                 {
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_toptype")] = (object)3;
                     i = 500;
                 }
-                else if (upgrades[12].ToString() == frontlights1[i].ToString())
+                else if (upgrades[12].ToString() == toptype2[i].ToString())
                 {
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_toptype")] = (object)2;
                     i = 500;
@@ -822,9 +822,9 @@ using Array = UnityScript.Lang.Array;
             }
             Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_shavedbackwindow")] = (object)0;
             i = 0;
-            for (; i < frontlightsfive.length; i++)
+            for (; i < shavedbackwindow.length; i++)
             {
-                if (upgrades[12].ToString() == frontlightsfive[i].ToString())
+                if (upgrades[12].ToString() == shavedbackwindow[i].ToString())
                 {
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_shavedbackwindow")] = (object)1;
                     i = 500;
@@ -864,30 +864,30 @@ using Array = UnityScript.Lang.Array;
             Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_flipper")] = (object)0;
             Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_suspension")] = (object)0;
             i = 0;
-            for (; i < backlights2.length; i++)
+            for (; i < flipper.length; i++)
             {
-                if (upgrades[13].ToString() == backlights2[i].ToString())
+                if (upgrades[13].ToString() == flipper[i].ToString())
                 {
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_flipper")] = (object)1;
                     i = 500;
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_suspension")] = (object)4;
                 }
-                else if (upgrades[13].ToString() == backlights3[i].ToString())
+                else if (upgrades[13].ToString() == suspension4[i].ToString())
                 {
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_suspension")] = (object)4;
                     i = 500;
                 }
-                else if (upgrades[13].ToString() == backlights4[i].ToString())
+                else if (upgrades[13].ToString() == suspension3[i].ToString())
                 {
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_suspension")] = (object)3;
                     i = 500;
                 }
-                else if (upgrades[13].ToString() == backlights5[i].ToString())
+                else if (upgrades[13].ToString() == suspension2[i].ToString())
                 {
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_suspension")] = (object)2;
                     i = 500;
                 }
-                else if (upgrades[13].ToString() == backlights6[i].ToString())
+                else if (upgrades[13].ToString() == suspension1[i].ToString())
                 {
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_suspension")] = (object)1;
                     i = 500;
@@ -896,24 +896,24 @@ using Array = UnityScript.Lang.Array;
             Globals.loaddata[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_suspension")] = (object)Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_suspension")].ToString();
             Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_frontlights")] = (object)0;
             i = 0;
-            for (; i < backlights1.length; i++)
+            for (; i < frontlights1.length; i++)
             {
-                if (upgrades[15].ToString() == backlights9[i].ToString())
+                if (upgrades[15].ToString() == frontlights4[i].ToString())
                 {
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_frontlights")] = (object)4;
                     i = 500;
                 }
-                else if (upgrades[15].ToString() == backlights8[i].ToString())
+                else if (upgrades[15].ToString() == frontlights3[i].ToString())
                 {
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_frontlights")] = (object)3;
                     i = 500;
                 }
-                else if (upgrades[15].ToString() == backlights7[i].ToString())
+                else if (upgrades[15].ToString() == frontlights2[i].ToString())
                 {
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_frontlights")] = (object)2;
                     i = 500;
                 }
-                else if (upgrades[15].ToString() == backlights1[i].ToString())
+                else if (upgrades[15].ToString() == frontlights1[i].ToString())
                 {
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_frontlights")] = (object)1;
                     i = 500;
@@ -921,24 +921,24 @@ using Array = UnityScript.Lang.Array;
             }
             Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_backlights")] = (object)0;
             i = 0;
-            for (; i < backlightszero.length; i++)
+            for (; i < backlights1.length; i++)
             {
-                if (upgrades[15].ToString() == backlightsthree[i].ToString())
+                if (upgrades[15].ToString() == backlights4[i].ToString())
                 {
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_backlights")] = (object)4;
                     i = 500;
                 }
-                else if (upgrades[15].ToString() == backlightstwo[i].ToString())
+                else if (upgrades[15].ToString() == backlights3[i].ToString())
                 {
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_backlights")] = (object)3;
                     i = 500;
                 }
-                else if (upgrades[15].ToString() == backlightsone[i].ToString())
+                else if (upgrades[15].ToString() == backlights2[i].ToString())
                 {
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_backlights")] = (object)2;
                     i = 500;
                 }
-                else if (upgrades[15].ToString() == backlightszero[i].ToString())
+                else if (upgrades[15].ToString() == backlights1[i].ToString())
                 {
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_backlights")] = (object)1;
                     i = 500;
@@ -946,15 +946,15 @@ using Array = UnityScript.Lang.Array;
             }
             Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_splitbumper")] = (object)0;
             i = 0;
-            for (; i < backlightsfour.length; i++)
+            for (; i < splitbumper.length; i++)
             {
-                if (upgrades[15].ToString() == backlightsfour[i].ToString())
+                if (upgrades[15].ToString() == splitbumper[i].ToString())
                 {
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_splitbumper")] = (object)1;
                     i = 500;
                 }
             }
-            int adf;
+            int tirestyle;
             if (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Globals.logindata[(object)"challenge"], (object)"1") && Boo.Lang.Runtime.RuntimeServices.EqualityOperator(number, (object)2))
             {
                 if (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Globals.loaddata[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_carmodel")], (object)6) || !Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Globals.loaddata[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_carmodel")], (object)1) || !Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Globals.loaddata[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_carmodel")], (object)2))
@@ -1007,20 +1007,20 @@ using Array = UnityScript.Lang.Array;
                         Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_top")] = (object)0;
                     }
                 }
-                adf = UnityEngine.Random.Range(0, 4);
-                if (adf == 3)
+                tirestyle = UnityEngine.Random.Range(0, 4);
+                if (tirestyle == 3)
                 {
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_vougue")] = (object)1;
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_fatwhites")] = (object)0;
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_thickwhites")] = (object)0;
                 }
-                else if (adf == 2)
+                else if (tirestyle == 2)
                 {
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_vougue")] = (object)0;
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_fatwhites")] = (object)1;
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_thickwhites")] = (object)0;
                 }
-                else if (adf == 1)
+                else if (tirestyle == 1)
                 {
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_vougue")] = (object)0;
                     Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_fatwhites")] = (object)0;
