@@ -336,67 +336,67 @@ public partial class functions : MonoBehaviour
                 num++;
                 Globals.shaveddelete.AddRange(Globals.cararraydata[RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("car", carmodel), "_"), num)]);
             }
-            var rangermal = 11;
+            var lastpiece = 11;
             if (debug == 1) print(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("ShavedMouldings ", name), " "), Time.time));
             if (int.Parse(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_shavedmouldings")].ToString()) <= 5) {
                 if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_moulding")], 1)) if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_shavedmouldings")], 1)) {
                     num = 650;
-                    rangermal = 9;
+                    lastpiece = 9;
                 } else if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_shavedmouldings")], 2)) {
                     num = 652;
-                    rangermal = 7;
+                    lastpiece = 7;
                 } else if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_shavedmouldings")], 3)) {
                     num = 654;
-                    rangermal = 5;
+                    lastpiece = 5;
                 } else if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_shavedmouldings")], 4)) {
                     num = 656;
-                    rangermal = 3;
+                    lastpiece = 3;
                 } else if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_shavedmouldings")], 5)) {
                     num = 658;
-                    rangermal = 1;
+                    lastpiece = 1;
                 } else {
                     num = 648;
-                    rangermal = 11;
+                    lastpiece = 11;
                 } else if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_moulding")], 2)) if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_shavedmouldings")], 1)) {
                     num = 662;
-                    rangermal = 9;
+                    lastpiece = 9;
                 } else if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_shavedmouldings")], 2)) {
                     num = 664;
-                    rangermal = 7;
+                    lastpiece = 7;
                 } else if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_shavedmouldings")], 3)) {
                     num = 666;
-                    rangermal = 5;
+                    lastpiece = 5;
                 } else if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_shavedmouldings")], 4)) {
                     num = 668;
-                    rangermal = 3;
+                    lastpiece = 3;
                 } else if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_shavedmouldings")], 5)) {
                     num = 670;
-                    rangermal = 1;
+                    lastpiece = 1;
                 } else {
                     num = 660;
-                    rangermal = 11;
+                    lastpiece = 11;
                 } else if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_moulding")], 3)) if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_shavedmouldings")], 1)) {
                     num = 674;
-                    rangermal = 9;
+                    lastpiece = 9;
                 } else if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_shavedmouldings")], 2)) {
                     num = 676;
-                    rangermal = 7;
+                    lastpiece = 7;
                 } else if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_shavedmouldings")], 3)) {
                     num = 678;
-                    rangermal = 5;
+                    lastpiece = 5;
                 } else if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_shavedmouldings")], 4)) {
                     num = 680;
-                    rangermal = 3;
+                    lastpiece = 3;
                 } else if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_shavedmouldings")], 5)) {
                     num = 682;
-                    rangermal = 1;
+                    lastpiece = 1;
                 } else {
                     num = 672;
-                    rangermal = 11;
+                    lastpiece = 11;
                 }
                 var moulding = num;
                 l = 0;
-                while (l <= rangermal) {
+                while (l <= lastpiece) {
                     num = moulding + l;
                     if (debug == 1) print(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("shaved 4 ", name), " "), Time.time));
                     if (debug == 1) print(RuntimeServices.op_Addition("Adding ", Globals.cararraydata[RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("car", carmodel), "_"), num)]));
@@ -410,22 +410,22 @@ public partial class functions : MonoBehaviour
             Globals.shaveddelete.AddRange(Globals.cararraydata[RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("car", carmodel), "_"), num)]);
             num++;
             Globals.shaveddelete.AddRange(Globals.cararraydata[RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("car", carmodel), "_"), num)]);
-            var topskip = 0;
+            var submesh = 0;
             var carname = (string)RuntimeServices.Coerce(carmodel, typeof(string));
             if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_shavedjams")], 1)) {
                 num = 0;
-                topskip = 0;
-                newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+                submesh = 0;
+                newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
                 num++;
-                topskip = 1;
-                newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+                submesh = 1;
+                newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
             } else {
                 num = 0;
-                topskip = 2;
-                newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+                submesh = 2;
+                newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
                 num++;
-                topskip = 2;
-                newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+                submesh = 2;
+                newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
             }
             var passengertype = 0;
             if (debug == 1) print(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Top ", name), " "), Time.time));
@@ -433,132 +433,132 @@ public partial class functions : MonoBehaviour
                 num = 2;
                 passengertype = 1;
             } else if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_top")], 1)) num = 6; else if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_top")], 2)) num = 10; else if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_top")], 3)) num = 14; else if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_top")], 4)) num = 18; else if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_top")], 5)) num = 22; else if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_top")], 6)) num = 26;
-            topskip = 0;
-            newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+            submesh = 0;
+            newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
             num++;
-            topskip = 1;
-            newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+            submesh = 1;
+            newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
             num++;
-            topskip = 15;
-            newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+            submesh = 15;
+            newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
             num++;
-            topskip = 16;
-            newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+            submesh = 16;
+            newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
             if (debug == 1) print(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Extra pieces for top ", name), " "), Time.time));
             if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_top")], 1)) num = 30; else if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_top")], 2)) num = 34; else if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_top")], 3)) num = 38; else if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_top")], 4)) num = 42; else if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_top")], 5)) num = 46; else if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_top")], 6)) num = 50;
             if (passengertype != 1) {
                 if (RuntimeServices.EqualityOperator(Globals.loaddata[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_top2")], Globals.loaddata[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_carcolor")])) {
-                    topskip = 0;
-                    newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+                    submesh = 0;
+                    newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
                     num++;
-                    topskip = 1;
-                    newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+                    submesh = 1;
+                    newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
                 } else if (RuntimeServices.EqualityOperator(Globals.loaddata[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_top2")], Globals.loaddata[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_top1")])) {
-                    topskip = 3;
-                    newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+                    submesh = 3;
+                    newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
                     num++;
-                    topskip = 4;
-                    newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+                    submesh = 4;
+                    newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
                 } else {
-                    topskip = 5;
-                    newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+                    submesh = 5;
+                    newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
                     num++;
-                    topskip = 6;
-                    newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+                    submesh = 6;
+                    newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
                 }
                 num++;
-                topskip = 15;
-                newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+                submesh = 15;
+                newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
                 num++;
-                topskip = 16;
-                newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+                submesh = 16;
+                newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
             }
             if (debug == 1) print(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("moulding ", name), " "), Time.time));
             if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_moulding")], 1)) num = 54; else if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_moulding")], 2)) num = 62; else if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_moulding")], 3)) num = 70;
             num += 0;
-            topskip = 19;
-            newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+            submesh = 19;
+            newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
             num++;
-            topskip = 20;
-            newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+            submesh = 20;
+            newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
             num++;
-            topskip = 15;
-            newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+            submesh = 15;
+            newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
             num++;
-            topskip = 16;
-            newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+            submesh = 16;
+            newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
             if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_shavedjams")], 1)) {
                 num++;
-                topskip = 15;
-                newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+                submesh = 15;
+                newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
                 num++;
-                topskip = 16;
-                newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+                submesh = 16;
+                newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
             } else {
                 num++;
-                topskip = 2;
-                newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+                submesh = 2;
+                newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
                 num++;
-                topskip = 2;
-                newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+                submesh = 2;
+                newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
             }
             if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_shavedjams")], 1)) {
                 num++;
-                topskip = 0;
-                newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+                submesh = 0;
+                newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
                 num++;
-                topskip = 1;
-                newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+                submesh = 1;
+                newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
             } else {
                 num++;
-                topskip = 2;
-                newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+                submesh = 2;
+                newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
                 num++;
-                topskip = 2;
-                newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+                submesh = 2;
+                newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
             }
             if (debug == 1) print(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("top ", name), " "), Time.time));
             if (!RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_top")], 44)) if (!RuntimeServices.EqualityOperator(Globals.loaddata[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_carcolor")], Globals.loaddata[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_top1")])) {
                 if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_toptype")], 1)) num = 78; else if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_toptype")], 2)) num = 86; else if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_toptype")], 3)) num = 94; else if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_toptype")], 4)) num = 102;
-                topskip = 3;
-                newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+                submesh = 3;
+                newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
                 num++;
-                topskip = 4;
-                newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+                submesh = 4;
+                newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
                 num++;
-                topskip = 0;
-                newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+                submesh = 0;
+                newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
                 num++;
-                topskip = 1;
-                newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+                submesh = 1;
+                newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
                 num++;
-                topskip = 15;
-                newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+                submesh = 15;
+                newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
                 num++;
-                topskip = 16;
-                newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+                submesh = 16;
+                newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
                 if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_shavedjams")], 1)) {
                     num++;
-                    topskip = 0;
-                    newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+                    submesh = 0;
+                    newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
                     num++;
-                    topskip = 1;
-                    newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+                    submesh = 1;
+                    newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
                 } else {
                     num++;
-                    topskip = 2;
-                    newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+                    submesh = 2;
+                    newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
                     num++;
-                    topskip = 2;
-                    newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+                    submesh = 2;
+                    newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
                 }
             } else {
                 if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_toptype")], 1)) num = 110; else if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_toptype")], 2)) num = 116; else if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_toptype")], 3)) num = 122; else if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_toptype")], 4)) num = 128;
                 i = 0;
                 while (i < Globals.cararraydata[RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("car", carmodel), "_"), num)].ToString().Length) {
                     if (Globals.cararraydata[RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("car", carmodel), "_"), num)][i].ToString().TrimEnd().Length > 0) if (int.Parse(Globals.cararraydata[RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("car", carmodel), "_"), num)][i].ToString()) > 34 || int.Parse(Globals.cararraydata[RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("car", carmodel), "_"), num)][i].ToString()) < 5) {
-                        topskip = 0;
-                        newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+                        submesh = 0;
+                        newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
                         break;
                     }
                     i++;
@@ -567,105 +567,105 @@ public partial class functions : MonoBehaviour
                 i = 0;
                 while (i < Globals.cararraydata[RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("car", carmodel), "_"), num)].ToString().Length) {
                     if (Globals.cararraydata[RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("car", carmodel), "_"), num)][i].ToString().TrimEnd().Length > 0) if (int.Parse(Globals.cararraydata[RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("car", carmodel), "_"), num)][i].ToString()) > 34 || int.Parse(Globals.cararraydata[RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("car", carmodel), "_"), num)][i].ToString()) < 5) {
-                        topskip = 1;
-                        newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+                        submesh = 1;
+                        newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
                         break;
                     }
                     i++;
                 }
                 num++;
-                topskip = 15;
-                newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+                submesh = 15;
+                newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
                 num++;
-                topskip = 16;
-                newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+                submesh = 16;
+                newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
                 if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_shavedjams")], 1)) {
                     num++;
-                    topskip = 0;
-                    newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+                    submesh = 0;
+                    newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
                     num++;
-                    topskip = 1;
-                    newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+                    submesh = 1;
+                    newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
                 } else {
                     num++;
-                    topskip = 2;
-                    newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+                    submesh = 2;
+                    newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
                     num++;
-                    topskip = 2;
-                    newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+                    submesh = 2;
+                    newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
                 }
             }
             if (debug == 1) print(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("skirts ", name), " "), Time.time));
             if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_skirts")], 1)) num = 134; else if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_skirts")], 2)) num = 138; else num = 142;
-            topskip = 0;
-            newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+            submesh = 0;
+            newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
             num++;
-            topskip = 1;
-            newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+            submesh = 1;
+            newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
             num++;
-            topskip = 15;
-            newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+            submesh = 15;
+            newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
             num++;
-            topskip = 16;
-            newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+            submesh = 16;
+            newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
             if (debug == 1) print(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("bumperkit ", name), " "), Time.time));
             if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_bumperkit")], 1)) if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_moldedbumper")], 1)) num = 154; else if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_shavedbumper")], 1)) num = 162; else num = 146; else if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_bumperkit")], 2)) if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_moldedbumper")], 1)) num = 178; else if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_shavedbumper")], 1)) num = 186; else num = 170;
             if (debug == 1) print(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("First bkit color for ", name), " "), Time.time));
             if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_bumperkit")], 1) || RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_bumperkit")], 2)) {
-                topskip = 7;
-                newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+                submesh = 7;
+                newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
                 num++;
-                topskip = 8;
-                newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+                submesh = 8;
+                newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
                 if (debug == 1) print(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("second bkit color for ", name), " "), Time.time));
                 num++;
-                topskip = 9;
-                newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+                submesh = 9;
+                newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
                 num++;
-                topskip = 10;
-                newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+                submesh = 10;
+                newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
                 num++;
-                topskip = 0;
-                newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+                submesh = 0;
+                newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
                 num++;
-                topskip = 1;
-                newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+                submesh = 1;
+                newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
                 num++;
-                topskip = 15;
-                newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+                submesh = 15;
+                newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
                 num++;
-                topskip = 16;
-                newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+                submesh = 16;
+                newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
             }
             if (int.Parse(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_bumperkit")].ToString()) < 1) {
                 num = 194;
-                topskip = 15;
-                newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+                submesh = 15;
+                newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
                 num++;
-                topskip = 16;
-                newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+                submesh = 16;
+                newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
             }
             if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_splitbumper")], 1)) {
                 if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_moulding")], 1)) num = 196; else if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_moulding")], 2)) num = 202; else if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_moulding")], 3)) num = 208;
             } else if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_moulding")], 1)) num = 214; else if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_moulding")], 2)) num = 220; else if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_moulding")], 3)) num = 226;
             if (!RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_shavedbumper")], 1) && !RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_moldedbumper")], 1)) {
-                topskip = 0;
-                newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+                submesh = 0;
+                newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
                 num++;
-                topskip = 1;
-                newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+                submesh = 1;
+                newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
                 num++;
-                topskip = 19;
-                newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+                submesh = 19;
+                newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
                 num++;
-                topskip = 20;
-                newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+                submesh = 20;
+                newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
                 num++;
-                topskip = 15;
-                newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+                submesh = 15;
+                newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
                 num++;
-                topskip = 16;
-                newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+                submesh = 16;
+                newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
             } else {
                 if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_moldedbumper")], 1)) {
                     if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_splitbumper")], 1)) {
@@ -674,72 +674,72 @@ public partial class functions : MonoBehaviour
                 } else if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_shavedbumper")], 1)) if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_splitbumper")], 1)) {
                     if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_moulding")], 1)) num = 268; else if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_moulding")], 2)) num = 274; else if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_moulding")], 3)) num = 280;
                 } else if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_moulding")], 1)) num = 286; else if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_moulding")], 2)) num = 292; else if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_moulding")], 3)) num = 298;
-                topskip = 0;
-                newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+                submesh = 0;
+                newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
                 num++;
-                topskip = 1;
-                newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+                submesh = 1;
+                newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
                 num++;
-                topskip = 19;
-                newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+                submesh = 19;
+                newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
                 num++;
-                topskip = 20;
-                newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+                submesh = 20;
+                newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
                 num++;
-                topskip = 15;
-                newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+                submesh = 15;
+                newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
                 num++;
-                topskip = 16;
-                newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+                submesh = 16;
+                newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
             }
             if (debug == 1) print(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("grill for ", name), " "), Time.time));
             g = 1;
             while (g <= 9) {
                 if (g == 1) num = 304; else if (g == 2) num = 356; else if (g == 3) num = 408; else if (g == 4) num = 460; else if (g == 5) num = 512;
-                var cardbase = num + 0;
+                var grillbase = num + 0;
                 if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_grill")], g)) {
                     if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_splitbumper")], 1) && RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_moldedgrill")], 1)) if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_moldedbumper")], 1)) num += 40; else if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_shavedbumper")], 1)) num += 44; else num += 36; else if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_splitbumper")], 1)) if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_moldedbumper")], 1)) num += 16; else if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_shavedbumper")], 1)) num += 20; else num += 12; else if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_moldedgrill")], 1)) if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_moldedbumper")], 1)) num += 28; else if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_shavedbumper")], 1)) num += 32; else num += 24; else if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_moldedbumper")], 1)) num += 4; else if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_shavedbumper")], 1)) num += 8; else num += 0;
-                    topskip = 0;
-                    newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+                    submesh = 0;
+                    newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
                     num++;
-                    topskip = 1;
-                    newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+                    submesh = 1;
+                    newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
                     num++;
-                    topskip = 15;
-                    newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+                    submesh = 15;
+                    newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
                     num++;
-                    topskip = 16;
-                    newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
-                    num = cardbase + 48;
+                    submesh = 16;
+                    newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
+                    num = grillbase + 48;
                     if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_moldedgrill")], 1)) if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_shavedjams")], 1)) {
                         num += 0;
-                        topskip = 0;
-                        newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+                        submesh = 0;
+                        newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
                         num++;
-                        topskip = 1;
-                        newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+                        submesh = 1;
+                        newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
                     } else {
                         num += 0;
-                        topskip = 2;
-                        newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+                        submesh = 2;
+                        newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
                         num++;
-                        topskip = 2;
-                        newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+                        submesh = 2;
+                        newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
                     } else num++;
                     if (!RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_moldedgrill")], 1)) if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_shavedjams")], 1)) {
                         num++;
-                        topskip = 15;
-                        newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+                        submesh = 15;
+                        newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
                         num++;
-                        topskip = 16;
-                        newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+                        submesh = 16;
+                        newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
                     } else {
                         num++;
-                        topskip = 2;
-                        newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+                        submesh = 2;
+                        newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
                         num++;
-                        topskip = 2;
-                        newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+                        submesh = 2;
+                        newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
                     }
                     g = 99;
                 }
@@ -747,124 +747,124 @@ public partial class functions : MonoBehaviour
             }
             if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_splitbumper")], 1)) Globals.splitbumper = 1; else Globals.splitbumper = 0;
             if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_frontlights")], 4)) num = 580; else if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_frontlights")], 3)) num = 576; else if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_frontlights")], 2)) num = 572; else if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_frontlights")], 1)) num = 568; else num = 564;
-            topskip = 0;
-            newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+            submesh = 0;
+            newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
             num++;
-            topskip = 1;
-            newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+            submesh = 1;
+            newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
             num++;
-            topskip = 15;
-            newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+            submesh = 15;
+            newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
             num++;
-            topskip = 16;
-            newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+            submesh = 16;
+            newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
             if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_backlights")], 4)) num = 600; else if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_backlights")], 3)) num = 596; else if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_backlights")], 2)) num = 592; else if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_backlights")], 1)) num = 588; else num = 584;
-            topskip = 0;
-            newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+            submesh = 0;
+            newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
             num++;
-            topskip = 1;
-            newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+            submesh = 1;
+            newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
             num++;
-            topskip = 15;
-            newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+            submesh = 15;
+            newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
             num++;
-            topskip = 16;
-            newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+            submesh = 16;
+            newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
             if (debug == 1) print(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Visors ", name), " "), Time.time));
             if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_moulding")], 1)) num = 604; else if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_moulding")], 2)) num = 610; else if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_moulding")], 3)) num = 616;
-            topskip = 0;
-            newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+            submesh = 0;
+            newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
             num++;
-            topskip = 1;
-            newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+            submesh = 1;
+            newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
             num++;
-            topskip = 19;
-            newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+            submesh = 19;
+            newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
             num++;
-            topskip = 20;
-            newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+            submesh = 20;
+            newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
             num++;
-            topskip = 15;
-            newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+            submesh = 15;
+            newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
             num++;
-            topskip = 16;
-            newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+            submesh = 16;
+            newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
             if (debug == 1) print(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Side Lights ", name), " "), Time.time));
             if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_moulding")], 1)) num = 622; else if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_moulding")], 2)) num = 628; else if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_moulding")], 3)) num = 634;
-            topskip = 0;
-            newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+            submesh = 0;
+            newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
             num++;
-            topskip = 1;
-            newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+            submesh = 1;
+            newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
             num++;
-            topskip = 19;
-            newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+            submesh = 19;
+            newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
             num++;
-            topskip = 20;
-            newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+            submesh = 20;
+            newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
             num++;
-            topskip = 15;
-            newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+            submesh = 15;
+            newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
             num++;
-            topskip = 16;
-            newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+            submesh = 16;
+            newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
             if (debug == 1) print(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("suspension ", name), " "), Time.time));
             if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_exhaust")], 1)) {
                 num = 684;
-                topskip = 17;
-                newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+                submesh = 17;
+                newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
                 if (!RuntimeServices.EqualityOperator(Globals.loaddata[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_trim2")], Globals.loaddata[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_suspension2")])) {
                     num++;
-                    topskip = 18;
-                    newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+                    submesh = 18;
+                    newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
                 } else {
                     num++;
-                    topskip = 16;
-                    newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+                    submesh = 16;
+                    newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
                 }
             } else if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_exhaust")], 2)) {
                 num = 686;
-                topskip = 17;
-                newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+                submesh = 17;
+                newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
                 if (!RuntimeServices.EqualityOperator(Globals.loaddata[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_trim2")], Globals.loaddata[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_suspension2")])) {
                     num++;
-                    topskip = 18;
-                    newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+                    submesh = 18;
+                    newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
                 } else {
                     num++;
-                    topskip = 16;
-                    newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+                    submesh = 16;
+                    newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
                 }
             }
             num = 688;
-            topskip = 17;
-            newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+            submesh = 17;
+            newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
             num++;
-            topskip = 18;
-            newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+            submesh = 18;
+            newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
             num = 690;
-            topskip = 11;
-            newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+            submesh = 11;
+            newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
             num++;
-            topskip = 12;
-            newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+            submesh = 12;
+            newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
             num = 692;
-            topskip = 13;
-            newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+            submesh = 13;
+            newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
             num++;
-            topskip = 14;
-            newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+            submesh = 14;
+            newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
             g = 1;
             while (g <= 5) {
                 if (g == 1) num = 708; else if (g == 2) num = 710; else if (g == 3) num = 712; else if (g == 4) num = 714; else if (g == 5) num = 716;
                 if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_grill")], g)) {
                     if (RuntimeServices.EqualityOperator(Globals.upgrades[RuntimeServices.op_Addition(RuntimeServices.op_Addition("c", number), "_frontlights")], 4)) {
                         num += 0;
-                        topskip = 15;
-                        newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+                        submesh = 15;
+                        newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
                         num++;
-                        topskip = 16;
-                        newMesh = altermesh(oldMesh, newMesh, num, topskip, carname, name);
+                        submesh = 16;
+                        newMesh = altermesh(oldMesh, newMesh, num, submesh, carname, name);
                     }
                     g = 99;
                 }
