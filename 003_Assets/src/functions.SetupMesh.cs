@@ -20,8 +20,7 @@ public partial class functions : MonoBehaviour
             i = 0;
             while (i < asset.length) {
                 if (!RuntimeServices.EqualityOperator(Globals.carmdata[RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("car", carmodel), "-"), name), "-"), asset[i])], null)) {
-                    var result = int.Parse(Globals.carmdata[RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("car", carmodel), "-"), name), "-"), asset[i])].ToString());
-                    if (!RuntimeServices.EqualityOperator(Globals.carmdata[RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("car", carmodel), "-"), name), "-"), asset[i])], null)) triangles.AddRange(mesh.GetTriangles(result));
+                    if (!RuntimeServices.EqualityOperator(Globals.carmdata[RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("car", carmodel), "-"), name), "-"), asset[i])], null)) triangles.AddRange(mesh.GetTriangles(int.Parse(Globals.carmdata[RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("car", carmodel), "-"), name), "-"), asset[i])].ToString())));
                 }
                 i++;
             }
