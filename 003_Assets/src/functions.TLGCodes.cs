@@ -6,712 +6,712 @@ using Boo.Lang.Runtime;
 
 public partial class functions : MonoBehaviour
 {
-	public virtual int TLGToInt(char hexChar)
+	public virtual int TLGToInt(char tlgDigit)
 	{
-		string hexCharString = string.Empty + hexChar;
-		int base64Index = 0;
-		if (hexCharString == "0")
+		string digitString = string.Empty + tlgDigit;
+		int value = 0;
+		if (digitString == "0")
 		{
-			base64Index = 0;
+			value = 0;
 		}
-		if (hexCharString == "1")
+		if (digitString == "1")
 		{
-			base64Index = 1;
+			value = 1;
 		}
-		if (hexCharString == "2")
+		if (digitString == "2")
 		{
-			base64Index = 2;
+			value = 2;
 		}
-		if (hexCharString == "3")
+		if (digitString == "3")
 		{
-			base64Index = 3;
+			value = 3;
 		}
-		if (hexCharString == "4")
+		if (digitString == "4")
 		{
-			base64Index = 4;
+			value = 4;
 		}
-		if (hexCharString == "5")
+		if (digitString == "5")
 		{
-			base64Index = 5;
+			value = 5;
 		}
-		if (hexCharString == "6")
+		if (digitString == "6")
 		{
-			base64Index = 6;
+			value = 6;
 		}
-		if (hexCharString == "7")
+		if (digitString == "7")
 		{
-			base64Index = 7;
+			value = 7;
 		}
-		if (hexCharString == "8")
+		if (digitString == "8")
 		{
-			base64Index = 8;
+			value = 8;
 		}
-		if (hexCharString == "9")
+		if (digitString == "9")
 		{
-			base64Index = 9;
+			value = 9;
 		}
-		if (hexCharString == "a")
+		if (digitString == "a")
 		{
-			base64Index = 10;
+			value = 10;
 		}
-		if (hexCharString == "b")
+		if (digitString == "b")
 		{
-			base64Index = 11;
+			value = 11;
 		}
-		if (hexCharString == "c")
+		if (digitString == "c")
 		{
-			base64Index = 12;
+			value = 12;
 		}
-		if (hexCharString == "d")
+		if (digitString == "d")
 		{
-			base64Index = 13;
+			value = 13;
 		}
-		if (hexCharString == "e")
+		if (digitString == "e")
 		{
-			base64Index = 14;
+			value = 14;
 		}
-		if (hexCharString == "f")
+		if (digitString == "f")
 		{
-			base64Index = 15;
+			value = 15;
 		}
-		if (hexCharString == "g")
+		if (digitString == "g")
 		{
-			base64Index = 16;
+			value = 16;
 		}
-		if (hexCharString == "h")
+		if (digitString == "h")
 		{
-			base64Index = 17;
+			value = 17;
 		}
-		if (hexCharString == "i")
+		if (digitString == "i")
 		{
-			base64Index = 18;
+			value = 18;
 		}
-		if (hexCharString == "j")
+		if (digitString == "j")
 		{
-			base64Index = 19;
+			value = 19;
 		}
-		if (hexCharString == "k")
+		if (digitString == "k")
 		{
-			base64Index = 20;
+			value = 20;
 		}
-		if (hexCharString == "l")
+		if (digitString == "l")
 		{
-			base64Index = 21;
+			value = 21;
 		}
-		if (hexCharString == "m")
+		if (digitString == "m")
 		{
-			base64Index = 22;
+			value = 22;
 		}
-		if (hexCharString == "n")
+		if (digitString == "n")
 		{
-			base64Index = 23;
+			value = 23;
 		}
-		if (hexCharString == "o")
+		if (digitString == "o")
 		{
-			base64Index = 24;
+			value = 24;
 		}
-		if (hexCharString == "p")
+		if (digitString == "p")
 		{
-			base64Index = 25;
+			value = 25;
 		}
-		if (hexCharString == "q")
+		if (digitString == "q")
 		{
-			base64Index = 26;
+			value = 26;
 		}
-		if (hexCharString == "r")
+		if (digitString == "r")
 		{
-			base64Index = 27;
+			value = 27;
 		}
-		if (hexCharString == "s")
+		if (digitString == "s")
 		{
-			base64Index = 28;
+			value = 28;
 		}
-		if (hexCharString == "t")
+		if (digitString == "t")
 		{
-			base64Index = 29;
+			value = 29;
 		}
-		if (hexCharString == "u")
+		if (digitString == "u")
 		{
-			base64Index = 30;
+			value = 30;
 		}
-		if (hexCharString == "v")
+		if (digitString == "v")
 		{
-			base64Index = 31;
+			value = 31;
 		}
-		if (hexCharString == "w")
+		if (digitString == "w")
 		{
-			base64Index = 32;
+			value = 32;
 		}
-		if (hexCharString == "x")
+		if (digitString == "x")
 		{
-			base64Index = 33;
+			value = 33;
 		}
-		if (hexCharString == "y")
+		if (digitString == "y")
 		{
-			base64Index = 34;
+			value = 34;
 		}
-		if (hexCharString == "z")
+		if (digitString == "z")
 		{
-			base64Index = 35;
+			value = 35;
 		}
-		if (hexCharString == "A")
+		if (digitString == "A")
 		{
-			base64Index = 36;
+			value = 36;
 		}
-		if (hexCharString == "B")
+		if (digitString == "B")
 		{
-			base64Index = 37;
+			value = 37;
 		}
-		if (hexCharString == "C")
+		if (digitString == "C")
 		{
-			base64Index = 38;
+			value = 38;
 		}
-		if (hexCharString == "D")
+		if (digitString == "D")
 		{
-			base64Index = 39;
+			value = 39;
 		}
-		if (hexCharString == "E")
+		if (digitString == "E")
 		{
-			base64Index = 40;
+			value = 40;
 		}
-		if (hexCharString == "F")
+		if (digitString == "F")
 		{
-			base64Index = 41;
+			value = 41;
 		}
-		if (hexCharString == "G")
+		if (digitString == "G")
 		{
-			base64Index = 42;
+			value = 42;
 		}
-		if (hexCharString == "H")
+		if (digitString == "H")
 		{
-			base64Index = 43;
+			value = 43;
 		}
-		if (hexCharString == "I")
+		if (digitString == "I")
 		{
-			base64Index = 44;
+			value = 44;
 		}
-		if (hexCharString == "J")
+		if (digitString == "J")
 		{
-			base64Index = 45;
+			value = 45;
 		}
-		if (hexCharString == "K")
+		if (digitString == "K")
 		{
-			base64Index = 46;
+			value = 46;
 		}
-		if (hexCharString == "L")
+		if (digitString == "L")
 		{
-			base64Index = 47;
+			value = 47;
 		}
-		if (hexCharString == "M")
+		if (digitString == "M")
 		{
-			base64Index = 48;
+			value = 48;
 		}
-		if (hexCharString == "N")
+		if (digitString == "N")
 		{
-			base64Index = 49;
+			value = 49;
 		}
-		if (hexCharString == "O")
+		if (digitString == "O")
 		{
-			base64Index = 50;
+			value = 50;
 		}
-		if (hexCharString == "P")
+		if (digitString == "P")
 		{
-			base64Index = 51;
+			value = 51;
 		}
-		if (hexCharString == "Q")
+		if (digitString == "Q")
 		{
-			base64Index = 52;
+			value = 52;
 		}
-		if (hexCharString == "R")
+		if (digitString == "R")
 		{
-			base64Index = 53;
+			value = 53;
 		}
-		if (hexCharString == "S")
+		if (digitString == "S")
 		{
-			base64Index = 54;
+			value = 54;
 		}
-		if (hexCharString == "T")
+		if (digitString == "T")
 		{
-			base64Index = 55;
+			value = 55;
 		}
-		if (hexCharString == "U")
+		if (digitString == "U")
 		{
-			base64Index = 56;
+			value = 56;
 		}
-		if (hexCharString == "V")
+		if (digitString == "V")
 		{
-			base64Index = 57;
+			value = 57;
 		}
-		if (hexCharString == "W")
+		if (digitString == "W")
 		{
-			base64Index = 58;
+			value = 58;
 		}
-		if (hexCharString == "X")
+		if (digitString == "X")
 		{
-			base64Index = 59;
+			value = 59;
 		}
-		if (hexCharString == "Y")
+		if (digitString == "Y")
 		{
-			base64Index = 60;
+			value = 60;
 		}
-		if (hexCharString == "Z")
+		if (digitString == "Z")
 		{
-			base64Index = 61;
+			value = 61;
 		}
-		return base64Index;
+		return value;
 	}
 
 	public virtual string IntToTLG(object digit)
 	{
-		string hexChar = "0";
+		string tlgDigit = "0";
 		if (RuntimeServices.EqualityOperator(digit, 0))
 		{
-			hexChar = "0";
+			tlgDigit = "0";
 		}
 		if (RuntimeServices.EqualityOperator(digit, 1))
 		{
-			hexChar = "1";
+			tlgDigit = "1";
 		}
 		if (RuntimeServices.EqualityOperator(digit, 2))
 		{
-			hexChar = "2";
+			tlgDigit = "2";
 		}
 		if (RuntimeServices.EqualityOperator(digit, 3))
 		{
-			hexChar = "3";
+			tlgDigit = "3";
 		}
 		if (RuntimeServices.EqualityOperator(digit, 4))
 		{
-			hexChar = "4";
+			tlgDigit = "4";
 		}
 		if (RuntimeServices.EqualityOperator(digit, 5))
 		{
-			hexChar = "5";
+			tlgDigit = "5";
 		}
 		if (RuntimeServices.EqualityOperator(digit, 6))
 		{
-			hexChar = "6";
+			tlgDigit = "6";
 		}
 		if (RuntimeServices.EqualityOperator(digit, 7))
 		{
-			hexChar = "7";
+			tlgDigit = "7";
 		}
 		if (RuntimeServices.EqualityOperator(digit, 8))
 		{
-			hexChar = "8";
+			tlgDigit = "8";
 		}
 		if (RuntimeServices.EqualityOperator(digit, 9))
 		{
-			hexChar = "9";
+			tlgDigit = "9";
 		}
 		if (RuntimeServices.EqualityOperator(digit, 10))
 		{
-			hexChar = "a";
+			tlgDigit = "a";
 		}
 		if (RuntimeServices.EqualityOperator(digit, 11))
 		{
-			hexChar = "b";
+			tlgDigit = "b";
 		}
 		if (RuntimeServices.EqualityOperator(digit, 12))
 		{
-			hexChar = "c";
+			tlgDigit = "c";
 		}
 		if (RuntimeServices.EqualityOperator(digit, 13))
 		{
-			hexChar = "d";
+			tlgDigit = "d";
 		}
 		if (RuntimeServices.EqualityOperator(digit, 14))
 		{
-			hexChar = "e";
+			tlgDigit = "e";
 		}
 		if (RuntimeServices.EqualityOperator(digit, 15))
 		{
-			hexChar = "f";
+			tlgDigit = "f";
 		}
 		if (RuntimeServices.EqualityOperator(digit, 16))
 		{
-			hexChar = "g";
+			tlgDigit = "g";
 		}
 		if (RuntimeServices.EqualityOperator(digit, 17))
 		{
-			hexChar = "h";
+			tlgDigit = "h";
 		}
 		if (RuntimeServices.EqualityOperator(digit, 18))
 		{
-			hexChar = "i";
+			tlgDigit = "i";
 		}
 		if (RuntimeServices.EqualityOperator(digit, 19))
 		{
-			hexChar = "j";
+			tlgDigit = "j";
 		}
 		if (RuntimeServices.EqualityOperator(digit, 20))
 		{
-			hexChar = "k";
+			tlgDigit = "k";
 		}
 		if (RuntimeServices.EqualityOperator(digit, 21))
 		{
-			hexChar = "l";
+			tlgDigit = "l";
 		}
 		if (RuntimeServices.EqualityOperator(digit, 22))
 		{
-			hexChar = "m";
+			tlgDigit = "m";
 		}
 		if (RuntimeServices.EqualityOperator(digit, 23))
 		{
-			hexChar = "n";
+			tlgDigit = "n";
 		}
 		if (RuntimeServices.EqualityOperator(digit, 24))
 		{
-			hexChar = "o";
+			tlgDigit = "o";
 		}
 		if (RuntimeServices.EqualityOperator(digit, 25))
 		{
-			hexChar = "p";
+			tlgDigit = "p";
 		}
 		if (RuntimeServices.EqualityOperator(digit, 26))
 		{
-			hexChar = "q";
+			tlgDigit = "q";
 		}
 		if (RuntimeServices.EqualityOperator(digit, 27))
 		{
-			hexChar = "r";
+			tlgDigit = "r";
 		}
 		if (RuntimeServices.EqualityOperator(digit, 28))
 		{
-			hexChar = "s";
+			tlgDigit = "s";
 		}
 		if (RuntimeServices.EqualityOperator(digit, 29))
 		{
-			hexChar = "t";
+			tlgDigit = "t";
 		}
 		if (RuntimeServices.EqualityOperator(digit, 30))
 		{
-			hexChar = "u";
+			tlgDigit = "u";
 		}
 		if (RuntimeServices.EqualityOperator(digit, 31))
 		{
-			hexChar = "v";
+			tlgDigit = "v";
 		}
 		if (RuntimeServices.EqualityOperator(digit, 32))
 		{
-			hexChar = "w";
+			tlgDigit = "w";
 		}
 		if (RuntimeServices.EqualityOperator(digit, 33))
 		{
-			hexChar = "x";
+			tlgDigit = "x";
 		}
 		if (RuntimeServices.EqualityOperator(digit, 34))
 		{
-			hexChar = "y";
+			tlgDigit = "y";
 		}
 		if (RuntimeServices.EqualityOperator(digit, 35))
 		{
-			hexChar = "z";
+			tlgDigit = "z";
 		}
 		if (RuntimeServices.EqualityOperator(digit, 36))
 		{
-			hexChar = "A";
+			tlgDigit = "A";
 		}
 		if (RuntimeServices.EqualityOperator(digit, 37))
 		{
-			hexChar = "B";
+			tlgDigit = "B";
 		}
 		if (RuntimeServices.EqualityOperator(digit, 38))
 		{
-			hexChar = "C";
+			tlgDigit = "C";
 		}
 		if (RuntimeServices.EqualityOperator(digit, 39))
 		{
-			hexChar = "D";
+			tlgDigit = "D";
 		}
 		if (RuntimeServices.EqualityOperator(digit, 40))
 		{
-			hexChar = "E";
+			tlgDigit = "E";
 		}
 		if (RuntimeServices.EqualityOperator(digit, 41))
 		{
-			hexChar = "F";
+			tlgDigit = "F";
 		}
 		if (RuntimeServices.EqualityOperator(digit, 42))
 		{
-			hexChar = "G";
+			tlgDigit = "G";
 		}
 		if (RuntimeServices.EqualityOperator(digit, 43))
 		{
-			hexChar = "H";
+			tlgDigit = "H";
 		}
 		if (RuntimeServices.EqualityOperator(digit, 44))
 		{
-			hexChar = "I";
+			tlgDigit = "I";
 		}
 		if (RuntimeServices.EqualityOperator(digit, 45))
 		{
-			hexChar = "J";
+			tlgDigit = "J";
 		}
 		if (RuntimeServices.EqualityOperator(digit, 46))
 		{
-			hexChar = "K";
+			tlgDigit = "K";
 		}
 		if (RuntimeServices.EqualityOperator(digit, 47))
 		{
-			hexChar = "L";
+			tlgDigit = "L";
 		}
 		if (RuntimeServices.EqualityOperator(digit, 48))
 		{
-			hexChar = "M";
+			tlgDigit = "M";
 		}
 		if (RuntimeServices.EqualityOperator(digit, 49))
 		{
-			hexChar = "N";
+			tlgDigit = "N";
 		}
 		if (RuntimeServices.EqualityOperator(digit, 50))
 		{
-			hexChar = "O";
+			tlgDigit = "O";
 		}
 		if (RuntimeServices.EqualityOperator(digit, 51))
 		{
-			hexChar = "P";
+			tlgDigit = "P";
 		}
 		if (RuntimeServices.EqualityOperator(digit, 52))
 		{
-			hexChar = "Q";
+			tlgDigit = "Q";
 		}
 		if (RuntimeServices.EqualityOperator(digit, 53))
 		{
-			hexChar = "R";
+			tlgDigit = "R";
 		}
 		if (RuntimeServices.EqualityOperator(digit, 54))
 		{
-			hexChar = "S";
+			tlgDigit = "S";
 		}
 		if (RuntimeServices.EqualityOperator(digit, 55))
 		{
-			hexChar = "T";
+			tlgDigit = "T";
 		}
 		if (RuntimeServices.EqualityOperator(digit, 56))
 		{
-			hexChar = "U";
+			tlgDigit = "U";
 		}
 		if (RuntimeServices.EqualityOperator(digit, 57))
 		{
-			hexChar = "V";
+			tlgDigit = "V";
 		}
 		if (RuntimeServices.EqualityOperator(digit, 58))
 		{
-			hexChar = "W";
+			tlgDigit = "W";
 		}
 		if (RuntimeServices.EqualityOperator(digit, 59))
 		{
-			hexChar = "X";
+			tlgDigit = "X";
 		}
 		if (RuntimeServices.EqualityOperator(digit, 60))
 		{
-			hexChar = "Y";
+			tlgDigit = "Y";
 		}
 		if (RuntimeServices.EqualityOperator(digit, 61))
 		{
-			hexChar = "Z";
+			tlgDigit = "Z";
 		}
-		return hexChar;
+		return tlgDigit;
 	}
 
 	public virtual string ColorTypeToTLG(object character, object type)
 	{
-		string d = "0";
+		string tlgDigit = "0";
 		if (RuntimeServices.EqualityOperator(type, 1))
 		{
 			if (character.ToString() == "0")
 			{
-				d = "2";
+				tlgDigit = "2";
 			}
 			else if (character.ToString() == "1")
 			{
-				d = "7";
+				tlgDigit = "7";
 			}
 		}
 		if (RuntimeServices.EqualityOperator(type, 2))
 		{
 			if (character.ToString() == "0")
 			{
-				d = "2";
+				tlgDigit = "2";
 			}
 			else if (character.ToString() == "1")
 			{
-				d = "A";
+				tlgDigit = "A";
 			}
 			else if (character.ToString() == "2")
 			{
-				d = "3";
+				tlgDigit = "3";
 			}
 			else if (character.ToString() == "3")
 			{
-				d = "4";
+				tlgDigit = "4";
 			}
 			else if (character.ToString() == "4")
 			{
-				d = "5";
+				tlgDigit = "5";
 			}
 			else if (character.ToString() == "5")
 			{
-				d = "6";
+				tlgDigit = "6";
 			}
 			else if (character.ToString() == "6")
 			{
-				d = "7";
+				tlgDigit = "7";
 			}
 			else if (character.ToString() == "7")
 			{
-				d = "B";
+				tlgDigit = "B";
 			}
 			else if (character.ToString() == "8")
 			{
-				d = "8";
+				tlgDigit = "8";
 			}
 			else if (character.ToString() == "9")
 			{
-				d = "9";
+				tlgDigit = "9";
 			}
 			else if (character.ToString() == "10")
 			{
-				d = "a";
+				tlgDigit = "a";
 			}
 			else if (character.ToString() == "11")
 			{
-				d = "b";
+				tlgDigit = "b";
 			}
 		}
-		return d;
+		return tlgDigit;
 	}
 
 	public virtual int TLGToColorType(object character, object type)
 	{
-		int d = 0;
+		int colorType = 0;
 		if (RuntimeServices.EqualityOperator(type, 1))
 		{
 			if (character.ToString() == "0")
 			{
-				d = 0;
+				colorType = 0;
 			}
 			else if (character.ToString() == "1")
 			{
-				d = 1;
+				colorType = 1;
 			}
 			else if (character.ToString() == "2")
 			{
-				d = 0;
+				colorType = 0;
 			}
 			else if (character.ToString() == "3")
 			{
-				d = 0;
+				colorType = 0;
 			}
 			else if (character.ToString() == "4")
 			{
-				d = 0;
+				colorType = 0;
 			}
 			else if (character.ToString() == "5")
 			{
-				d = 0;
+				colorType = 0;
 			}
 			else if (character.ToString() == "6")
 			{
-				d = 0;
+				colorType = 0;
 			}
 			else if (character.ToString() == "7")
 			{
-				d = 1;
+				colorType = 1;
 			}
 			else if (character.ToString() == "8")
 			{
-				d = 1;
+				colorType = 1;
 			}
 			else if (character.ToString() == "9")
 			{
-				d = 1;
+				colorType = 1;
 			}
 			else if (character.ToString() == "a")
 			{
-				d = 1;
+				colorType = 1;
 			}
 			else if (character.ToString() == "b")
 			{
-				d = 1;
+				colorType = 1;
 			}
 			else if (character.ToString() == "A")
 			{
-				d = 0;
+				colorType = 0;
 			}
 			else if (character.ToString() == "B")
 			{
-				d = 1;
+				colorType = 1;
 			}
 		}
 		if (RuntimeServices.EqualityOperator(type, 2))
 		{
 			if (character.ToString() == "0")
 			{
-				d = 0;
+				colorType = 0;
 			}
 			else if (character.ToString() == "1")
 			{
-				d = 0;
+				colorType = 0;
 			}
 			else if (character.ToString() == "2")
 			{
-				d = 0;
+				colorType = 0;
 			}
 			else if (character.ToString() == "3")
 			{
-				d = 2;
+				colorType = 2;
 			}
 			else if (character.ToString() == "4")
 			{
-				d = 3;
+				colorType = 3;
 			}
 			else if (character.ToString() == "5")
 			{
-				d = 4;
+				colorType = 4;
 			}
 			else if (character.ToString() == "6")
 			{
-				d = 5;
+				colorType = 5;
 			}
 			else if (character.ToString() == "7")
 			{
-				d = 6;
+				colorType = 6;
 			}
 			else if (character.ToString() == "8")
 			{
-				d = 8;
+				colorType = 8;
 			}
 			else if (character.ToString() == "9")
 			{
-				d = 9;
+				colorType = 9;
 			}
 			else if (character.ToString() == "a")
 			{
-				d = 10;
+				colorType = 10;
 			}
 			else if (character.ToString() == "b")
 			{
-				d = 11;
+				colorType = 11;
 			}
 			else if (character.ToString() == "A")
 			{
-				d = 1;
+				colorType = 1;
 			}
 			else if (character.ToString() == "B")
 			{
-				d = 7;
+				colorType = 7;
 			}
 		}
-		return d;
+		return colorType;
 	}
 
 	public virtual Mesh altermesh(Mesh oldMesh, Mesh newMesh, int num, int submesh, string carmodel, string modelname)
 	{
-		ArrayList triangleCount = new ArrayList();
+		ArrayList triangles = new ArrayList();
 		int[] newTris = newMesh.GetTriangles(submesh);
-		triangleCount.AddRange(newTris);
+		triangles.AddRange(newTris);
 		for (i = 0; i < Globals.cararraydata["car" + carmodel + "_" + num].length; i++)
 		{
 			for (A = 0; A <= 1; A++)
@@ -727,16 +727,16 @@ public partial class functions : MonoBehaviour
 				if (Globals.carmdata.ContainsKey("car" + carmodel + "-" + modelname + "-" + Globals.cararraydata["car" + carmodel + "_" + num][i].ToString().TrimEnd(null) + "-" + letter) && !Globals.shaveddelete.Contains(Globals.cararraydata["car" + carmodel + "_" + num][i].ToString().TrimEnd(null)))
 				{
 					newTris = oldMesh.GetTriangles(RuntimeServices.UnboxInt32(Globals.carmdata["car" + carmodel + "-" + modelname + "-" + Globals.cararraydata["car" + carmodel + "_" + num][i].ToString().TrimEnd(null) + "-" + letter]));
-					triangleCount.AddRange(newTris);
+					triangles.AddRange(newTris);
 				}
 			}
 			if (Globals.carmdata.ContainsKey("car" + carmodel + "-" + modelname + "-" + Globals.cararraydata["car" + carmodel + "_" + num][i].ToString().TrimEnd(null)) && !RuntimeServices.EqualityOperator(Globals.cararraydata["car" + carmodel + "_" + num][i], null) && !Globals.shaveddelete.Contains(Globals.cararraydata["car" + carmodel + "_" + num][i].ToString().TrimEnd(null)))
 			{
 				newTris = oldMesh.GetTriangles(RuntimeServices.UnboxInt32(Globals.carmdata["car" + carmodel + "-" + modelname + "-" + Globals.cararraydata["car" + carmodel + "_" + num][i].ToString().TrimEnd(null)]));
-				triangleCount.AddRange(newTris);
+				triangles.AddRange(newTris);
 			}
 		}
-		newMesh.SetTriangles((int[])triangleCount.ToArray(typeof(int)), submesh);
+		newMesh.SetTriangles((int[])triangles.ToArray(typeof(int)), submesh);
 		return newMesh;
 	}
 }
