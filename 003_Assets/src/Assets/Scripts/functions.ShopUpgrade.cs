@@ -4,7 +4,7 @@ using UnityScript.Lang;
 
 public partial class functions : global::UnityEngine.MonoBehaviour
 {
-	public virtual string shopupgrade( UnityScript.Lang.Array carupgrades ,  int upgrade ,  object digit )
+	public virtual string shopupgrade( UnityScript.Lang.Array carupgrades ,  int upgrade ,  object itemid )
 	{
 		UnityScript.Lang.Array one = new UnityScript.Lang.Array(new object[] { "1" ,  "b" ,  "h" ,  "n" ,  "t" ,  "C" ,  "I" ,  "O" });
 		UnityScript.Lang.Array two = new UnityScript.Lang.Array(new object[] { "2" ,  "c" ,  "i" ,  "o" ,  "u" ,  "D" ,  "J" ,  "P" });
@@ -73,55 +73,55 @@ public partial class functions : global::UnityEngine.MonoBehaviour
 		UnityScript.Lang.Array tableeight = new UnityScript.Lang.Array(new object[] { "8" ,  "d" ,  "j" ,  "p" ,  "v" ,  "B" ,  "G" ,  "L" ,  "Q" ,  "V" });
 		UnityScript.Lang.Array tablenine = new UnityScript.Lang.Array(new object[] { "9" ,  "e" ,  "k" ,  "q" ,  "w" ,  "C" ,  "H" ,  "M" ,  "R" ,  "W" });
 		UnityScript.Lang.Array tablezero = new UnityScript.Lang.Array(new object[] { "a" ,  "f" ,  "l" ,  "r" ,  "x" ,  "D" ,  "I" ,  "N" ,  "S" ,  "X" });
-		UnityScript.Lang.Array car = new UnityScript.Lang.Array(new object[] { "1" ,  "b" ,  "c" ,  "d" ,  "e" ,  "f" ,  "g" ,  "h" ,  "C" ,  "D" ,  "E" ,  "F" ,  "G" ,  "H" });
-		UnityScript.Lang.Array car2 = new UnityScript.Lang.Array(new object[] { "2" ,  "i" ,  "j" ,  "k" ,  "l" ,  "m" ,  "n" ,  "o" ,  "I" ,  "J" ,  "K" ,  "L" ,  "M" ,  "N" });
-		UnityScript.Lang.Array car3 = new UnityScript.Lang.Array(new object[] { "3" ,  "p" ,  "q" ,  "r" ,  "s" ,  "t" ,  "u" ,  "v" ,  "O" ,  "P" ,  "Q" ,  "R" ,  "S" ,  "T" });
-		UnityScript.Lang.Array carempty = new UnityScript.Lang.Array(new object[] { "4" ,  "b" ,  "i" ,  "p" ,  "w" ,  "C" ,  "I" ,  "O" });
-		UnityScript.Lang.Array car4 = new UnityScript.Lang.Array(new object[] { "5" ,  "c" ,  "j" ,  "q" ,  "x" ,  "D" ,  "J" ,  "P" });
-		UnityScript.Lang.Array car5 = new UnityScript.Lang.Array(new object[] { "6" ,  "d" ,  "k" ,  "r" ,  "y" ,  "E" ,  "K" ,  "Q" });
-		UnityScript.Lang.Array car6 = new UnityScript.Lang.Array(new object[] { "7" ,  "e" ,  "l" ,  "s" ,  "z" ,  "F" ,  "L" ,  "R" });
-		UnityScript.Lang.Array car7 = new UnityScript.Lang.Array(new object[] { "8" ,  "f" ,  "m" ,  "t" ,  "A" ,  "G" ,  "M" ,  "S" });
-		UnityScript.Lang.Array car8 = new UnityScript.Lang.Array(new object[] { "9" ,  "g" ,  "n" ,  "u" ,  "B" ,  "H" ,  "N" ,  "T" });
-		UnityScript.Lang.Array car9 = new UnityScript.Lang.Array(new object[] { "a" ,  "h" ,  "o" ,  "v" ,  "w" ,  "x" ,  "y" ,  "z" ,  "A" ,  "B" ,  "C" ,  "D" ,  "E" ,  "F" ,  "G" ,  "H" ,  "I" ,  "J" ,  "K" ,  "L" ,  "M" ,  "N" ,  "O" ,  "P" ,  "Q" ,  "R" ,  "S" ,  "T" });
+		UnityScript.Lang.Array carBodyOne = new UnityScript.Lang.Array(new object[] { "1" ,  "b" ,  "c" ,  "d" ,  "e" ,  "f" ,  "g" ,  "h" ,  "C" ,  "D" ,  "E" ,  "F" ,  "G" ,  "H" });
+		UnityScript.Lang.Array carBodyTwo = new UnityScript.Lang.Array(new object[] { "2" ,  "i" ,  "j" ,  "k" ,  "l" ,  "m" ,  "n" ,  "o" ,  "I" ,  "J" ,  "K" ,  "L" ,  "M" ,  "N" });
+		UnityScript.Lang.Array carBodyThree = new UnityScript.Lang.Array(new object[] { "3" ,  "p" ,  "q" ,  "r" ,  "s" ,  "t" ,  "u" ,  "v" ,  "O" ,  "P" ,  "Q" ,  "R" ,  "S" ,  "T" });
+		UnityScript.Lang.Array carTrimOne = new UnityScript.Lang.Array(new object[] { "4" ,  "b" ,  "i" ,  "p" ,  "w" ,  "C" ,  "I" ,  "O" });
+		UnityScript.Lang.Array carTrimTwo = new UnityScript.Lang.Array(new object[] { "5" ,  "c" ,  "j" ,  "q" ,  "x" ,  "D" ,  "J" ,  "P" });
+		UnityScript.Lang.Array carTrimThree = new UnityScript.Lang.Array(new object[] { "6" ,  "d" ,  "k" ,  "r" ,  "y" ,  "E" ,  "K" ,  "Q" });
+		UnityScript.Lang.Array carTrimFour = new UnityScript.Lang.Array(new object[] { "7" ,  "e" ,  "l" ,  "s" ,  "z" ,  "F" ,  "L" ,  "R" });
+		UnityScript.Lang.Array carTrimFive = new UnityScript.Lang.Array(new object[] { "8" ,  "f" ,  "m" ,  "t" ,  "A" ,  "G" ,  "M" ,  "S" });
+		UnityScript.Lang.Array carTrimSix = new UnityScript.Lang.Array(new object[] { "9" ,  "g" ,  "n" ,  "u" ,  "B" ,  "H" ,  "N" ,  "T" });
+		UnityScript.Lang.Array carFlagTable = new UnityScript.Lang.Array(new object[] { "a" ,  "h" ,  "o" ,  "v" ,  "w" ,  "x" ,  "y" ,  "z" ,  "A" ,  "B" ,  "C" ,  "D" ,  "E" ,  "F" ,  "G" ,  "H" ,  "I" ,  "J" ,  "K" ,  "L" ,  "M" ,  "N" ,  "O" ,  "P" ,  "Q" ,  "R" ,  "S" ,  "T" });
 		UnityScript.Lang.Array r1 = new UnityScript.Lang.Array(new object[] { "6" ,  "a" ,  "e" ,  "i" ,  "m" ,  "q" ,  "u" ,  "v" ,  "y" ,  "A" ,  "C" ,  "E" ,  "G" ,  "I" ,  "K" ,  "M" ,  "O" ,  "Q" });
 		UnityScript.Lang.Array r2 = new UnityScript.Lang.Array(new object[] { "7" ,  "b" ,  "f" ,  "j" ,  "n" ,  "r" ,  "w" ,  "x" ,  "z" ,  "B" ,  "D" ,  "F" ,  "H" ,  "J" ,  "L" ,  "N" ,  "P" ,  "R" });
 		UnityScript.Lang.Array r3 = new UnityScript.Lang.Array(new object[] { "8" ,  "c" ,  "g" ,  "k" ,  "o" ,  "s" ,  "u" ,  "w" ,  "y" ,  "z" ,  "C" ,  "D" ,  "G" ,  "H" ,  "K" ,  "L" ,  "O" ,  "P" });
 		UnityScript.Lang.Array r4 = new UnityScript.Lang.Array(new object[] { "9" ,  "d" ,  "h" ,  "l" ,  "p" ,  "t" ,  "v" ,  "x" ,  "A" ,  "B" ,  "E" ,  "F" ,  "I" ,  "J" ,  "M" ,  "N" ,  "Q" ,  "R" });
-		UnityScript.Lang.Array atoiz = new UnityScript.Lang.Array(new object[] { "1" ,  "a" ,  "b" ,  "c" ,  "d" ,  "y" ,  "z" ,  "A" ,  "B" });
-		UnityScript.Lang.Array etoN = new UnityScript.Lang.Array(new object[] { "2" ,  "e" ,  "f" ,  "g" ,  "h" ,  "C" ,  "D" ,  "E" ,  "F" });
-		UnityScript.Lang.Array itoR = new UnityScript.Lang.Array(new object[] { "3" ,  "i" ,  "j" ,  "k" ,  "l" ,  "G" ,  "H" ,  "I" ,  "J" });
-		UnityScript.Lang.Array mtoQ = new UnityScript.Lang.Array(new object[] { "4" ,  "m" ,  "n" ,  "o" ,  "p" ,  "K" ,  "L" ,  "M" ,  "N" });
-		UnityScript.Lang.Array qtoU = new UnityScript.Lang.Array(new object[] { "5" ,  "q" ,  "r" ,  "s" ,  "t" ,  "O" ,  "P" ,  "Q" ,  "R" });
-		UnityScript.Lang.Array aton = new UnityScript.Lang.Array(new object[] { "1" ,  "a" ,  "b" ,  "c" ,  "d" ,  "e" ,  "y" ,  "z" ,  "A" ,  "B" });
-		UnityScript.Lang.Array ftoJ = new UnityScript.Lang.Array(new object[] { "2" ,  "f" ,  "g" ,  "h" ,  "i" ,  "j" ,  "C" ,  "D" ,  "E" ,  "F" });
-		UnityScript.Lang.Array ktoO = new UnityScript.Lang.Array(new object[] { "3" ,  "k" ,  "l" ,  "m" ,  "n" ,  "o" ,  "G" ,  "H" ,  "I" ,  "J" });
-		UnityScript.Lang.Array ptoT = new UnityScript.Lang.Array(new object[] { "4" ,  "p" ,  "q" ,  "r" ,  "s" ,  "t" ,  "K" ,  "L" ,  "M" ,  "N" });
-		UnityScript.Lang.Array eight2 = new UnityScript.Lang.Array(new object[] { "5" ,  "a" ,  "f" ,  "k" ,  "p" ,  "u" ,  "y" ,  "C" ,  "G" ,  "K" });
-		UnityScript.Lang.Array nine2 = new UnityScript.Lang.Array(new object[] { "6" ,  "b" ,  "g" ,  "l" ,  "q" ,  "v" ,  "z" ,  "D" ,  "H" ,  "L" });
-		UnityScript.Lang.Array eleven = new UnityScript.Lang.Array(new object[] { "7" ,  "c" ,  "h" ,  "m" ,  "r" ,  "w" ,  "A" ,  "E" ,  "I" ,  "M" });
-		UnityScript.Lang.Array thirteen = new UnityScript.Lang.Array(new object[] { "8" ,  "d" ,  "i" ,  "n" ,  "s" ,  "x" ,  "B" ,  "F" ,  "J" ,  "N" });
+		UnityScript.Lang.Array letterOne = new UnityScript.Lang.Array(new object[] { "1" ,  "a" ,  "b" ,  "c" ,  "d" ,  "y" ,  "z" ,  "A" ,  "B" });
+		UnityScript.Lang.Array letterTwo = new UnityScript.Lang.Array(new object[] { "2" ,  "e" ,  "f" ,  "g" ,  "h" ,  "C" ,  "D" ,  "E" ,  "F" });
+		UnityScript.Lang.Array letterThree = new UnityScript.Lang.Array(new object[] { "3" ,  "i" ,  "j" ,  "k" ,  "l" ,  "G" ,  "H" ,  "I" ,  "J" });
+		UnityScript.Lang.Array letterFour = new UnityScript.Lang.Array(new object[] { "4" ,  "m" ,  "n" ,  "o" ,  "p" ,  "K" ,  "L" ,  "M" ,  "N" });
+		UnityScript.Lang.Array letterFive = new UnityScript.Lang.Array(new object[] { "5" ,  "q" ,  "r" ,  "s" ,  "t" ,  "O" ,  "P" ,  "Q" ,  "R" });
+		UnityScript.Lang.Array fifteenBaseOne = new UnityScript.Lang.Array(new object[] { "1" ,  "a" ,  "b" ,  "c" ,  "d" ,  "e" ,  "y" ,  "z" ,  "A" ,  "B" });
+		UnityScript.Lang.Array fifteenBaseTwo = new UnityScript.Lang.Array(new object[] { "2" ,  "f" ,  "g" ,  "h" ,  "i" ,  "j" ,  "C" ,  "D" ,  "E" ,  "F" });
+		UnityScript.Lang.Array fifteenBaseThree = new UnityScript.Lang.Array(new object[] { "3" ,  "k" ,  "l" ,  "m" ,  "n" ,  "o" ,  "G" ,  "H" ,  "I" ,  "J" });
+		UnityScript.Lang.Array fifteenBaseFour = new UnityScript.Lang.Array(new object[] { "4" ,  "p" ,  "q" ,  "r" ,  "s" ,  "t" ,  "K" ,  "L" ,  "M" ,  "N" });
+		UnityScript.Lang.Array fifteenExtraOne = new UnityScript.Lang.Array(new object[] { "5" ,  "a" ,  "f" ,  "k" ,  "p" ,  "u" ,  "y" ,  "C" ,  "G" ,  "K" });
+		UnityScript.Lang.Array fifteenExtraTwo = new UnityScript.Lang.Array(new object[] { "6" ,  "b" ,  "g" ,  "l" ,  "q" ,  "v" ,  "z" ,  "D" ,  "H" ,  "L" });
+		UnityScript.Lang.Array fifteenExtraThree = new UnityScript.Lang.Array(new object[] { "7" ,  "c" ,  "h" ,  "m" ,  "r" ,  "w" ,  "A" ,  "E" ,  "I" ,  "M" });
+		UnityScript.Lang.Array fifteenExtraFour = new UnityScript.Lang.Array(new object[] { "8" ,  "d" ,  "i" ,  "n" ,  "s" ,  "x" ,  "B" ,  "F" ,  "J" ,  "N" });
 		UnityScript.Lang.Array fifteen = new UnityScript.Lang.Array(new object[] { "9" ,  "e" ,  "j" ,  "o" ,  "t" ,  "u" ,  "v" ,  "w" ,  "x" ,  "y" ,  "z" ,  "A" ,  "B" ,  "C" ,  "D" ,  "E" ,  "F" ,  "G" ,  "H" ,  "I" ,  "J" ,  "K" ,  "L" ,  "M" ,  "N" });
 		UnityScript.Lang.Array paint = new UnityScript.Lang.Array(new object[] { "3" ,  "4" ,  "5" ,  "6" ,  "d" ,  "e" ,  "f" ,  "g" ,  "h" ,  "i" ,  "j" ,  "k" ,  "l" ,  "m" ,  "n" ,  "o" ,  "v" ,  "w" ,  "x" ,  "y" ,  "z" ,  "A" ,  "B" ,  "C" ,  "D" ,  "E" ,  "F" ,  "G" ,  "J" ,  "K" ,  "L" ,  "M" });
 		UnityScript.Lang.Array paint2 = new UnityScript.Lang.Array(new object[] { "5" ,  "6" ,  "j" ,  "k" ,  "l" ,  "m" ,  "n" ,  "o" ,  "B" ,  "C" ,  "D" ,  "E" ,  "F" ,  "G" ,  "L" ,  "M" });
 		UnityScript.Lang.Array paint3 = new UnityScript.Lang.Array(new object[] { "7" ,  "8" ,  "d" ,  "e" ,  "j" ,  "k" ,  "p" ,  "q" ,  "r" ,  "s" ,  "v" ,  "w" ,  "x" ,  "y" ,  "B" ,  "C" ,  "D" ,  "E" ,  "H" ,  "I" ,  "J" ,  "K" ,  "L" ,  "M" });
 		UnityScript.Lang.Array paint4 = new UnityScript.Lang.Array(new object[] { "9" ,  "a" ,  "f" ,  "g" ,  "l" ,  "m" ,  "p" ,  "q" ,  "t" ,  "u" ,  "v" ,  "w" ,  "z" ,  "A" ,  "B" ,  "C" ,  "F" ,  "G" ,  "H" ,  "I" ,  "J" ,  "K" ,  "L" ,  "M" });
 		UnityScript.Lang.Array paint5 = new UnityScript.Lang.Array(new object[] { "b" ,  "c" ,  "h" ,  "i" ,  "n" ,  "o" ,  "r" ,  "s" ,  "t" ,  "u" ,  "x" ,  "y" ,  "z" ,  "A" ,  "D" ,  "E" ,  "F" ,  "G" ,  "H" ,  "I" ,  "J" ,  "K" ,  "L" ,  "M" });
-		UnityScript.Lang.Array r2336 = new UnityScript.Lang.Array(new object[] { "1" ,  "3" ,  "5" ,  "7" ,  "9" ,  "b" ,  "d" ,  "f" ,  "h" ,  "j" ,  "l" ,  "n" ,  "p" ,  "r" ,  "t" ,  "v" ,  "x" ,  "z" ,  "B" ,  "D" ,  "F" ,  "H" ,  "J" ,  "L" });
-		UnityScript.Lang.Array m89 = new UnityScript.Lang.Array(new object[] { "2" ,  "4" ,  "6" ,  "8" ,  "a" ,  "c" ,  "e" ,  "g" ,  "i" ,  "k" ,  "m" ,  "o" ,  "q" ,  "s" ,  "u" ,  "w" ,  "y" ,  "A" ,  "C" ,  "E" ,  "G" ,  "I" ,  "K" ,  "M" });
-		UnityScript.Lang.Array six2 = new UnityScript.Lang.Array(new object[] { "1" ,  "9" ,  "f" ,  "l" ,  "r" ,  "x" ,  "D" });
-		UnityScript.Lang.Array five2 = new UnityScript.Lang.Array(new object[] { "2" ,  "a" ,  "g" ,  "m" ,  "s" ,  "y" ,  "E" });
-		UnityScript.Lang.Array four2 = new UnityScript.Lang.Array(new object[] { "3" ,  "b" ,  "h" ,  "n" ,  "t" ,  "z" ,  "F" });
-		UnityScript.Lang.Array three2 = new UnityScript.Lang.Array(new object[] { "4" ,  "c" ,  "i" ,  "o" ,  "u" ,  "A" ,  "G" });
-		UnityScript.Lang.Array two2 = new UnityScript.Lang.Array(new object[] { "5" ,  "d" ,  "j" ,  "p" ,  "v" ,  "B" ,  "H" });
-		UnityScript.Lang.Array one2 = new UnityScript.Lang.Array(new object[] { "6" ,  "e" ,  "k" ,  "q" ,  "w" ,  "C" ,  "I" });
-		UnityScript.Lang.Array zero2 = new UnityScript.Lang.Array(new object[] { "7" });
-		UnityScript.Lang.Array zero3 = new UnityScript.Lang.Array(new object[] { "8" });
-		UnityScript.Lang.Array one3 = new UnityScript.Lang.Array(new object[] { "9" ,  "a" ,  "b" ,  "c" ,  "d" ,  "e" });
-		UnityScript.Lang.Array two3 = new UnityScript.Lang.Array(new object[] { "f" ,  "g" ,  "h" ,  "i" ,  "j" ,  "k" });
-		UnityScript.Lang.Array three3 = new UnityScript.Lang.Array(new object[] { "l" ,  "m" ,  "n" ,  "o" ,  "p" ,  "q" });
-		UnityScript.Lang.Array four3 = new UnityScript.Lang.Array(new object[] { "r" ,  "s" ,  "t" ,  "u" ,  "v" ,  "w" });
-		UnityScript.Lang.Array five3 = new UnityScript.Lang.Array(new object[] { "x" ,  "y" ,  "z" ,  "A" ,  "B" ,  "C" });
-		UnityScript.Lang.Array six3 = new UnityScript.Lang.Array(new object[] { "D" ,  "E" ,  "F" ,  "G" ,  "H" ,  "I" });
+		UnityScript.Lang.Array paintPairFirst = new UnityScript.Lang.Array(new object[] { "1" ,  "3" ,  "5" ,  "7" ,  "9" ,  "b" ,  "d" ,  "f" ,  "h" ,  "j" ,  "l" ,  "n" ,  "p" ,  "r" ,  "t" ,  "v" ,  "x" ,  "z" ,  "B" ,  "D" ,  "F" ,  "H" ,  "J" ,  "L" });
+		UnityScript.Lang.Array paintPairSecond = new UnityScript.Lang.Array(new object[] { "2" ,  "4" ,  "6" ,  "8" ,  "a" ,  "c" ,  "e" ,  "g" ,  "i" ,  "k" ,  "m" ,  "o" ,  "q" ,  "s" ,  "u" ,  "w" ,  "y" ,  "A" ,  "C" ,  "E" ,  "G" ,  "I" ,  "K" ,  "M" });
+		UnityScript.Lang.Array countOne = new UnityScript.Lang.Array(new object[] { "1" ,  "9" ,  "f" ,  "l" ,  "r" ,  "x" ,  "D" });
+		UnityScript.Lang.Array countTwo = new UnityScript.Lang.Array(new object[] { "2" ,  "a" ,  "g" ,  "m" ,  "s" ,  "y" ,  "E" });
+		UnityScript.Lang.Array countThree = new UnityScript.Lang.Array(new object[] { "3" ,  "b" ,  "h" ,  "n" ,  "t" ,  "z" ,  "F" });
+		UnityScript.Lang.Array countFour = new UnityScript.Lang.Array(new object[] { "4" ,  "c" ,  "i" ,  "o" ,  "u" ,  "A" ,  "G" });
+		UnityScript.Lang.Array countFive = new UnityScript.Lang.Array(new object[] { "5" ,  "d" ,  "j" ,  "p" ,  "v" ,  "B" ,  "H" });
+		UnityScript.Lang.Array countSix = new UnityScript.Lang.Array(new object[] { "6" ,  "e" ,  "k" ,  "q" ,  "w" ,  "C" ,  "I" });
+		UnityScript.Lang.Array countSeven = new UnityScript.Lang.Array(new object[] { "7" });
+		UnityScript.Lang.Array countEight = new UnityScript.Lang.Array(new object[] { "8" });
+		UnityScript.Lang.Array rangeOne = new UnityScript.Lang.Array(new object[] { "9" ,  "a" ,  "b" ,  "c" ,  "d" ,  "e" });
+		UnityScript.Lang.Array rangeTwo = new UnityScript.Lang.Array(new object[] { "f" ,  "g" ,  "h" ,  "i" ,  "j" ,  "k" });
+		UnityScript.Lang.Array rangeThree = new UnityScript.Lang.Array(new object[] { "l" ,  "m" ,  "n" ,  "o" ,  "p" ,  "q" });
+		UnityScript.Lang.Array rangeFour = new UnityScript.Lang.Array(new object[] { "r" ,  "s" ,  "t" ,  "u" ,  "v" ,  "w" });
+		UnityScript.Lang.Array rangeFive = new UnityScript.Lang.Array(new object[] { "x" ,  "y" ,  "z" ,  "A" ,  "B" ,  "C" });
+		UnityScript.Lang.Array rangeSix = new UnityScript.Lang.Array(new object[] { "D" ,  "E" ,  "F" ,  "G" ,  "H" ,  "I" });
 
 		UnityScript.Lang.Array[] paintTables = new UnityScript.Lang.Array[] { paint, paint2, paint3, paint4, paint5 };
 		UnityScript.Lang.Array[] eighthTables = new UnityScript.Lang.Array[] { one, two, three, four, five, six };
@@ -132,15 +132,15 @@ public partial class functions : global::UnityEngine.MonoBehaviour
 		UnityScript.Lang.Array[] spaceTables = new UnityScript.Lang.Array[] { space, space2, space3, space4, space5, space6, space7, space8, space9, spacea, spaceb, spacec, spaced, spacee, spacef, spaceg, spaceh, spacei, spacej, spacek, spacel, spacem, spacen, spaceo, spacep, spaceq, spacer, spaces, spacet, spaceu, spacev, spacew, spacex, spacey, spacez, spaceA, spaceB, spaceC, spaceD, spaceE };
 		UnityScript.Lang.Array[] tableBaseTables = new UnityScript.Lang.Array[] { tableone, tabletwo, tablethree, tablefour };
 		UnityScript.Lang.Array[] tableExtraTables = new UnityScript.Lang.Array[] { tablesix, tableseven, tableeight, tablenine, tablezero };
-		UnityScript.Lang.Array[] carBodyTables = new UnityScript.Lang.Array[] { car, car2, car3 };
-		UnityScript.Lang.Array[] carTrimTables = new UnityScript.Lang.Array[] { carempty, car4, car5, car6, car7, car8 };
+		UnityScript.Lang.Array[] carBodyTables = new UnityScript.Lang.Array[] { carBodyOne, carBodyTwo, carBodyThree };
+		UnityScript.Lang.Array[] carTrimTables = new UnityScript.Lang.Array[] { carTrimOne, carTrimTwo, carTrimThree, carTrimFour, carTrimFive, carTrimSix };
 		UnityScript.Lang.Array[] rLowTables = new UnityScript.Lang.Array[] { r1, r2 };
 		UnityScript.Lang.Array[] rHighTables = new UnityScript.Lang.Array[] { r3, r4 };
-		UnityScript.Lang.Array[] letterTables = new UnityScript.Lang.Array[] { atoiz, etoN, itoR, mtoQ, qtoU };
-		UnityScript.Lang.Array[] countTables = new UnityScript.Lang.Array[] { six2, five2, four2, three2, two2, one2, zero2, zero3 };
-		UnityScript.Lang.Array[] rangeTables = new UnityScript.Lang.Array[] { one3, two3, three3, four3, five3, six3 };
-		UnityScript.Lang.Array[] fifteenBaseTables = new UnityScript.Lang.Array[] { aton, ftoJ, ktoO, ptoT };
-		UnityScript.Lang.Array[] fifteenExtraTables = new UnityScript.Lang.Array[] { eight2, nine2, eleven, thirteen };
+		UnityScript.Lang.Array[] letterTables = new UnityScript.Lang.Array[] { letterOne, letterTwo, letterThree, letterFour, letterFive };
+		UnityScript.Lang.Array[] countTables = new UnityScript.Lang.Array[] { countOne, countTwo, countThree, countFour, countFive, countSix, countSeven, countEight };
+		UnityScript.Lang.Array[] rangeTables = new UnityScript.Lang.Array[] { rangeOne, rangeTwo, rangeThree, rangeFour, rangeFive, rangeSix };
+		UnityScript.Lang.Array[] fifteenBaseTables = new UnityScript.Lang.Array[] { fifteenBaseOne, fifteenBaseTwo, fifteenBaseThree, fifteenBaseFour };
+		UnityScript.Lang.Array[] fifteenExtraTables = new UnityScript.Lang.Array[] { fifteenExtraOne, fifteenExtraTwo, fifteenExtraThree, fifteenExtraFour };
 
 		string upgradeCodes = "0123456789abcdefghijklmnopqrstuvwxyzABCDEFGHIJKLMNOPQRSTUVWXYZ";
 
@@ -178,11 +178,11 @@ public partial class functions : global::UnityEngine.MonoBehaviour
 					paintLayers[slot, layer] = 1;
 				}
 			}
-			if (shopupgradeTableHas(r2336, carupgrades[slot]))
+			if (shopupgradeTableHas(paintPairFirst, carupgrades[slot]))
 			{
 				paintBase[slot] = 1;
 			}
-			if (shopupgradeTableHas(m89, carupgrades[slot]))
+			if (shopupgradeTableHas(paintPairSecond, carupgrades[slot]))
 			{
 				paintBase[slot] = 2;
 			}
@@ -215,7 +215,7 @@ public partial class functions : global::UnityEngine.MonoBehaviour
 		shopupgradeMark(tableExtraTables, carupgrades[11], tableExtra);
 		shopupgradeMark(carBodyTables, carupgrades[12], carBody);
 		shopupgradeMark(carTrimTables, carupgrades[12], carTrim);
-		if (shopupgradeTableHas(car9, carupgrades[12]))
+		if (shopupgradeTableHas(carFlagTable, carupgrades[12]))
 		{
 			carFlag = 1;
 		}
@@ -231,9 +231,9 @@ public partial class functions : global::UnityEngine.MonoBehaviour
 			fifteenFlag = 1;
 		}
 
-		string digitText = digit as string;
+		string itemidText = itemid as string;
 		int command = 0;
-		if (digitText == null || !int.TryParse(digitText, NumberStyles.None, CultureInfo.InvariantCulture, out command) || command.ToString(CultureInfo.InvariantCulture) != digitText)
+		if (itemidText == null || !int.TryParse(itemidText, NumberStyles.None, CultureInfo.InvariantCulture, out command) || command.ToString(CultureInfo.InvariantCulture) != itemidText)
 		{
 			command = 0;
 		}
