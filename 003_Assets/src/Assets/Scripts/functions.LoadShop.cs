@@ -22,16 +22,16 @@ public partial class functions : MonoBehaviour
 		Globals.loaded = "Loading...";
 		if (RuntimeServices.EqualityOperator(mode, 1)) { 
 			if (Globals.allitems["items"] == null) { 
-				TextAsset obj1 = (TextAsset)Resources.Load("data/Items", typeof(TextAsset));
-				XmlReader xmlreader = XmlReader.Create(new StringReader(obj1.text));
-				int num = 0;
+				TextAsset itemsAsset = (TextAsset)Resources.Load("data/Items", typeof(TextAsset));
+				XmlReader xmlreader = XmlReader.Create(new StringReader(itemsAsset.text));
+				int rootRead = 0;
 				int counter = 0;
 				string itemid = null;
 				string carmodel = null;
 				while (xmlreader.Read()) { 
-					if (num == 0) { 
+					if (rootRead == 0) { 
 						xmlreader.ReadStartElement("Items");
-						num = 1;
+						rootRead = 1;
 					}
 					if (xmlreader.IsStartElement("item")) { 
 						xmlreader.ReadStartElement("item");
@@ -84,32 +84,32 @@ public partial class functions : MonoBehaviour
 			}
 		} else if (RuntimeServices.EqualityOperator(mode, 2)) { 
 			if (Globals.shops.ContainsKey("shops") == false) { 
-				TextAsset obj1 = (TextAsset)Resources.Load("data/Shops", typeof(TextAsset));
-				XmlReader xmlreader = XmlReader.Create(new StringReader(obj1.text));
-				int num = 0;
+				TextAsset shopsAsset = (TextAsset)Resources.Load("data/Shops", typeof(TextAsset));
+				XmlReader xmlreader = XmlReader.Create(new StringReader(shopsAsset.text));
+				int rootRead = 0;
 				int counter = 0;
-				string text1 = null;
+				string shopid = null;
 				while (xmlreader.Read()) { 
-					if (num == 0) { 
+					if (rootRead == 0) { 
 						xmlreader.ReadStartElement("Shops");
-						num = 1;
+						rootRead = 1;
 					}
 					if (xmlreader.IsStartElement("shop")) { 
 						counter++;
 						xmlreader.ReadStartElement("shop");
 						xmlreader.ReadStartElement("shopid");
-						text1 = xmlreader.ReadString();
+						shopid = xmlreader.ReadString();
 						xmlreader.ReadEndElement();
 						xmlreader.ReadStartElement("name");
-						Globals.shops["name" + text1] = xmlreader.ReadString();
+						Globals.shops["name" + shopid] = xmlreader.ReadString();
 						xmlreader.ReadEndElement();
 						xmlreader.ReadStartElement("description");
-						Globals.shops["description" + text1] = xmlreader.ReadString();
+						Globals.shops["description" + shopid] = xmlreader.ReadString();
 						xmlreader.ReadEndElement();
 						xmlreader.ReadStartElement("logo");
-						Globals.shops["logo" + text1] = xmlreader.ReadString().Replace(".jpg", "");
+						Globals.shops["logo" + shopid] = xmlreader.ReadString().Replace(".jpg", "");
 						xmlreader.ReadEndElement();
-						Globals.shops["shoptype" + text1] = "0";
+						Globals.shops["shoptype" + shopid] = "0";
 						xmlreader.ReadEndElement();
 					}
 				}
@@ -124,11 +124,11 @@ public partial class functions : MonoBehaviour
 			Globals.buying.Clear();
 			if (Globals.shops["shoptype" + shop] == "1") { 
 				print("Mural Shop");
-				string site = "";
+				string url = "";
 				if (Application.platform == RuntimePlatform.IPhonePlayer) { 
-					site = "http://" + Globals.domain + "/mobile/ios/loadshop.php";
+					url = "http://" + Globals.domain + "/mobile/ios/loadshop.php";
 				} else { 
-					site = "http://" + Globals.domain + "/mobile/ouya/loadshop.php";
+					url = "http://" + Globals.domain + "/mobile/ouya/loadshop.php";
 				}
 				WWWForm form = new WWWForm();
 				form.AddField("pullshop", "1");
@@ -140,15 +140,15 @@ public partial class functions : MonoBehaviour
 				}
 				form.AddField("version", Globals.version.ToString());
 				Globals.message = "Loading Shop Data...";
-				WWW www = new WWW(site, form);
+				WWW www = new WWW(url, form);
 				yield return StartCoroutine(WaitForWWW(www, 60f));
 				if (www.isDone) { 
 					if (string.IsNullOrEmpty(www.error)) { 
 						Globals.items.Clear();
 						if (www.text.Contains(";") && www.text.Contains("=")) { 
-							string[] master = www.text.Split(";"[0]);
-							for (i = 1; i < master.Length; i++) { 
-								string[] pair = master[i].Split("="[0]);
+							string[] entries = www.text.Split(";"[0]);
+							for (i = 1; i < entries.Length; i++) { 
+								string[] pair = entries[i].Split("="[0]);
 								Globals.items[pair[0]] = pair[1];
 							}
 						}
@@ -361,29 +361,29 @@ public partial class functions : MonoBehaviour
 					saleItems = new SaleItems();
 					saleItems.Day = day;
 					saleItems.Hour = hour;
-					int sotr = 10;
+					int saleChance = 10;
 					int added = 0;
 					for (i = 0; i < Globals.UnlockedItems.Count; i++) { 
 						object quality = Globals.allitems[Globals.UnlockedItems[i] + "-quality"];
 						if (quality != null) { 
 							int rank = int.Parse(quality.ToString());
 							if (rank == 5) { 
-								sotr = 10;
+								saleChance = 10;
 							} else if (rank == 4) { 
-								sotr = 20;
+								saleChance = 20;
 							} else if (rank == 3) { 
-								sotr = 30;
+								saleChance = 30;
 							} else if (rank == 2) { 
-								sotr = 50;
+								saleChance = 50;
 							} else if (rank == 1) { 
-								sotr = 75;
+								saleChance = 75;
 							} else if (rank == 9) { 
-								sotr = 0;
+								saleChance = 0;
 							}
 							if (added >= 8 && rank <= 1) { 
 								continue;
 							}
-							if (UnityEngine.Random.Range(0, 100) < sotr && Globals.UnlockedItems[i] != null) { 
+							if (UnityEngine.Random.Range(0, 100) < saleChance && Globals.UnlockedItems[i] != null) { 
 								string item = (string)Globals.UnlockedItems[i];
 								int itemnumber = int.Parse(item);
 								if (rank == 0 && int.Parse(shop.ToString()) == 4) { 
@@ -454,11 +454,11 @@ public partial class functions : MonoBehaviour
 			if (Globals.shops["shoptype" + shop] == "1") { 
 				for (v = 0; v < int.Parse(Globals.items["items"].ToString()); v++) { 
 					if (RuntimeServices.EqualityOperator(Globals.buying["buyingitem" + v], 1)) { 
-						string site = "";
+						string url = "";
 						if (Application.platform == RuntimePlatform.IPhonePlayer) { 
-							site = "https://" + Globals.domain + "/mobile/ios/shopsale.php";
+							url = "https://" + Globals.domain + "/mobile/ios/shopsale.php";
 						} else { 
-							site = "https://" + Globals.domain + "/mobile/ouya/shopsale.php";
+							url = "https://" + Globals.domain + "/mobile/ouya/shopsale.php";
 						}
 						WWWForm form = new WWWForm();
 						form.AddField("purchaseitem", "1");
@@ -478,16 +478,16 @@ public partial class functions : MonoBehaviour
 						form.AddField(encryptString("version", 0), encryptString(Globals.version as String, 0));
 						form.AddField(encryptString("newfield", 0), encryptString("0", 0));
 						Globals.message = "Purchasing Item " + v;
-						WWW www = new WWW(site, form);
+						WWW www = new WWW(url, form);
 						yield return StartCoroutine(WaitForWWW(www, 60f));
 						int sold = 0;
 						are_we_good = 1;
 						if (www.isDone) { 
 							if (string.IsNullOrEmpty(www.error)) { 
 								if (www.text.Contains(";") && www.text.Contains("=")) { 
-									string[] master = www.text.Split(";"[0]);
-									for (i = 1; i < master.Length; i++) { 
-										string[] pair = master[i].Split("="[0]);
+									string[] entries = www.text.Split(";"[0]);
+									for (i = 1; i < entries.Length; i++) { 
+										string[] pair = entries[i].Split("="[0]);
 										if (pair[0] == "complete" && int.Parse(pair[1].ToString()) == 1) { 
 											are_we_good = 0;
 										}
