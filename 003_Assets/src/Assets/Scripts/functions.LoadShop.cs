@@ -439,9 +439,9 @@ public partial class functions : MonoBehaviour
 						if (guiupdate.oneitemonly == 1) { 
 							Globals.items["price" + index] = "0";
 						}
-						string[] carmodels = Globals.items["carmodel" + index].ToString().Split(","[0]);
+						string[] carmodels = Globals.items["carmodel" + index].Split(","[0]);
 						for (l = 0; l < carmodels.Length; l++) { 
-							if (int.Parse(carmodels[l].ToString()) == int.Parse(Globals.loaddata["c1_carmodel"].ToString()) || int.Parse(carmodels[l].ToString()) == 0) { 
+							if (int.Parse(carmodels[l]) == int.Parse(Globals.loaddata["c1_carmodel"].ToString()) || int.Parse(carmodels[l]) == 0) { 
 								Globals.items["ignore" + index] = "0";
 							}
 						}
@@ -488,7 +488,7 @@ public partial class functions : MonoBehaviour
 									string[] entries = www.text.Split(";"[0]);
 									for (i = 1; i < entries.Length; i++) { 
 										string[] pair = entries[i].Split("="[0]);
-										if (pair[0] == "complete" && int.Parse(pair[1].ToString()) == 1) { 
+										if (pair[0] == "complete" && int.Parse(pair[1]) == 1) { 
 											are_we_good = 0;
 										}
 										if (pair[0] == "result" && pair[1] == "1") { 
