@@ -56,17 +56,17 @@ public class SaveGame : MonoBehaviour {
 	// The save files' codec: each character's code plus 36 (local) or 82 (sent), in three digits.
 	public virtual string encryptString(string strToEncrypt, int localEncrypt)
 	{
-		StringBuilder c = new StringBuilder();
-		foreach (char b in strToEncrypt ?? string.Empty)
-			c.Append(((int)b + (localEncrypt == 1 ? 36 : 82)).ToString("000"));
-		return c.ToString();
+		StringBuilder encoded = new StringBuilder();
+		foreach (char ch in strToEncrypt ?? string.Empty)
+			encoded.Append(((int)ch + (localEncrypt == 1 ? 36 : 82)).ToString("000"));
+		return encoded.ToString();
 	}
 
 	public virtual string decryptString(string strToDecrypt)
 	{
-		StringBuilder c = new StringBuilder();
-		for (int r = 0; r + 3 <= (strToDecrypt ?? string.Empty).Length; r += 3)
-			c.Append((char)(int.Parse(strToDecrypt.Substring(r, 3)) - 36));
-		return c.ToString();
+		StringBuilder decoded = new StringBuilder();
+		for (int i = 0; i + 3 <= (strToDecrypt ?? string.Empty).Length; i += 3)
+			decoded.Append((char)(int.Parse(strToDecrypt.Substring(i, 3)) - 36));
+		return decoded.ToString();
 	}
 }
