@@ -257,11 +257,11 @@ public class fixedupdate : MonoBehaviour
 			if(Globals.aisusr < 0) Globals.aisusr = 0;
 			adjustingheight = 6;
 		        if (Globals.onground["c2_flwheel"] == 1 && Globals.onground["c2_frwheel"] == 1 && Globals.onground["c1_flwheel"] == 1 && Globals.onground["c1_frwheel"] == 1) {
-		            var front1 = Vector3.Distance(gameobjects["c2_frontl"].transform.position, gameobjects["c2_frame"].transform.position);
-		            if (front1 > 1.49f && front1 < 1.5195f) {
-		                var flveloc = rigidbodies["c2_flcylinder"].velocity.y;
+		            var c2_frontdistance = Vector3.Distance(gameobjects["c2_frontl"].transform.position, gameobjects["c2_frame"].transform.position);
+		            if (c2_frontdistance > 1.49f && c2_frontdistance < 1.5195f) {
+		                var c2_flveloc = rigidbodies["c2_flcylinder"].velocity.y;
 		                var c1_flveloc = rigidbodies["c1_flcylinder"].velocity.y;
-		                if (flveloc < 0.01f && flveloc > -0.01f && c1_flveloc < 0.01f && c1_flveloc > -0.01f) {
+		                if (c2_flveloc < 0.01f && c2_flveloc > -0.01f && c1_flveloc < 0.01f && c1_flveloc > -0.01f) {
 		                    Globals.adjusting = 2;
 		                }
 		            }

@@ -19,7 +19,7 @@ public partial class guiupdate : MonoBehaviour
 		// Loop through the items to see if anything is being bought
         if (Globals.started == 22.2f && oneitemonly == 1)
         {
-            int i = 0;
+            int found = 0;
             for (v = 0; v < int.Parse(Globals.items["items"].ToString()); v++)
             {
                 if (Globals.buying["upgrade" + v] == null)
@@ -32,7 +32,7 @@ public partial class guiupdate : MonoBehaviour
                 }
                 if (Globals.items["ignore" + v] != "1")
                 {
-                    if (i != 1)
+                    if (found != 1)
                     {
                         if (int.Parse(Globals.items["type" + v]) == 1 || int.Parse(Globals.items["type" + v]) == 2)
                         {
@@ -46,8 +46,8 @@ public partial class guiupdate : MonoBehaviour
                                     {
                                         // We set the newly found item to the current purchase.
                                         currentpurchase = v;
-										// Switch the current status to 'i++'
-                                        i++;
+										// Switch the current status to 'found++'
+                                        found++;
                                     }
                                 }
                             }
@@ -65,8 +65,8 @@ public partial class guiupdate : MonoBehaviour
                                     {
                                         // We set the newly found item to the current purchase.
                                         currentpurchase = v;
-                                        // Switch the current status to 'i++'
-                                        i++;
+                                        // Switch the current status to 'found++'
+                                        found++;
                                     }
                                 }
                             }
