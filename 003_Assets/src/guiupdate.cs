@@ -25,10 +25,10 @@ public partial class guiupdate : MonoBehaviour
                 if (Globals.buying["upgrade" + v] == null)
                 {
                     if (Globals.items["type" + v] == null) Globals.items["type" + v] = "1";
-                    if (int.Parse(Globals.items["type" + v].ToString()) == 1) Globals.buying["upgrade" + v] = 4;
-                    else if (int.Parse(Globals.items["type" + v].ToString()) == 2) Globals.buying["upgrade" + v] = 4;
-                    else if (int.Parse(Globals.items["type" + v].ToString()) == 3) Globals.buying["upgrade" + v] = 1;
-                    else if (int.Parse(Globals.items["type" + v].ToString()) == 4) Globals.buying["upgrade" + v] = 1;
+                    if (int.Parse(Globals.items["type" + v]) == 1) Globals.buying["upgrade" + v] = 4;
+                    else if (int.Parse(Globals.items["type" + v]) == 2) Globals.buying["upgrade" + v] = 4;
+                    else if (int.Parse(Globals.items["type" + v]) == 3) Globals.buying["upgrade" + v] = 1;
+                    else if (int.Parse(Globals.items["type" + v]) == 4) Globals.buying["upgrade" + v] = 1;
                 }
                 if (Globals.items["ignore" + v] != "1")
                 {
