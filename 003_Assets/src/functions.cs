@@ -328,100 +328,100 @@ public partial class functions : MonoBehaviour
 	}
 	public virtual string encryptString(string strToEncrypt, int localEncrypt)
 	{
-		char[] b = (strToEncrypt ?? String.Empty).ToCharArray();
-		string c = String.Empty;
-		string f = String.Empty;
+		char[] chars = (strToEncrypt ?? String.Empty).ToCharArray();
+		string encoded = String.Empty;
+		string digits = String.Empty;
 		string result;
-		if (strToEncrypt == (string) null || strToEncrypt == String.Empty)
+		if (strToEncrypt == null || strToEncrypt == String.Empty)
 		{
 			result = String.Empty;
 		}
 		else
 		{
-			for (int r = 0; r < b.Length; r++)
+			for (int i = 0; i < chars.Length; i++)
 			{
-				f = Convert.ToInt32(((char) ((short) b[r]))).ToString();
-				if (f.Length < 2)
+				digits = Convert.ToInt32(chars[i]).ToString();
+				if (digits.Length < 2)
 				{
-					f = RuntimeServices.op_Addition("00", f);
+					digits = RuntimeServices.op_Addition("00", digits);
 				}
 				else
 				{
-					if (f.Length < 3)
+					if (digits.Length < 3)
 					{
-						f = RuntimeServices.op_Addition("0", f);
+						digits = RuntimeServices.op_Addition("0", digits);
 					}
 				}
-				int w = int.Parse(f);
+				int code = int.Parse(digits);
 				if (localEncrypt == 1)
 				{
-					w = w + 36;
+					code = code + 36;
 				}
 				else
 				{
-					w = w + 82;
+					code = code + 82;
 				}
-				f = w.ToString();
-				if (f.Length < 2)
+				digits = code.ToString();
+				if (digits.Length < 2)
 				{
-					f = RuntimeServices.op_Addition("00", f);
+					digits = RuntimeServices.op_Addition("00", digits);
 				}
 				else
 				{
-					if (f.Length < 3)
+					if (digits.Length < 3)
 					{
-						f = RuntimeServices.op_Addition("0", f);
+						digits = RuntimeServices.op_Addition("0", digits);
 					}
 				}
-				c = RuntimeServices.op_Addition(RuntimeServices.op_Addition(c, String.Empty), f);
+				encoded = RuntimeServices.op_Addition(RuntimeServices.op_Addition(encoded, String.Empty), digits);
 			}
-			result = c.ToString();
+			result = encoded.ToString();
 		}
 		return result;
 	}
 	public virtual string decryptString(string strToDecrypt)
 	{
-		string c = String.Empty;
-		string f = String.Empty;
+		string decoded = String.Empty;
+		string character = String.Empty;
 		string result;
-		if (strToDecrypt == (string) null || strToDecrypt == String.Empty)
+		if (strToDecrypt == null || strToDecrypt == String.Empty)
 		{
 			result = String.Empty;
 		}
 		else
 		{
-			string[] r = splitString(strToDecrypt, 3);
-			for (int w = 0; w < r.Length; w++)
+			string[] codes = splitString(strToDecrypt, 3);
+			for (int i = 0; i < codes.Length; i++)
 			{
-				int z = int.Parse(r[w]);
-				z = z - 36;
-				f = Convert.ToChar(z).ToString();
-				c = RuntimeServices.op_Addition(RuntimeServices.op_Addition(c, String.Empty), f);
+				int code = int.Parse(codes[i]);
+				code = code - 36;
+				character = Convert.ToChar(code).ToString();
+				decoded = RuntimeServices.op_Addition(RuntimeServices.op_Addition(decoded, String.Empty), character);
 			}
-			result = c.ToString();
+			result = decoded.ToString();
 		}
 		return result;
 	}
 	public virtual string decryptSiteString(string strToDecrypt)
 	{
-		string c = String.Empty;
-		string f = String.Empty;
+		string decoded = String.Empty;
+		string character = String.Empty;
 		string result;
-		if (strToDecrypt == (string) null || strToDecrypt == String.Empty)
+		if (strToDecrypt == null || strToDecrypt == String.Empty)
 		{
 			result = String.Empty;
 		}
 		else
 		{
-			string[] r = splitString(strToDecrypt, 3);
-			for (int w = 0; w < r.Length; w++)
+			string[] codes = splitString(strToDecrypt, 3);
+			for (int i = 0; i < codes.Length; i++)
 			{
-				int z = int.Parse(r[w]);
-				z = z - 82;
-				f = Convert.ToChar(z).ToString();
-				c = RuntimeServices.op_Addition(RuntimeServices.op_Addition(c, String.Empty), f);
+				int code = int.Parse(codes[i]);
+				code = code - 82;
+				character = Convert.ToChar(code).ToString();
+				decoded = RuntimeServices.op_Addition(RuntimeServices.op_Addition(decoded, String.Empty), character);
 			}
-			result = c.ToString();
+			result = decoded.ToString();
 		}
 		return result;
 	}
