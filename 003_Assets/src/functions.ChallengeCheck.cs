@@ -40,19 +40,19 @@ public partial class functions : MonoBehaviour {
                     www = new WWW(url, form);
                     return Yield(2, www);
                 }
-                if (!string.IsNullOrEmpty(www.error)) Globals.@started = 41;
+                if (!string.IsNullOrEmpty(www.error)) Globals.started = 41;
                 pairs = www.text.Split(new char[]{"&"[0]});
                 pair = null;
                 self.i = 1;
                 for (; self.i <= Extensions.get_length(pairs) / 2 - 1; Globals.ccheckdata[pair[0]] = pair[1], self.i = self.i + 1) pair = (Array) pairs[self.i].Split(new char[]{"="[0]});
                 if (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Globals.ccheckdata["challenge"], "1")) {
-                    Globals.@timer6 = 120;
-                    Globals.@ccheck = 1;
-                    Globals.@countdown6 = 1;
+                    Globals.timer6 = 120;
+                    Globals.ccheck = 1;
+                    Globals.countdown6 = 1;
                 } else {
-                    Globals.@timer6 = 0;
-                    Globals.@countdown6 = 0;
-                    Globals.@ccheck = 2;
+                    Globals.timer6 = 0;
+                    Globals.countdown6 = 0;
+                    Globals.ccheck = 2;
                 }
                 YieldDefault(1);
                 return false;
@@ -122,63 +122,63 @@ public partial class functions : MonoBehaviour {
                         www = new WWW(url, form);
                         return Yield(2, self.StartCoroutine_Auto(self.WaitForWWW(www, 60f)));
                     }
-                    newCash = Globals.@cash + int.Parse(Globals.@betamount);
-                    if (Globals.@betamount != "0" && newCash < 300000) {
-                        Globals.@cash = int.Parse(Globals.logindata["cash"].ToString()) - int.Parse(Globals.@betamount);
-                        Globals.usersavedata.@cash = Globals.@cash.ToString();
+                    newCash = Globals.cash + int.Parse(Globals.betamount);
+                    if (Globals.betamount != "0" && newCash < 300000) {
+                        Globals.cash = int.Parse(Globals.logindata["cash"].ToString()) - int.Parse(Globals.betamount);
+                        Globals.usersavedata.cash = Globals.cash.ToString();
                         self.GetComponent<SaveGame>().Save("User.xml", Globals.usersavedata);
-                        Globals.logindata["cash"] = Globals.usersavedata.@cash;
-                        Globals.@c1_maxheight = 0;
-                        Globals.@c2_maxheight = 0;
-                        Globals.@c1_maxheightc = 0;
-                        Globals.@c1_tempmaxheightc = 0;
-                        Globals.@c2_maxheightc = 0;
-                        Globals.@c1_maxheightd = "0";
-                        Globals.@c1_tempmaxheightd = 0;
-                        Globals.@c2_maxheightd = "0";
-                        Globals.@c1_maxbbhits = 0;
-                        Globals.@c2_maxbbhits = 0;
-                        Globals.@started = 31;
+                        Globals.logindata["cash"] = Globals.usersavedata.cash;
+                        Globals.c1_maxheight = 0;
+                        Globals.c2_maxheight = 0;
+                        Globals.c1_maxheightc = 0;
+                        Globals.c1_tempmaxheightc = 0;
+                        Globals.c2_maxheightc = 0;
+                        Globals.c1_maxheightd = "0";
+                        Globals.c1_tempmaxheightd = 0;
+                        Globals.c2_maxheightd = "0";
+                        Globals.c1_maxbbhits = 0;
+                        Globals.c2_maxbbhits = 0;
+                        Globals.started = 31;
                     } else {
-                        Globals.@c1_maxheight = 0;
-                        Globals.@c2_maxheight = 0;
-                        Globals.@c1_maxheightc = 0;
-                        Globals.@c1_tempmaxheightc = 0;
-                        Globals.@c2_maxheightc = 0;
-                        Globals.@c1_maxheightd = "0";
-                        Globals.@c1_tempmaxheightd = 0;
-                        Globals.@c2_maxheightd = "0";
-                        Globals.@c1_maxbbhits = 0;
-                        Globals.@c2_maxbbhits = 0;
-                        Globals.@started = 31;
+                        Globals.c1_maxheight = 0;
+                        Globals.c2_maxheight = 0;
+                        Globals.c1_maxheightc = 0;
+                        Globals.c1_tempmaxheightc = 0;
+                        Globals.c2_maxheightc = 0;
+                        Globals.c1_maxheightd = "0";
+                        Globals.c1_tempmaxheightd = 0;
+                        Globals.c2_maxheightd = "0";
+                        Globals.c1_maxbbhits = 0;
+                        Globals.c2_maxbbhits = 0;
+                        Globals.started = 31;
                     }
                 } else {
                     print(www.text);
                     if (string.IsNullOrEmpty(www.error)) if (www.isDone) {
                         if (!www.text.Contains("Saved")) {
-                            Globals.@message = "Connection timed out.";
-                            Globals.@started = 93.4f;
+                            Globals.message = "Connection timed out.";
+                            Globals.started = 93.4f;
                         }
                     } else {
-                        Globals.@message = "Connection timed out.";
-                        Globals.@started = 93.4f;
+                        Globals.message = "Connection timed out.";
+                        Globals.started = 93.4f;
                     } else {
-                        Globals.@message = "Connection timed out.";
-                        Globals.@started = 93.4f;
+                        Globals.message = "Connection timed out.";
+                        Globals.started = 93.4f;
                     }
-                    Globals.@c1_maxheight = 0;
-                    Globals.@c2_maxheight = 0;
-                    Globals.@c1_maxheightc = 0;
-                    Globals.@c1_tempmaxheightc = 0;
-                    Globals.@c2_maxheightc = 0;
-                    Globals.@c1_maxheightd = "0";
-                    Globals.@c1_tempmaxheightd = 0;
-                    Globals.@c2_maxheightd = "0";
-                    Globals.@c1_maxbbhits = 0;
-                    Globals.@c2_maxbbhits = 0;
-                    if (string.IsNullOrEmpty(www.error) && www.isDone && www.text.Contains("Saved")) Globals.@started = 31;
+                    Globals.c1_maxheight = 0;
+                    Globals.c2_maxheight = 0;
+                    Globals.c1_maxheightc = 0;
+                    Globals.c1_tempmaxheightc = 0;
+                    Globals.c2_maxheightc = 0;
+                    Globals.c1_maxheightd = "0";
+                    Globals.c1_tempmaxheightd = 0;
+                    Globals.c2_maxheightd = "0";
+                    Globals.c1_maxbbhits = 0;
+                    Globals.c2_maxbbhits = 0;
+                    if (string.IsNullOrEmpty(www.error) && www.isDone && www.text.Contains("Saved")) Globals.started = 31;
                 }
-                Globals.@redrawgui = 2;
+                Globals.redrawgui = 2;
                 YieldDefault(1);
                 return false;
             }
