@@ -55,7 +55,7 @@ public partial class functions : MonoBehaviour
 				{
 					default:
 						yn = 0;
-						if (Globals.logindata[(object)"challenge"].ToString() == "1")
+						if (Globals.logindata["challenge"].ToString() == "1")
 						{
 							url = string.Empty;
 							if (Application.platform == RuntimePlatform.IPhonePlayer)
@@ -83,106 +83,106 @@ public partial class functions : MonoBehaviour
 							}
 							if (fieldOrder < 25)
 							{
-								form.AddField(self.encryptString("username", 0), self.encryptString(Globals.logindata[(object)"username"].ToString(), 0));
-								form.AddField(self.encryptString("password", 0), self.encryptString(Globals.logindata[(object)"password"].ToString(), 0));
+								form.AddField(self.encryptString("username", 0), self.encryptString(Globals.logindata["username"].ToString(), 0));
+								form.AddField(self.encryptString("password", 0), self.encryptString(Globals.logindata["password"].ToString(), 0));
 								form.AddField(self.encryptString("score", 0), self.encryptString(Globals.c1_maxheightc.ToString(), 0));
 								form.AddField(self.encryptString("version", 0), self.encryptString(Globals.version.ToString(), 0));
-								form.AddField(self.encryptString("cid", 0), self.encryptString(Globals.logindata[(object)"cid"].ToString(), 0));
-								form.AddField(self.encryptString("rategame", 0), self.encryptString(Globals.logindata[(object)"rategame"].ToString(), 0));
+								form.AddField(self.encryptString("cid", 0), self.encryptString(Globals.logindata["cid"].ToString(), 0));
+								form.AddField(self.encryptString("rategame", 0), self.encryptString(Globals.logindata["rategame"].ToString(), 0));
 								form.AddField(self.encryptString("pirata", 0), self.encryptString(Globals.logindata[(object)"pirata"].ToString(), 0));
-								form.AddField(self.encryptString("carid", 0), self.encryptString(Globals.loaddata[(object)"c1_carid"].ToString(), 0));
-								form.AddField(self.encryptString("carname", 0), self.encryptString(Globals.loaddata[(object)"name"].ToString(), 0));
-								form.AddField(self.encryptString("carmodel", 0), self.encryptString(Globals.loaddata[(object)"c1_carmodel"].ToString(), 0));
-								form.AddField(self.encryptString("carclass", 0), self.encryptString(Globals.loaddata[(object)"c1_carclass"].ToString(), 0));
-								form.AddField(self.encryptString("carupgrades", 0), self.encryptString(self.encryptString(Globals.loaddata[(object)"c1_carupgrades"].ToString(), 1).ToString(), 0));
-								form.AddField(self.encryptString("carcolors", 0), self.encryptString(Globals.loaddata[(object)"c1_carcolors"].ToString(), 0));
-								form.AddField(self.encryptString("color1", 0), self.encryptString(Globals.loaddata[(object)"c1_color1"].ToString(), 0));
-								form.AddField(self.encryptString("color2", 0), self.encryptString(Globals.loaddata[(object)"c1_color2"].ToString(), 0));
-								form.AddField(self.encryptString("color3", 0), self.encryptString(Globals.loaddata[(object)"c1_color3"].ToString(), 0));
-								form.AddField(self.encryptString("color4", 0), self.encryptString(Globals.loaddata[(object)"c1_color4"].ToString(), 0));
-								form.AddField(self.encryptString("color5", 0), self.encryptString(Globals.loaddata[(object)"c1_color5"].ToString(), 0));
-								form.AddField(self.encryptString("color6", 0), self.encryptString(Globals.loaddata[(object)"c1_color6"].ToString(), 0));
-								form.AddField(self.encryptString("color7", 0), self.encryptString(Globals.loaddata[(object)"c1_color7"].ToString(), 0));
-								form.AddField(self.encryptString("cartexture1", 0), self.encryptString(Globals.loaddata[(object)"c1_cartexture1"].ToString(), 0));
-								form.AddField(self.encryptString("cartexture2", 0), self.encryptString(Globals.loaddata[(object)"c1_cartexture2"].ToString(), 0));
-								form.AddField(self.encryptString("plaque", 0), self.encryptString(Globals.loaddata[(object)"c1_plaque"].ToString(), 0));
+								form.AddField(self.encryptString("carid", 0), self.encryptString(Globals.loaddata["c1_carid"].ToString(), 0));
+								form.AddField(self.encryptString("carname", 0), self.encryptString(Globals.loaddata["name"].ToString(), 0));
+								form.AddField(self.encryptString("carmodel", 0), self.encryptString(Globals.loaddata["c1_carmodel"].ToString(), 0));
+								form.AddField(self.encryptString("carclass", 0), self.encryptString(Globals.loaddata["c1_carclass"].ToString(), 0));
+								form.AddField(self.encryptString("carupgrades", 0), self.encryptString(self.encryptString(Globals.loaddata["c1_carupgrades"].ToString(), 1).ToString(), 0));
+								form.AddField(self.encryptString("carcolors", 0), self.encryptString(Globals.loaddata["c1_carcolors"].ToString(), 0));
+								form.AddField(self.encryptString("color1", 0), self.encryptString(Globals.loaddata["c1_color1"].ToString(), 0));
+								form.AddField(self.encryptString("color2", 0), self.encryptString(Globals.loaddata["c1_color2"].ToString(), 0));
+								form.AddField(self.encryptString("color3", 0), self.encryptString(Globals.loaddata["c1_color3"].ToString(), 0));
+								form.AddField(self.encryptString("color4", 0), self.encryptString(Globals.loaddata["c1_color4"].ToString(), 0));
+								form.AddField(self.encryptString("color5", 0), self.encryptString(Globals.loaddata["c1_color5"].ToString(), 0));
+								form.AddField(self.encryptString("color6", 0), self.encryptString(Globals.loaddata["c1_color6"].ToString(), 0));
+								form.AddField(self.encryptString("color7", 0), self.encryptString(Globals.loaddata["c1_color7"].ToString(), 0));
+								form.AddField(self.encryptString("cartexture1", 0), self.encryptString(Globals.loaddata["c1_cartexture1"].ToString(), 0));
+								form.AddField(self.encryptString("cartexture2", 0), self.encryptString(Globals.loaddata["c1_cartexture2"].ToString(), 0));
+								form.AddField(self.encryptString("plaque", 0), self.encryptString(Globals.loaddata["c1_plaque"].ToString(), 0));
 							}
 							else if (fieldOrder < 50)
 							{
-								form.AddField(self.encryptString("password", 0), self.encryptString(Globals.logindata[(object)"password"].ToString(), 0));
+								form.AddField(self.encryptString("password", 0), self.encryptString(Globals.logindata["password"].ToString(), 0));
 								form.AddField(self.encryptString("version", 0), self.encryptString(Globals.version.ToString(), 0));
 								form.AddField(self.encryptString("score", 0), self.encryptString(Globals.c1_maxheightc.ToString(), 0));
-								form.AddField(self.encryptString("carname", 0), self.encryptString(Globals.loaddata[(object)"name"].ToString(), 0));
-								form.AddField(self.encryptString("carmodel", 0), self.encryptString(Globals.loaddata[(object)"c1_carmodel"].ToString(), 0));
-								form.AddField(self.encryptString("carclass", 0), self.encryptString(Globals.loaddata[(object)"c1_carclass"].ToString(), 0));
-								form.AddField(self.encryptString("carupgrades", 0), self.encryptString(self.encryptString(Globals.loaddata[(object)"c1_carupgrades"].ToString(), 1).ToString(), 0));
-								form.AddField(self.encryptString("carcolors", 0), self.encryptString(Globals.loaddata[(object)"c1_carcolors"].ToString(), 0));
-								form.AddField(self.encryptString("color1", 0), self.encryptString(Globals.loaddata[(object)"c1_color1"].ToString(), 0));
-								form.AddField(self.encryptString("color2", 0), self.encryptString(Globals.loaddata[(object)"c1_color2"].ToString(), 0));
-								form.AddField(self.encryptString("color3", 0), self.encryptString(Globals.loaddata[(object)"c1_color3"].ToString(), 0));
-								form.AddField(self.encryptString("rategame", 0), self.encryptString(Globals.logindata[(object)"rategame"].ToString(), 0));
+								form.AddField(self.encryptString("carname", 0), self.encryptString(Globals.loaddata["name"].ToString(), 0));
+								form.AddField(self.encryptString("carmodel", 0), self.encryptString(Globals.loaddata["c1_carmodel"].ToString(), 0));
+								form.AddField(self.encryptString("carclass", 0), self.encryptString(Globals.loaddata["c1_carclass"].ToString(), 0));
+								form.AddField(self.encryptString("carupgrades", 0), self.encryptString(self.encryptString(Globals.loaddata["c1_carupgrades"].ToString(), 1).ToString(), 0));
+								form.AddField(self.encryptString("carcolors", 0), self.encryptString(Globals.loaddata["c1_carcolors"].ToString(), 0));
+								form.AddField(self.encryptString("color1", 0), self.encryptString(Globals.loaddata["c1_color1"].ToString(), 0));
+								form.AddField(self.encryptString("color2", 0), self.encryptString(Globals.loaddata["c1_color2"].ToString(), 0));
+								form.AddField(self.encryptString("color3", 0), self.encryptString(Globals.loaddata["c1_color3"].ToString(), 0));
+								form.AddField(self.encryptString("rategame", 0), self.encryptString(Globals.logindata["rategame"].ToString(), 0));
 								form.AddField(self.encryptString("pirata", 0), self.encryptString(Globals.logindata[(object)"pirata"].ToString(), 0));
-								form.AddField(self.encryptString("color4", 0), self.encryptString(Globals.loaddata[(object)"c1_color4"].ToString(), 0));
-								form.AddField(self.encryptString("color5", 0), self.encryptString(Globals.loaddata[(object)"c1_color5"].ToString(), 0));
-								form.AddField(self.encryptString("color6", 0), self.encryptString(Globals.loaddata[(object)"c1_color6"].ToString(), 0));
-								form.AddField(self.encryptString("color7", 0), self.encryptString(Globals.loaddata[(object)"c1_color7"].ToString(), 0));
-								form.AddField(self.encryptString("cartexture1", 0), self.encryptString(Globals.loaddata[(object)"c1_cartexture1"].ToString(), 0));
-								form.AddField(self.encryptString("cartexture2", 0), self.encryptString(Globals.loaddata[(object)"c1_cartexture2"].ToString(), 0));
-								form.AddField(self.encryptString("plaque", 0), self.encryptString(Globals.loaddata[(object)"c1_plaque"].ToString(), 0));
-								form.AddField(self.encryptString("carid", 0), self.encryptString(Globals.loaddata[(object)"c1_carid"].ToString(), 0));
-								form.AddField(self.encryptString("cid", 0), self.encryptString(Globals.logindata[(object)"cid"].ToString(), 0));
-								form.AddField(self.encryptString("username", 0), self.encryptString(Globals.logindata[(object)"username"].ToString(), 0));
+								form.AddField(self.encryptString("color4", 0), self.encryptString(Globals.loaddata["c1_color4"].ToString(), 0));
+								form.AddField(self.encryptString("color5", 0), self.encryptString(Globals.loaddata["c1_color5"].ToString(), 0));
+								form.AddField(self.encryptString("color6", 0), self.encryptString(Globals.loaddata["c1_color6"].ToString(), 0));
+								form.AddField(self.encryptString("color7", 0), self.encryptString(Globals.loaddata["c1_color7"].ToString(), 0));
+								form.AddField(self.encryptString("cartexture1", 0), self.encryptString(Globals.loaddata["c1_cartexture1"].ToString(), 0));
+								form.AddField(self.encryptString("cartexture2", 0), self.encryptString(Globals.loaddata["c1_cartexture2"].ToString(), 0));
+								form.AddField(self.encryptString("plaque", 0), self.encryptString(Globals.loaddata["c1_plaque"].ToString(), 0));
+								form.AddField(self.encryptString("carid", 0), self.encryptString(Globals.loaddata["c1_carid"].ToString(), 0));
+								form.AddField(self.encryptString("cid", 0), self.encryptString(Globals.logindata["cid"].ToString(), 0));
+								form.AddField(self.encryptString("username", 0), self.encryptString(Globals.logindata["username"].ToString(), 0));
 							}
 							else if (fieldOrder < 75)
 							{
-								form.AddField(self.encryptString("cid", 0), self.encryptString(Globals.logindata[(object)"cid"].ToString(), 0));
-								form.AddField(self.encryptString("username", 0), self.encryptString(Globals.logindata[(object)"username"].ToString(), 0));
+								form.AddField(self.encryptString("cid", 0), self.encryptString(Globals.logindata["cid"].ToString(), 0));
+								form.AddField(self.encryptString("username", 0), self.encryptString(Globals.logindata["username"].ToString(), 0));
 								form.AddField(self.encryptString("version", 0), self.encryptString(Globals.version.ToString(), 0));
-								form.AddField(self.encryptString("carname", 0), self.encryptString(Globals.loaddata[(object)"name"].ToString(), 0));
-								form.AddField(self.encryptString("carmodel", 0), self.encryptString(Globals.loaddata[(object)"c1_carmodel"].ToString(), 0));
-								form.AddField(self.encryptString("carclass", 0), self.encryptString(Globals.loaddata[(object)"c1_carclass"].ToString(), 0));
-								form.AddField(self.encryptString("carupgrades", 0), self.encryptString(self.encryptString(Globals.loaddata[(object)"c1_carupgrades"].ToString(), 1).ToString(), 0));
-								form.AddField(self.encryptString("carcolors", 0), self.encryptString(Globals.loaddata[(object)"c1_carcolors"].ToString(), 0));
-								form.AddField(self.encryptString("color1", 0), self.encryptString(Globals.loaddata[(object)"c1_color1"].ToString(), 0));
-								form.AddField(self.encryptString("color2", 0), self.encryptString(Globals.loaddata[(object)"c1_color2"].ToString(), 0));
-								form.AddField(self.encryptString("color3", 0), self.encryptString(Globals.loaddata[(object)"c1_color3"].ToString(), 0));
-								form.AddField(self.encryptString("rategame", 0), self.encryptString(Globals.logindata[(object)"rategame"].ToString(), 0));
+								form.AddField(self.encryptString("carname", 0), self.encryptString(Globals.loaddata["name"].ToString(), 0));
+								form.AddField(self.encryptString("carmodel", 0), self.encryptString(Globals.loaddata["c1_carmodel"].ToString(), 0));
+								form.AddField(self.encryptString("carclass", 0), self.encryptString(Globals.loaddata["c1_carclass"].ToString(), 0));
+								form.AddField(self.encryptString("carupgrades", 0), self.encryptString(self.encryptString(Globals.loaddata["c1_carupgrades"].ToString(), 1).ToString(), 0));
+								form.AddField(self.encryptString("carcolors", 0), self.encryptString(Globals.loaddata["c1_carcolors"].ToString(), 0));
+								form.AddField(self.encryptString("color1", 0), self.encryptString(Globals.loaddata["c1_color1"].ToString(), 0));
+								form.AddField(self.encryptString("color2", 0), self.encryptString(Globals.loaddata["c1_color2"].ToString(), 0));
+								form.AddField(self.encryptString("color3", 0), self.encryptString(Globals.loaddata["c1_color3"].ToString(), 0));
+								form.AddField(self.encryptString("rategame", 0), self.encryptString(Globals.logindata["rategame"].ToString(), 0));
 								form.AddField(self.encryptString("pirata", 0), self.encryptString(Globals.logindata[(object)"pirata"].ToString(), 0));
-								form.AddField(self.encryptString("color4", 0), self.encryptString(Globals.loaddata[(object)"c1_color4"].ToString(), 0));
-								form.AddField(self.encryptString("color5", 0), self.encryptString(Globals.loaddata[(object)"c1_color5"].ToString(), 0));
-								form.AddField(self.encryptString("color6", 0), self.encryptString(Globals.loaddata[(object)"c1_color6"].ToString(), 0));
-								form.AddField(self.encryptString("color7", 0), self.encryptString(Globals.loaddata[(object)"c1_color7"].ToString(), 0));
-								form.AddField(self.encryptString("cartexture1", 0), self.encryptString(Globals.loaddata[(object)"c1_cartexture1"].ToString(), 0));
-								form.AddField(self.encryptString("cartexture2", 0), self.encryptString(Globals.loaddata[(object)"c1_cartexture2"].ToString(), 0));
-								form.AddField(self.encryptString("plaque", 0), self.encryptString(Globals.loaddata[(object)"c1_plaque"].ToString(), 0));
+								form.AddField(self.encryptString("color4", 0), self.encryptString(Globals.loaddata["c1_color4"].ToString(), 0));
+								form.AddField(self.encryptString("color5", 0), self.encryptString(Globals.loaddata["c1_color5"].ToString(), 0));
+								form.AddField(self.encryptString("color6", 0), self.encryptString(Globals.loaddata["c1_color6"].ToString(), 0));
+								form.AddField(self.encryptString("color7", 0), self.encryptString(Globals.loaddata["c1_color7"].ToString(), 0));
+								form.AddField(self.encryptString("cartexture1", 0), self.encryptString(Globals.loaddata["c1_cartexture1"].ToString(), 0));
+								form.AddField(self.encryptString("cartexture2", 0), self.encryptString(Globals.loaddata["c1_cartexture2"].ToString(), 0));
+								form.AddField(self.encryptString("plaque", 0), self.encryptString(Globals.loaddata["c1_plaque"].ToString(), 0));
 								form.AddField(self.encryptString("score", 0), self.encryptString(Globals.c1_maxheightc.ToString(), 0));
-								form.AddField(self.encryptString("carid", 0), self.encryptString(Globals.loaddata[(object)"c1_carid"].ToString(), 0));
-								form.AddField(self.encryptString("password", 0), self.encryptString(Globals.logindata[(object)"password"].ToString(), 0));
+								form.AddField(self.encryptString("carid", 0), self.encryptString(Globals.loaddata["c1_carid"].ToString(), 0));
+								form.AddField(self.encryptString("password", 0), self.encryptString(Globals.logindata["password"].ToString(), 0));
 							}
 							else
 							{
-								form.AddField(self.encryptString("password", 0), self.encryptString(Globals.logindata[(object)"password"].ToString(), 0));
-								form.AddField(self.encryptString("carid", 0), self.encryptString(Globals.loaddata[(object)"c1_carid"].ToString(), 0));
-								form.AddField(self.encryptString("carname", 0), self.encryptString(Globals.loaddata[(object)"name"].ToString(), 0));
-								form.AddField(self.encryptString("carmodel", 0), self.encryptString(Globals.loaddata[(object)"c1_carmodel"].ToString(), 0));
-								form.AddField(self.encryptString("carclass", 0), self.encryptString(Globals.loaddata[(object)"c1_carclass"].ToString(), 0));
-								form.AddField(self.encryptString("carupgrades", 0), self.encryptString(self.encryptString(Globals.loaddata[(object)"c1_carupgrades"].ToString(), 1).ToString(), 0));
-								form.AddField(self.encryptString("carcolors", 0), self.encryptString(Globals.loaddata[(object)"c1_carcolors"].ToString(), 0));
-								form.AddField(self.encryptString("color1", 0), self.encryptString(Globals.loaddata[(object)"c1_color1"].ToString(), 0));
-								form.AddField(self.encryptString("color2", 0), self.encryptString(Globals.loaddata[(object)"c1_color2"].ToString(), 0));
-								form.AddField(self.encryptString("color3", 0), self.encryptString(Globals.loaddata[(object)"c1_color3"].ToString(), 0));
-								form.AddField(self.encryptString("rategame", 0), self.encryptString(Globals.logindata[(object)"rategame"].ToString(), 0));
+								form.AddField(self.encryptString("password", 0), self.encryptString(Globals.logindata["password"].ToString(), 0));
+								form.AddField(self.encryptString("carid", 0), self.encryptString(Globals.loaddata["c1_carid"].ToString(), 0));
+								form.AddField(self.encryptString("carname", 0), self.encryptString(Globals.loaddata["name"].ToString(), 0));
+								form.AddField(self.encryptString("carmodel", 0), self.encryptString(Globals.loaddata["c1_carmodel"].ToString(), 0));
+								form.AddField(self.encryptString("carclass", 0), self.encryptString(Globals.loaddata["c1_carclass"].ToString(), 0));
+								form.AddField(self.encryptString("carupgrades", 0), self.encryptString(self.encryptString(Globals.loaddata["c1_carupgrades"].ToString(), 1).ToString(), 0));
+								form.AddField(self.encryptString("carcolors", 0), self.encryptString(Globals.loaddata["c1_carcolors"].ToString(), 0));
+								form.AddField(self.encryptString("color1", 0), self.encryptString(Globals.loaddata["c1_color1"].ToString(), 0));
+								form.AddField(self.encryptString("color2", 0), self.encryptString(Globals.loaddata["c1_color2"].ToString(), 0));
+								form.AddField(self.encryptString("color3", 0), self.encryptString(Globals.loaddata["c1_color3"].ToString(), 0));
+								form.AddField(self.encryptString("rategame", 0), self.encryptString(Globals.logindata["rategame"].ToString(), 0));
 								form.AddField(self.encryptString("pirata", 0), self.encryptString(Globals.logindata[(object)"pirata"].ToString(), 0));
-								form.AddField(self.encryptString("color4", 0), self.encryptString(Globals.loaddata[(object)"c1_color4"].ToString(), 0));
-								form.AddField(self.encryptString("color5", 0), self.encryptString(Globals.loaddata[(object)"c1_color5"].ToString(), 0));
-								form.AddField(self.encryptString("color6", 0), self.encryptString(Globals.loaddata[(object)"c1_color6"].ToString(), 0));
-								form.AddField(self.encryptString("color7", 0), self.encryptString(Globals.loaddata[(object)"c1_color7"].ToString(), 0));
-								form.AddField(self.encryptString("cartexture1", 0), self.encryptString(Globals.loaddata[(object)"c1_cartexture1"].ToString(), 0));
-								form.AddField(self.encryptString("cartexture2", 0), self.encryptString(Globals.loaddata[(object)"c1_cartexture2"].ToString(), 0));
-								form.AddField(self.encryptString("plaque", 0), self.encryptString(Globals.loaddata[(object)"c1_plaque"].ToString(), 0));
-								form.AddField(self.encryptString("cid", 0), self.encryptString(Globals.logindata[(object)"cid"].ToString(), 0));
+								form.AddField(self.encryptString("color4", 0), self.encryptString(Globals.loaddata["c1_color4"].ToString(), 0));
+								form.AddField(self.encryptString("color5", 0), self.encryptString(Globals.loaddata["c1_color5"].ToString(), 0));
+								form.AddField(self.encryptString("color6", 0), self.encryptString(Globals.loaddata["c1_color6"].ToString(), 0));
+								form.AddField(self.encryptString("color7", 0), self.encryptString(Globals.loaddata["c1_color7"].ToString(), 0));
+								form.AddField(self.encryptString("cartexture1", 0), self.encryptString(Globals.loaddata["c1_cartexture1"].ToString(), 0));
+								form.AddField(self.encryptString("cartexture2", 0), self.encryptString(Globals.loaddata["c1_cartexture2"].ToString(), 0));
+								form.AddField(self.encryptString("plaque", 0), self.encryptString(Globals.loaddata["c1_plaque"].ToString(), 0));
+								form.AddField(self.encryptString("cid", 0), self.encryptString(Globals.logindata["cid"].ToString(), 0));
 								form.AddField(self.encryptString("version", 0), self.encryptString(Globals.version.ToString(), 0));
-								form.AddField(self.encryptString("username", 0), self.encryptString(Globals.logindata[(object)"username"].ToString(), 0));
+								form.AddField(self.encryptString("username", 0), self.encryptString(Globals.logindata["username"].ToString(), 0));
 								form.AddField(self.encryptString("score", 0), self.encryptString(Globals.c1_maxheightc.ToString(), 0));
 							}
 							Globals.message = "Loading Results...";
@@ -279,7 +279,7 @@ public partial class functions : MonoBehaviour
 						Globals.cash = self.maxcash;
 						Globals.usersavedata.cash = Globals.cash.ToString();
 						self.GetComponent<SaveGame>().Save("User.xml", Globals.usersavedata);
-						Globals.logindata[(object)"cash"] = Globals.usersavedata.cash;
+						Globals.logindata["cash"] = Globals.usersavedata.cash;
 					}
 					if (Globals.dancingmultiplier == 20)
 					{
@@ -292,7 +292,7 @@ public partial class functions : MonoBehaviour
 					self.maxcash = Globals.cash + int.Parse(Globals.betamount);
 					if (!(Globals.c1_maxheightc <= Globals.c2_maxheightc))
 					{
-						if (Globals.logindata[(object)"challenge"].ToString() != "1")
+						if (Globals.logindata["challenge"].ToString() != "1")
 						{
 							Globals.wins++;
 							Globals.aiwins = 0;
@@ -302,17 +302,17 @@ public partial class functions : MonoBehaviour
 								{
 									if (Globals.bundleIdentifier == "com.NortaLio.LowriderCarGame" || Globals.bundleIdentifier == "com.NortaLio.LowriderCarGamePremium")
 									{
-										Globals.cash = int.Parse(Globals.logindata[(object)"cash"].ToString()) + 1500;
+										Globals.cash = int.Parse(Globals.logindata["cash"].ToString()) + 1500;
 										Globals.bucket = 1500;
 									}
 									else if (Globals.bundleIdentifier == "com.NortaLio.LowriderCarGameDeluxe")
 									{
-										Globals.cash = int.Parse(Globals.logindata[(object)"cash"].ToString()) + 1000;
+										Globals.cash = int.Parse(Globals.logindata["cash"].ToString()) + 1000;
 										Globals.bucket = 1000;
 									}
 									else if (Globals.bundleIdentifier == "com.NortaLio.LowriderCarGamePro")
 									{
-										Globals.cash = int.Parse(Globals.logindata[(object)"cash"].ToString()) + 500;
+										Globals.cash = int.Parse(Globals.logindata["cash"].ToString()) + 500;
 										Globals.bucket = 500;
 									}
 								}
@@ -322,7 +322,7 @@ public partial class functions : MonoBehaviour
 								Globals.cash = Globals.cash + int.Parse(Globals.betamount) + int.Parse(Globals.betamount);
 								Globals.bucket = int.Parse(Globals.betamount) + int.Parse(Globals.betamount);
 							}
-							Globals.logindata[(object)"cash"] = Globals.cash.ToString();
+							Globals.logindata["cash"] = Globals.cash.ToString();
 							Globals.usersavedata.cash = Globals.cash.ToString();
 							self.GetComponent<SaveGame>().Save("User.xml", Globals.usersavedata);
 							yn += 1;
@@ -362,11 +362,11 @@ public partial class functions : MonoBehaviour
 						self.i = 0;
 						while (self.i < unlockedItems.Items.Count)
 						{
-							Globals.UnlockedItems[(object)self.i] = unlockedItems.Items[self.i];
+							Globals.UnlockedItems[self.i] = unlockedItems.Items[self.i];
 							self.i = self.i + 1;
 						}
 						Globals.totalitemsavailable = 0;
-						if (RuntimeServices.EqualityOperator(Globals.allitems[(object)"items"], null))
+						if (RuntimeServices.EqualityOperator(Globals.allitems["items"], null))
 						{
 							itemsAsset = (TextAsset)Resources.Load("data/Items", typeof(TextAsset));
 							reader = XmlReader.Create(new StringReader(itemsAsset.text));
@@ -390,36 +390,36 @@ public partial class functions : MonoBehaviour
 								{
 									Globals.totalitemsavailable++;
 								}
-								Globals.allitems[(object)itemCount] = itemid;
+								Globals.allitems[itemCount] = itemid;
 								reader.ReadEndElement();
 								reader.ReadStartElement("name");
-								Globals.allitems[(object)(itemid + "-name")] = reader.ReadString();
+								Globals.allitems[(itemid + "-name")] = reader.ReadString();
 								reader.ReadEndElement();
 								reader.ReadStartElement("description");
-								Globals.allitems[(object)(itemid + "-description")] = reader.ReadString();
+								Globals.allitems[(itemid + "-description")] = reader.ReadString();
 								reader.ReadEndElement();
 								reader.ReadStartElement("quality");
-								Globals.allitems[(object)(itemid + "-quality")] = reader.ReadString();
+								Globals.allitems[(itemid + "-quality")] = reader.ReadString();
 								reader.ReadEndElement();
 								reader.ReadStartElement("type");
-								Globals.allitems[(object)(itemid + "-type")] = reader.ReadString();
+								Globals.allitems[(itemid + "-type")] = reader.ReadString();
 								reader.ReadEndElement();
 								reader.ReadStartElement("carmodel");
-								Globals.allitems[(object)(itemid + "-carmodel")] = reader.ReadString();
+								Globals.allitems[(itemid + "-carmodel")] = reader.ReadString();
 								reader.ReadEndElement();
 								reader.ReadStartElement("url");
-								Globals.allitems[(object)(itemid + "-url")] = reader.ReadString().Replace(".jpg", string.Empty);
+								Globals.allitems[(itemid + "-url")] = reader.ReadString().Replace(".jpg", string.Empty);
 								reader.ReadEndElement();
 								reader.ReadStartElement("shop");
-								Globals.allitems[(object)(itemid + "-shop")] = reader.ReadString();
+								Globals.allitems[(itemid + "-shop")] = reader.ReadString();
 								reader.ReadEndElement();
 								reader.ReadStartElement("price");
-								Globals.allitems[(object)(itemid + "-price")] = reader.ReadString();
+								Globals.allitems[(itemid + "-price")] = reader.ReadString();
 								reader.ReadEndElement();
 								reader.ReadEndElement();
 								itemCount++;
 							}
-							Globals.allitems[(object)"items"] = itemCount;
+							Globals.allitems["items"] = itemCount;
 							reader.Close();
 						}
 						amount = 0;
@@ -446,34 +446,34 @@ public partial class functions : MonoBehaviour
 						Globals.unlockedtext = new Dictionary<int, string>();
 						Globals.unlockedtype = new Dictionary<int, int>();
 						self.i = 0;
-						while (self.i < int.Parse(Globals.allitems[(object)"items"].ToString()))
+						while (self.i < int.Parse(Globals.allitems["items"].ToString()))
 						{
-							randitem = UnityEngine.Random.Range(0, RuntimeServices.UnboxInt32(Globals.allitems[(object)"items"]));
-							if (!RuntimeServices.EqualityOperator(Globals.allitems[(object)(Globals.allitems[(object)randitem] + "-name")], null))
+							randitem = UnityEngine.Random.Range(0, RuntimeServices.UnboxInt32(Globals.allitems["items"]));
+							if (!RuntimeServices.EqualityOperator(Globals.allitems[(Globals.allitems[randitem] + "-name")], null))
 							{
 								if (yn != 2)
 								{
-									if (int.Parse(Globals.allitems[(object)(Globals.allitems[(object)randitem] + "-quality")].ToString()) == 5)
+									if (int.Parse(Globals.allitems[(Globals.allitems[randitem] + "-quality")].ToString()) == 5)
 									{
 										yn = 10;
 									}
-									else if (int.Parse(Globals.allitems[(object)(Globals.allitems[(object)randitem] + "-quality")].ToString()) == 4)
+									else if (int.Parse(Globals.allitems[(Globals.allitems[randitem] + "-quality")].ToString()) == 4)
 									{
 										yn = 20;
 									}
-									else if (int.Parse(Globals.allitems[(object)(Globals.allitems[(object)randitem] + "-quality")].ToString()) == 3)
+									else if (int.Parse(Globals.allitems[(Globals.allitems[randitem] + "-quality")].ToString()) == 3)
 									{
 										yn = 30;
 									}
-									else if (int.Parse(Globals.allitems[(object)(Globals.allitems[(object)randitem] + "-quality")].ToString()) == 2)
+									else if (int.Parse(Globals.allitems[(Globals.allitems[randitem] + "-quality")].ToString()) == 2)
 									{
 										yn = 50;
 									}
-									else if (int.Parse(Globals.allitems[(object)(Globals.allitems[(object)randitem] + "-quality")].ToString()) == 1)
+									else if (int.Parse(Globals.allitems[(Globals.allitems[randitem] + "-quality")].ToString()) == 1)
 									{
 										yn = 75;
 									}
-									else if (int.Parse(Globals.allitems[(object)(Globals.allitems[(object)randitem] + "-quality")].ToString()) == 9)
+									else if (int.Parse(Globals.allitems[(Globals.allitems[randitem] + "-quality")].ToString()) == 9)
 									{
 										yn = 0;
 									}
@@ -482,21 +482,21 @@ public partial class functions : MonoBehaviour
 										yn = 10;
 									}
 								}
-								if (!Globals.UnlockedItems.ContainsValue(Globals.allitems[(object)randitem]))
+								if (!Globals.UnlockedItems.ContainsValue(Globals.allitems[randitem]))
 								{
 									if (yn == 2)
 									{
-										if (int.Parse(Globals.allitems[(object)(Globals.allitems[(object)randitem] + "-quality")].ToString()) == 5)
+										if (int.Parse(Globals.allitems[(Globals.allitems[randitem] + "-quality")].ToString()) == 5)
 										{
 											if (amount > 0)
 											{
-												object itemId = Globals.allitems[(object)randitem];
+												object itemId = Globals.allitems[randitem];
 												if (!(itemId is string))
 												{
 													itemId = RuntimeServices.Coerce(itemId, typeof(string));
 												}
 												unlockedItems.Items.Add((string)itemId);
-												object itemName = Globals.allitems[(object)(Globals.allitems[(object)randitem] + "-name")];
+												object itemName = Globals.allitems[(Globals.allitems[randitem] + "-name")];
 												if (!(itemName is string))
 												{
 													itemName = RuntimeServices.Coerce(itemName, typeof(string));
@@ -507,7 +507,7 @@ public partial class functions : MonoBehaviour
 												self.i = 0;
 												while (self.i < unlockedItems.Items.Count)
 												{
-													Globals.UnlockedItems[(object)self.i] = unlockedItems.Items[self.i];
+													Globals.UnlockedItems[self.i] = unlockedItems.Items[self.i];
 													self.i = self.i + 1;
 												}
 												time = DateTime.Now.ToString("hh:mm:ss");
@@ -515,11 +515,11 @@ public partial class functions : MonoBehaviour
 												day = DateTime.Now.Day;
 												hour = DateTime.Now.Hour;
 												shop = 0;
-												if (!RuntimeServices.EqualityOperator(Globals.allitems[(object)randitem], null))
+												if (!RuntimeServices.EqualityOperator(Globals.allitems[randitem], null))
 												{
-													if (int.Parse(Globals.allitems[(object)(Globals.allitems[(object)randitem] + "-quality")].ToString()) == 0)
+													if (int.Parse(Globals.allitems[(Globals.allitems[randitem] + "-quality")].ToString()) == 0)
 													{
-														if (int.Parse(Globals.allitems[(object)randitem].ToString()) != 0)
+														if (int.Parse(Globals.allitems[randitem].ToString()) != 0)
 														{
 															shop = 4;
 															if (File.Exists(Path.Combine(Globals.DataPath, RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", shop), ".xml"))))
@@ -535,7 +535,7 @@ public partial class functions : MonoBehaviour
 																saleItems.Day = day;
 																saleItems.Hour = hour;
 															}
-															object saleId = Globals.allitems[(object)randitem];
+															object saleId = Globals.allitems[randitem];
 															if (!(saleId is string))
 															{
 																saleId = RuntimeServices.Coerce(saleId, typeof(string));
@@ -543,7 +543,7 @@ public partial class functions : MonoBehaviour
 															saleItems.Items.Add((string)saleId);
 														}
 													}
-													else if (int.Parse(Globals.allitems[(object)randitem].ToString()) < 81 && int.Parse(Globals.allitems[(object)(Globals.allitems[(object)randitem] + "-quality")].ToString()) != 0)
+													else if (int.Parse(Globals.allitems[randitem].ToString()) < 81 && int.Parse(Globals.allitems[(Globals.allitems[randitem] + "-quality")].ToString()) != 0)
 													{
 														shop = 1;
 														if (File.Exists(Path.Combine(Globals.DataPath, RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", shop), ".xml"))))
@@ -559,14 +559,14 @@ public partial class functions : MonoBehaviour
 															saleItems.Day = day;
 															saleItems.Hour = hour;
 														}
-														object saleId = Globals.allitems[(object)randitem];
+														object saleId = Globals.allitems[randitem];
 														if (!(saleId is string))
 														{
 															saleId = RuntimeServices.Coerce(saleId, typeof(string));
 														}
 														saleItems.Items.Add((string)saleId);
 													}
-													else if (int.Parse(Globals.allitems[(object)randitem].ToString()) >= 81 && int.Parse(Globals.allitems[(object)randitem].ToString()) <= 96 && int.Parse(Globals.allitems[(object)(Globals.allitems[(object)randitem] + "-quality")].ToString()) != 0)
+													else if (int.Parse(Globals.allitems[randitem].ToString()) >= 81 && int.Parse(Globals.allitems[randitem].ToString()) <= 96 && int.Parse(Globals.allitems[(Globals.allitems[randitem] + "-quality")].ToString()) != 0)
 													{
 														shop = 2;
 														if (File.Exists(Path.Combine(Globals.DataPath, RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", shop), ".xml"))))
@@ -582,14 +582,14 @@ public partial class functions : MonoBehaviour
 															saleItems.Day = day;
 															saleItems.Hour = hour;
 														}
-														object saleId = Globals.allitems[(object)randitem];
+														object saleId = Globals.allitems[randitem];
 														if (!(saleId is string))
 														{
 															saleId = RuntimeServices.Coerce(saleId, typeof(string));
 														}
 														saleItems.Items.Add((string)saleId);
 													}
-													else if (int.Parse(Globals.allitems[(object)randitem].ToString()) >= 152 && int.Parse(Globals.allitems[(object)randitem].ToString()) <= 155 && int.Parse(Globals.allitems[(object)(Globals.allitems[(object)randitem] + "-quality")].ToString()) != 0)
+													else if (int.Parse(Globals.allitems[randitem].ToString()) >= 152 && int.Parse(Globals.allitems[randitem].ToString()) <= 155 && int.Parse(Globals.allitems[(Globals.allitems[randitem] + "-quality")].ToString()) != 0)
 													{
 														shop = 2;
 														if (File.Exists(Path.Combine(Globals.DataPath, RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", shop), ".xml"))))
@@ -605,14 +605,14 @@ public partial class functions : MonoBehaviour
 															saleItems.Day = day;
 															saleItems.Hour = hour;
 														}
-														object saleId = Globals.allitems[(object)randitem];
+														object saleId = Globals.allitems[randitem];
 														if (!(saleId is string))
 														{
 															saleId = RuntimeServices.Coerce(saleId, typeof(string));
 														}
 														saleItems.Items.Add((string)saleId);
 													}
-													else if (int.Parse(Globals.allitems[(object)randitem].ToString()) > 157 && int.Parse(Globals.allitems[(object)randitem].ToString()) < 194 && int.Parse(Globals.allitems[(object)(Globals.allitems[(object)randitem] + "-quality")].ToString()) != 0)
+													else if (int.Parse(Globals.allitems[randitem].ToString()) > 157 && int.Parse(Globals.allitems[randitem].ToString()) < 194 && int.Parse(Globals.allitems[(Globals.allitems[randitem] + "-quality")].ToString()) != 0)
 													{
 														shop = 3;
 														if (File.Exists(Path.Combine(Globals.DataPath, RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", shop), ".xml"))))
@@ -628,16 +628,16 @@ public partial class functions : MonoBehaviour
 															saleItems.Day = day;
 															saleItems.Hour = hour;
 														}
-														object saleId = Globals.allitems[(object)randitem];
+														object saleId = Globals.allitems[randitem];
 														if (!(saleId is string))
 														{
 															saleId = RuntimeServices.Coerce(saleId, typeof(string));
 														}
 														saleItems.Items.Add((string)saleId);
 													}
-													else if (int.Parse(Globals.allitems[(object)randitem].ToString()) >= 97 && int.Parse(Globals.allitems[(object)randitem].ToString()) <= 157 && int.Parse(Globals.allitems[(object)(Globals.allitems[(object)randitem] + "-quality")].ToString()) != 0)
+													else if (int.Parse(Globals.allitems[randitem].ToString()) >= 97 && int.Parse(Globals.allitems[randitem].ToString()) <= 157 && int.Parse(Globals.allitems[(Globals.allitems[randitem] + "-quality")].ToString()) != 0)
 													{
-														if (int.Parse(Globals.allitems[(object)randitem].ToString()) < 152 || int.Parse(Globals.allitems[(object)randitem].ToString()) > 155)
+														if (int.Parse(Globals.allitems[randitem].ToString()) < 152 || int.Parse(Globals.allitems[randitem].ToString()) > 155)
 														{
 															shop = 0;
 															if (File.Exists(Path.Combine(Globals.DataPath, RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", shop), ".xml"))))
@@ -653,7 +653,7 @@ public partial class functions : MonoBehaviour
 																saleItems.Day = day;
 																saleItems.Hour = hour;
 															}
-															object saleId = Globals.allitems[(object)randitem];
+															object saleId = Globals.allitems[randitem];
 															if (!(saleId is string))
 															{
 																saleId = RuntimeServices.Coerce(saleId, typeof(string));
@@ -661,7 +661,7 @@ public partial class functions : MonoBehaviour
 															saleItems.Items.Add((string)saleId);
 														}
 													}
-													else if (int.Parse(Globals.allitems[(object)randitem].ToString()) >= 194 && int.Parse(Globals.allitems[(object)randitem].ToString()) <= 199 && int.Parse(Globals.allitems[(object)(Globals.allitems[(object)randitem] + "-quality")].ToString()) != 0)
+													else if (int.Parse(Globals.allitems[randitem].ToString()) >= 194 && int.Parse(Globals.allitems[randitem].ToString()) <= 199 && int.Parse(Globals.allitems[(Globals.allitems[randitem] + "-quality")].ToString()) != 0)
 													{
 														shop = 5;
 														if (File.Exists(Path.Combine(Globals.DataPath, RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", shop), ".xml"))))
@@ -677,7 +677,7 @@ public partial class functions : MonoBehaviour
 															saleItems.Day = day;
 															saleItems.Hour = hour;
 														}
-														object saleId = Globals.allitems[(object)randitem];
+														object saleId = Globals.allitems[randitem];
 														if (!(saleId is string))
 														{
 															saleId = RuntimeServices.Coerce(saleId, typeof(string));
@@ -698,25 +698,25 @@ public partial class functions : MonoBehaviour
 									{
 										if (amount > 0)
 										{
-											object itemId = Globals.allitems[(object)randitem];
+											object itemId = Globals.allitems[randitem];
 											if (!(itemId is string))
 											{
 												itemId = RuntimeServices.Coerce(itemId, typeof(string));
 											}
 											unlockedItems.Items.Add((string)itemId);
-											object itemName = Globals.allitems[(object)(Globals.allitems[(object)randitem] + "-name")];
+											object itemName = Globals.allitems[(Globals.allitems[randitem] + "-name")];
 											if (!(itemName is string))
 											{
 												itemName = RuntimeServices.Coerce(itemName, typeof(string));
 											}
 											Globals.unlockedtext[Globals.unlockedtext.Count] = (string)itemName;
-											Globals.unlockedtype[Globals.unlockedtype.Count] = int.Parse(Globals.allitems[(object)(Globals.allitems[(object)randitem] + "-quality")].ToString());
+											Globals.unlockedtype[Globals.unlockedtype.Count] = int.Parse(Globals.allitems[(Globals.allitems[randitem] + "-quality")].ToString());
 											self.GetComponent<SaveGame>().Save("UnlockedItems.xml", unlockedItems);
 											Globals.UnlockedItems.Clear();
 											self.i = 0;
 											while (self.i < unlockedItems.Items.Count)
 											{
-												Globals.UnlockedItems[(object)self.i] = unlockedItems.Items[self.i];
+												Globals.UnlockedItems[self.i] = unlockedItems.Items[self.i];
 												self.i = self.i + 1;
 											}
 											time = DateTime.Now.ToString("hh:mm:ss");
@@ -724,11 +724,11 @@ public partial class functions : MonoBehaviour
 											day = DateTime.Now.Day;
 											hour = DateTime.Now.Hour;
 											shop = 0;
-											if (!RuntimeServices.EqualityOperator(Globals.allitems[(object)randitem], null))
+											if (!RuntimeServices.EqualityOperator(Globals.allitems[randitem], null))
 											{
-												if (int.Parse(Globals.allitems[(object)(Globals.allitems[(object)randitem] + "-quality")].ToString()) == 0)
+												if (int.Parse(Globals.allitems[(Globals.allitems[randitem] + "-quality")].ToString()) == 0)
 												{
-													if (int.Parse(Globals.allitems[(object)randitem].ToString()) != 0)
+													if (int.Parse(Globals.allitems[randitem].ToString()) != 0)
 													{
 														shop = 4;
 														if (File.Exists(Path.Combine(Globals.DataPath, RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", shop), ".xml"))))
@@ -744,7 +744,7 @@ public partial class functions : MonoBehaviour
 															saleItems.Day = day;
 															saleItems.Hour = hour;
 														}
-														object saleId = Globals.allitems[(object)randitem];
+														object saleId = Globals.allitems[randitem];
 														if (!(saleId is string))
 														{
 															saleId = RuntimeServices.Coerce(saleId, typeof(string));
@@ -752,7 +752,7 @@ public partial class functions : MonoBehaviour
 														saleItems.Items.Add((string)saleId);
 													}
 												}
-												else if (int.Parse(Globals.allitems[(object)randitem].ToString()) < 81 && int.Parse(Globals.allitems[(object)(Globals.allitems[(object)randitem] + "-quality")].ToString()) != 0)
+												else if (int.Parse(Globals.allitems[randitem].ToString()) < 81 && int.Parse(Globals.allitems[(Globals.allitems[randitem] + "-quality")].ToString()) != 0)
 												{
 													shop = 1;
 													if (File.Exists(Path.Combine(Globals.DataPath, RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", shop), ".xml"))))
@@ -768,14 +768,14 @@ public partial class functions : MonoBehaviour
 														saleItems.Day = day;
 														saleItems.Hour = hour;
 													}
-													object saleId = Globals.allitems[(object)randitem];
+													object saleId = Globals.allitems[randitem];
 													if (!(saleId is string))
 													{
 														saleId = RuntimeServices.Coerce(saleId, typeof(string));
 													}
 													saleItems.Items.Add((string)saleId);
 												}
-												else if (int.Parse(Globals.allitems[(object)randitem].ToString()) >= 81 && int.Parse(Globals.allitems[(object)randitem].ToString()) <= 96 && int.Parse(Globals.allitems[(object)(Globals.allitems[(object)randitem] + "-quality")].ToString()) != 0)
+												else if (int.Parse(Globals.allitems[randitem].ToString()) >= 81 && int.Parse(Globals.allitems[randitem].ToString()) <= 96 && int.Parse(Globals.allitems[(Globals.allitems[randitem] + "-quality")].ToString()) != 0)
 												{
 													shop = 2;
 													if (File.Exists(Path.Combine(Globals.DataPath, RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", shop), ".xml"))))
@@ -791,14 +791,14 @@ public partial class functions : MonoBehaviour
 														saleItems.Day = day;
 														saleItems.Hour = hour;
 													}
-													object saleId = Globals.allitems[(object)randitem];
+													object saleId = Globals.allitems[randitem];
 													if (!(saleId is string))
 													{
 														saleId = RuntimeServices.Coerce(saleId, typeof(string));
 													}
 													saleItems.Items.Add((string)saleId);
 												}
-												else if (int.Parse(Globals.allitems[(object)randitem].ToString()) >= 152 && int.Parse(Globals.allitems[(object)randitem].ToString()) <= 155 && int.Parse(Globals.allitems[(object)(Globals.allitems[(object)randitem] + "-quality")].ToString()) != 0)
+												else if (int.Parse(Globals.allitems[randitem].ToString()) >= 152 && int.Parse(Globals.allitems[randitem].ToString()) <= 155 && int.Parse(Globals.allitems[(Globals.allitems[randitem] + "-quality")].ToString()) != 0)
 												{
 													shop = 2;
 													if (File.Exists(Path.Combine(Globals.DataPath, RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", shop), ".xml"))))
@@ -814,14 +814,14 @@ public partial class functions : MonoBehaviour
 														saleItems.Day = day;
 														saleItems.Hour = hour;
 													}
-													object saleId = Globals.allitems[(object)randitem];
+													object saleId = Globals.allitems[randitem];
 													if (!(saleId is string))
 													{
 														saleId = RuntimeServices.Coerce(saleId, typeof(string));
 													}
 													saleItems.Items.Add((string)saleId);
 												}
-												else if (int.Parse(Globals.allitems[(object)randitem].ToString()) > 157 && int.Parse(Globals.allitems[(object)randitem].ToString()) < 194 && int.Parse(Globals.allitems[(object)(Globals.allitems[(object)randitem] + "-quality")].ToString()) != 0)
+												else if (int.Parse(Globals.allitems[randitem].ToString()) > 157 && int.Parse(Globals.allitems[randitem].ToString()) < 194 && int.Parse(Globals.allitems[(Globals.allitems[randitem] + "-quality")].ToString()) != 0)
 												{
 													shop = 3;
 													if (File.Exists(Path.Combine(Globals.DataPath, RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", shop), ".xml"))))
@@ -837,16 +837,16 @@ public partial class functions : MonoBehaviour
 														saleItems.Day = day;
 														saleItems.Hour = hour;
 													}
-													object saleId = Globals.allitems[(object)randitem];
+													object saleId = Globals.allitems[randitem];
 													if (!(saleId is string))
 													{
 														saleId = RuntimeServices.Coerce(saleId, typeof(string));
 													}
 													saleItems.Items.Add((string)saleId);
 												}
-												else if (int.Parse(Globals.allitems[(object)randitem].ToString()) >= 97 && int.Parse(Globals.allitems[(object)randitem].ToString()) <= 157 && int.Parse(Globals.allitems[(object)(Globals.allitems[(object)randitem] + "-quality")].ToString()) != 0)
+												else if (int.Parse(Globals.allitems[randitem].ToString()) >= 97 && int.Parse(Globals.allitems[randitem].ToString()) <= 157 && int.Parse(Globals.allitems[(Globals.allitems[randitem] + "-quality")].ToString()) != 0)
 												{
-													if (int.Parse(Globals.allitems[(object)randitem].ToString()) < 152 || int.Parse(Globals.allitems[(object)randitem].ToString()) > 155)
+													if (int.Parse(Globals.allitems[randitem].ToString()) < 152 || int.Parse(Globals.allitems[randitem].ToString()) > 155)
 													{
 														shop = 0;
 														if (File.Exists(Path.Combine(Globals.DataPath, RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", shop), ".xml"))))
@@ -862,7 +862,7 @@ public partial class functions : MonoBehaviour
 															saleItems.Day = day;
 															saleItems.Hour = hour;
 														}
-														object saleId = Globals.allitems[(object)randitem];
+														object saleId = Globals.allitems[randitem];
 														if (!(saleId is string))
 														{
 															saleId = RuntimeServices.Coerce(saleId, typeof(string));
@@ -870,7 +870,7 @@ public partial class functions : MonoBehaviour
 														saleItems.Items.Add((string)saleId);
 													}
 												}
-												else if (int.Parse(Globals.allitems[(object)randitem].ToString()) >= 194 && int.Parse(Globals.allitems[(object)randitem].ToString()) <= 199 && int.Parse(Globals.allitems[(object)(Globals.allitems[(object)randitem] + "-quality")].ToString()) != 0)
+												else if (int.Parse(Globals.allitems[randitem].ToString()) >= 194 && int.Parse(Globals.allitems[randitem].ToString()) <= 199 && int.Parse(Globals.allitems[(Globals.allitems[randitem] + "-quality")].ToString()) != 0)
 												{
 													shop = 5;
 													if (File.Exists(Path.Combine(Globals.DataPath, RuntimeServices.op_Addition(RuntimeServices.op_Addition("SaleItems", shop), ".xml"))))
@@ -886,7 +886,7 @@ public partial class functions : MonoBehaviour
 														saleItems.Day = day;
 														saleItems.Hour = hour;
 													}
-													object saleId = Globals.allitems[(object)randitem];
+													object saleId = Globals.allitems[randitem];
 													if (!(saleId is string))
 													{
 														saleId = RuntimeServices.Coerce(saleId, typeof(string));
@@ -909,16 +909,16 @@ public partial class functions : MonoBehaviour
 						}
 						distinctItems = new Dictionary<int, int>();
 						self.i = 0;
-						while (self.i < int.Parse(Globals.allitems[(object)"items"].ToString()))
+						while (self.i < int.Parse(Globals.allitems["items"].ToString()))
 						{
-							object currentId = Globals.allitems[(object)self.i];
+							object currentId = Globals.allitems[self.i];
 							if (!(currentId is string))
 							{
 								currentId = RuntimeServices.Coerce(currentId, typeof(string));
 							}
 							if (!distinctItems.ContainsValue(int.Parse((string)currentId)))
 							{
-								object addedId = Globals.allitems[(object)self.i];
+								object addedId = Globals.allitems[self.i];
 								if (!(addedId is string))
 								{
 									addedId = RuntimeServices.Coerce(addedId, typeof(string));
@@ -940,7 +940,7 @@ public partial class functions : MonoBehaviour
 					}
 				}
 				Globals.allitems.Clear();
-				Globals.allitems[(object)"items"] = null;
+				Globals.allitems["items"] = null;
 				YieldDefault(1);
 				return false;
 			}

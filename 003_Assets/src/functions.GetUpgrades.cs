@@ -131,37 +131,37 @@ using Array = UnityScript.Lang.Array;
             {
                 if (upgrades[14].ToString() == ko6[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_ko")] = (object)6;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_ko")] = 6;
                     i = 500;
                 }
                 else if (upgrades[14].ToString() == ko5[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_ko")] = (object)5;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_ko")] = 5;
                     i = 500;
                 }
                 else if (upgrades[14].ToString() == ko4[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_ko")] = (object)4;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_ko")] = 4;
                     i = 500;
                 }
                 else if (upgrades[14].ToString() == ko3[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_ko")] = (object)3;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_ko")] = 3;
                     i = 500;
                 }
                 else if (upgrades[14].ToString() == ko2[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_ko")] = (object)2;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_ko")] = 2;
                     i = 500;
                 }
                 else if (upgrades[14].ToString() == ko1[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_ko")] = (object)1;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_ko")] = 1;
                     i = 500;
                 }
                 else
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_ko")] = (object)0;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_ko")] = 0;
                 }
             }
             i = 0;
@@ -169,40 +169,40 @@ using Array = UnityScript.Lang.Array;
             {
                 if (upgrades[14].ToString() == wheels6[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_wheels")] = (object)6;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_wheels")] = 6;
                     i = 500;
                 }
                 else if (upgrades[14].ToString() == wheels5[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_wheels")] = (object)5;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_wheels")] = 5;
                     i = 500;
                 }
                 else if (upgrades[14].ToString() == wheels4[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_wheels")] = (object)4;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_wheels")] = 4;
                     i = 500;
                 }
                 else if (upgrades[14].ToString() == wheels3[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_wheels")] = (object)3;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_wheels")] = 3;
                     i = 500;
                 }
                 else if (upgrades[14].ToString() == wheels2[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_wheels")] = (object)2;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_wheels")] = 2;
                     i = 500;
                 }
                 else if (upgrades[14].ToString() == wheels1[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_wheels")] = (object)1;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_wheels")] = 1;
                     i = 500;
                 }
                 else
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_wheels")] = (object)0;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_wheels")] = 0;
                 }
             }
-            if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(number, (object)1))
+            if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(number, 1))
             {
                 Globals.flpump = 1;
                 Globals.frpump = 1;
@@ -251,19 +251,19 @@ using Array = UnityScript.Lang.Array;
             {
                 if (upgrades[0].ToString() == cylinderupgrade[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_flcylinderupgrade")] = (object)1;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_flcylinderupgrade")] = 1;
                 }
                 if (upgrades[1].ToString() == cylinderupgrade[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_frcylinderupgrade")] = (object)1;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_frcylinderupgrade")] = 1;
                 }
                 if (upgrades[2].ToString() == cylinderupgrade[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_blcylinderupgrade")] = (object)1;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_blcylinderupgrade")] = 1;
                 }
                 if (upgrades[3].ToString() == cylinderupgrade[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_brcylinderupgrade")] = (object)1;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_brcylinderupgrade")] = 1;
                 }
                 i++;
             }
@@ -273,19 +273,19 @@ using Array = UnityScript.Lang.Array;
             {
                 if (upgrades[0].ToString() == hoseupgrade[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_flhoseupgrade")] = (object)1;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_flhoseupgrade")] = 1;
                 }
                 if (upgrades[1].ToString() == hoseupgrade[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_frhoseupgrade")] = (object)1;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_frhoseupgrade")] = 1;
                 }
                 if (upgrades[2].ToString() == hoseupgrade[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_blhoseupgrade")] = (object)1;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_blhoseupgrade")] = 1;
                 }
                 if (upgrades[3].ToString() == hoseupgrade[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_brhoseupgrade")] = (object)1;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_brhoseupgrade")] = 1;
                 }
                 i++;
             }
@@ -295,19 +295,19 @@ using Array = UnityScript.Lang.Array;
             {
                 if (upgrades[0].ToString() == fittingupgrade[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_flfittingupgrade")] = (object)1;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_flfittingupgrade")] = 1;
                 }
                 if (upgrades[1].ToString() == fittingupgrade[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_frfittingupgrade")] = (object)1;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_frfittingupgrade")] = 1;
                 }
                 if (upgrades[2].ToString() == fittingupgrade[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_blfittingupgrade")] = (object)1;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_blfittingupgrade")] = 1;
                 }
                 if (upgrades[3].ToString() == fittingupgrade[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_brfittingupgrade")] = (object)1;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_brfittingupgrade")] = 1;
                 }
                 i++;
             }
@@ -317,19 +317,19 @@ using Array = UnityScript.Lang.Array;
             {
                 if (upgrades[0].ToString() == springsupgrade[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_flspringsupgrade")] = (object)1;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_flspringsupgrade")] = 1;
                 }
                 if (upgrades[1].ToString() == springsupgrade[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_frspringsupgrade")] = (object)1;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_frspringsupgrade")] = 1;
                 }
                 if (upgrades[2].ToString() == springsupgrade[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_blspringsupgrade")] = (object)1;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_blspringsupgrade")] = 1;
                 }
                 if (upgrades[3].ToString() == springsupgrade[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_brspringsupgrade")] = (object)1;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_brspringsupgrade")] = 1;
                 }
                 i++;
             }
@@ -339,76 +339,76 @@ using Array = UnityScript.Lang.Array;
             {
                 if (upgrades[0].ToString() == adexupgrade[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_fladexupgrade")] = (object)1;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_fladexupgrade")] = 1;
                 }
                 if (upgrades[1].ToString() == adexupgrade[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_fradexupgrade")] = (object)1;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_fradexupgrade")] = 1;
                 }
                 if (upgrades[2].ToString() == adexupgrade[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_bladexupgrade")] = (object)1;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_bladexupgrade")] = 1;
                 }
                 if (upgrades[3].ToString() == adexupgrade[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_bradexupgrade")] = (object)1;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_bradexupgrade")] = 1;
                 }
                 i++;
             }
-            Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_top")] = (object)0;
+            Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_top")] = 0;
             i = 0;
             for (; i < top1.length; i++)
             {
                 if (upgrades[8].ToString() == top1[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_top")] = (object)1;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_top")] = 1;
                     i = 500;
                 }
                 else if (upgrades[8].ToString() == top2[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_top")] = (object)2;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_top")] = 2;
                     i = 500;
                 }
                 else if (upgrades[8].ToString() == top3[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_top")] = (object)3;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_top")] = 3;
                     i = 500;
                 }
                 else if (upgrades[8].ToString() == top4[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_top")] = (object)4;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_top")] = 4;
                     i = 500;
                 }
                 else if (upgrades[8].ToString() == top5[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_top")] = (object)5;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_top")] = 5;
                     i = 500;
                 }
                 else if (upgrades[8].ToString() == top6[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_top")] = (object)6;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_top")] = 6;
                     i = 500;
                 }
             }
-            Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_shavedjams")] = (object)0;
+            Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_shavedjams")] = 0;
             i = 0;
             for (; i < shavedjams.length; i++)
             {
                 if (upgrades[8].ToString() == shavedjams[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_shavedjams")] = (object)1;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_shavedjams")] = 1;
                     i = 500;
                 }
             }
-            Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_thickwhites")] = (object)0;
-            Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_fatwhites")] = (object)0;
-            Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_vougue")] = (object)0;
+            Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_thickwhites")] = 0;
+            Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_fatwhites")] = 0;
+            Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_vougue")] = 0;
             i = 0;
             for (; i < thickwhites.length; i++)
             {
                 if (upgrades[8].ToString() == thickwhites[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_thickwhites")] = (object)1;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_thickwhites")] = 1;
                     i = 500;
                 }
             }
@@ -417,7 +417,7 @@ using Array = UnityScript.Lang.Array;
             {
                 if (upgrades[8].ToString() == fatwhites[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_fatwhites")] = (object)1;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_fatwhites")] = 1;
                     i = 500;
                 }
             }
@@ -426,609 +426,609 @@ using Array = UnityScript.Lang.Array;
             {
                 if (upgrades[8].ToString() == vougue[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_vougue")] = (object)1;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_vougue")] = 1;
                     i = 500;
                 }
             }
-            Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_moulding")] = (object)1;
+            Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_moulding")] = 1;
             i = 0;
             for (; i < moulding3.length; i++)
             {
                 if (upgrades[9].ToString() == moulding3[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_moulding")] = (object)3;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_moulding")] = 3;
                     i = 500;
                 }
                 else if (upgrades[9].ToString() == moulding2[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_moulding")] = (object)2;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_moulding")] = 2;
                     i = 500;
                 }
             }
-            Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_bumperkit")] = (object)0;
+            Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_bumperkit")] = 0;
             i = 0;
             for (; i < bumperkit1.length; i++)
             {
                 if (upgrades[9].ToString() == bumperkit1[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_bumperkit")] = (object)1;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_bumperkit")] = 1;
                     i = 500;
                 }
                 else if (upgrades[9].ToString() == bumperkit2[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_bumperkit")] = (object)2;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_bumperkit")] = 2;
                     i = 500;
                 }
             }
-            Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_skirts")] = (object)0;
+            Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_skirts")] = 0;
             i = 0;
             for (; i < skirts1.length; i++)
             {
                 if (upgrades[9].ToString() == skirts1[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_skirts")] = (object)1;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_skirts")] = 1;
                     i = 500;
                 }
                 else if (upgrades[9].ToString() == skirts2[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_skirts")] = (object)2;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_skirts")] = 2;
                     i = 500;
                 }
             }
-            Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_exhaust")] = (object)1;
+            Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_exhaust")] = 1;
             i = 0;
             for (; i < exhaust2.length; i++)
             {
                 if (upgrades[9].ToString() == exhaust2[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_exhaust")] = (object)2;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_exhaust")] = 2;
                     i = 500;
                 }
             }
-            Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = (object)0;
+            Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = 0;
             i = 0;
             for (; i < interiori.length; i++)
             {
                 if (upgrades[10].ToString() == interiorG[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = (object)42;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = 42;
                     i = 500;
                 }
                 else if (upgrades[10].ToString() == interiorF[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = (object)41;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = 41;
                     i = 500;
                 }
                 else if (upgrades[10].ToString() == interiorE[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = (object)40;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = 40;
                     i = 500;
                 }
                 else if (upgrades[10].ToString() == interiorD[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = (object)39;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = 39;
                     i = 500;
                 }
                 else if (upgrades[10].ToString() == interiorC[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = (object)38;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = 38;
                     i = 500;
                 }
                 else if (upgrades[10].ToString() == interiorB[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = (object)37;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = 37;
                     i = 500;
                 }
                 else if (upgrades[10].ToString() == interiorA[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = (object)36;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = 36;
                     i = 500;
                 }
                 else if (upgrades[10].ToString() == interiorz[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = (object)35;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = 35;
                     i = 500;
                 }
                 else if (upgrades[10].ToString() == interiory[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = (object)34;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = 34;
                     i = 500;
                 }
                 else if (upgrades[10].ToString() == interiorx[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = (object)33;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = 33;
                     i = 500;
                 }
                 else if (upgrades[10].ToString() == interiorw[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = (object)32;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = 32;
                     i = 500;
                 }
                 else if (upgrades[10].ToString() == interiorv[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = (object)31;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = 31;
                     i = 500;
                 }
                 else if (upgrades[10].ToString() == interioru[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = (object)30;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = 30;
                     i = 500;
                 }
                 else if (upgrades[10].ToString() == interiort[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = (object)29;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = 29;
                     i = 500;
                 }
                 else if (upgrades[10].ToString() == interiors[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = (object)28;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = 28;
                     i = 500;
                 }
                 else if (upgrades[10].ToString() == interiorr[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = (object)27;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = 27;
                     i = 500;
                 }
                 else if (upgrades[10].ToString() == interiorq[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = (object)26;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = 26;
                     i = 500;
                 }
                 else if (upgrades[10].ToString() == interiorp[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = (object)25;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = 25;
                     i = 500;
                 }
                 else if (upgrades[10].ToString() == interioro[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = (object)24;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = 24;
                     i = 500;
                 }
                 else if (upgrades[10].ToString() == interiorn[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = (object)23;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = 23;
                     i = 500;
                 }
                 else if (upgrades[10].ToString() == interiorm[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = (object)22;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = 22;
                     i = 500;
                 }
                 else if (upgrades[10].ToString() == interiorl[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = (object)21;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = 21;
                     i = 500;
                 }
                 else if (upgrades[10].ToString() == interiork[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = (object)20;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = 20;
                     i = 500;
                 }
                 else if (upgrades[10].ToString() == interiorj[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = (object)19;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = 19;
                     i = 500;
                 }
                 else if (upgrades[10].ToString() == interiori[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = (object)18;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = 18;
                     i = 500;
                 }
                 else if (upgrades[10].ToString() == interiorh[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = (object)17;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = 17;
                     i = 500;
                 }
                 else if (upgrades[10].ToString() == interiorg[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = (object)16;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = 16;
                     i = 500;
                 }
                 else if (upgrades[10].ToString() == interiorf[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = (object)15;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = 15;
                     i = 500;
                 }
                 else if (upgrades[10].ToString() == interiore[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = (object)14;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = 14;
                     i = 500;
                 }
                 else if (upgrades[10].ToString() == interiord[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = (object)13;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = 13;
                     i = 500;
                 }
                 else if (upgrades[10].ToString() == interiorc[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = (object)12;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = 12;
                     i = 500;
                 }
                 else if (upgrades[10].ToString() == interiorb[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = (object)11;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = 11;
                     i = 500;
                 }
                 else if (upgrades[10].ToString() == interiora[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = (object)10;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = 10;
                     i = 500;
                 }
                 else if (upgrades[10].ToString() == interiornine[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = (object)9;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = 9;
                     i = 500;
                 }
                 else if (upgrades[10].ToString() == interioreight[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = (object)8;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = 8;
                     i = 500;
                 }
                 else if (upgrades[10].ToString() == interiorseven[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = (object)7;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = 7;
                     i = 500;
                 }
                 else if (upgrades[10].ToString() == interiorsix[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = (object)6;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = 6;
                     i = 500;
                 }
                 else if (upgrades[10].ToString() == interiorfive[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = (object)5;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = 5;
                     i = 500;
                 }
                 else if (upgrades[10].ToString() == interiorfour[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = (object)4;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = 4;
                     i = 500;
                 }
                 else if (upgrades[10].ToString() == interiorthree[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = (object)3;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = 3;
                     i = 500;
                 }
                 else if (upgrades[10].ToString() == interiortwo[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = (object)2;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = 2;
                     i = 500;
                 }
                 else if (upgrades[10].ToString() == interiorone[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = (object)1;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = 1;
                     i = 500;
                 }
             }
-            Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_grill")] = (object)1;
+            Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_grill")] = 1;
             i = 0;
             for (; i < grill5.length; i++)
             {
                 if (upgrades[11].ToString() == grill5[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_grill")] = (object)5;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_grill")] = 5;
                     i = 500;
                 }
                 else if (upgrades[11].ToString() == grill4[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_grill")] = (object)4;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_grill")] = 4;
                     i = 500;
                 }
                 else if (upgrades[11].ToString() == grill3[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_grill")] = (object)3;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_grill")] = 3;
                     i = 500;
                 }
                 else if (upgrades[11].ToString() == grill2[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_grill")] = (object)2;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_grill")] = 2;
                     i = 500;
                 }
             }
-            Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_moldedgrill")] = (object)0;
+            Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_moldedgrill")] = 0;
             i = 0;
             for (; i < moldedgrill.length; i++)
             {
                 if (upgrades[11].ToString() == moldedgrill[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_moldedgrill")] = (object)1;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_moldedgrill")] = 1;
                     i = 500;
                 }
             }
-            Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_shavedmouldings")] = (object)0;
+            Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_shavedmouldings")] = 0;
             i = 0;
             for (; i < shavedmouldings1.length; i++)
             {
                 if (upgrades[11].ToString() == shavedmouldings5[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_shavedmouldings")] = (object)5;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_shavedmouldings")] = 5;
                     i = 500;
                 }
                 else if (upgrades[11].ToString() == shavedmouldings4[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_shavedmouldings")] = (object)4;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_shavedmouldings")] = 4;
                     i = 500;
                 }
                 else if (upgrades[11].ToString() == shavedmouldings3[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_shavedmouldings")] = (object)3;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_shavedmouldings")] = 3;
                     i = 500;
                 }
                 else if (upgrades[11].ToString() == shavedmouldings2[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_shavedmouldings")] = (object)2;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_shavedmouldings")] = 2;
                     i = 500;
                 }
                 else if (upgrades[11].ToString() == shavedmouldings1[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_shavedmouldings")] = (object)1;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_shavedmouldings")] = 1;
                     i = 500;
                 }
             }
-            Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_battery")] = (object)1;
+            Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_battery")] = 1;
             i = 0;
             for (; i < battery2.length; i++)
             {
                 if (upgrades[12].ToString() == battery2[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_battery")] = (object)2;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_battery")] = 2;
                     i = 500;
                 }
                 else if (upgrades[12].ToString() == battery3[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_battery")] = (object)3;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_battery")] = 3;
                     i = 500;
                 }
                 else if (upgrades[12].ToString() == battery4[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_battery")] = (object)4;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_battery")] = 4;
                     i = 500;
                 }
                 else if (upgrades[12].ToString() == battery5[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_battery")] = (object)5;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_battery")] = 5;
                     i = 500;
                 }
                 else if (upgrades[12].ToString() == battery6[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_battery")] = (object)6;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_battery")] = 6;
                     i = 500;
                 }
                 else if (upgrades[12].ToString() == battery7[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_battery")] = (object)7;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_battery")] = 7;
                     i = 500;
                 }
             }
-            Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_toptype")] = (object)1;
+            Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_toptype")] = 1;
             i = 0;
             for (; i < toptype4.length; i++)
             {
                 if (upgrades[12].ToString() == toptype4[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_toptype")] = (object)4;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_toptype")] = 4;
                     i = 500;
                 }
                 else if (upgrades[12].ToString() == toptype3[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_toptype")] = (object)3;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_toptype")] = 3;
                     i = 500;
                 }
                 else if (upgrades[12].ToString() == toptype2[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_toptype")] = (object)2;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_toptype")] = 2;
                     i = 500;
                 }
             }
-            Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_shavedbackwindow")] = (object)0;
+            Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_shavedbackwindow")] = 0;
             i = 0;
             for (; i < shavedbackwindow.length; i++)
             {
                 if (upgrades[12].ToString() == shavedbackwindow[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_shavedbackwindow")] = (object)1;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_shavedbackwindow")] = 1;
                     i = 500;
                 }
             }
-            Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_moldedbumper")] = (object)0;
-            Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_shavedbumper")] = (object)0;
+            Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_moldedbumper")] = 0;
+            Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_shavedbumper")] = 0;
             i = 0;
             for (; i < moldedbumper.length; i++)
             {
                 if (upgrades[13].ToString() == moldedbumper[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_moldedbumper")] = (object)1;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_moldedbumper")] = 1;
                     i = 500;
                 }
                 else if (upgrades[13].ToString() == shavedbumper[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_shavedbumper")] = (object)1;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_shavedbumper")] = 1;
                     i = 500;
                 }
             }
-            Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_shaved")] = (object)0;
+            Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_shaved")] = 0;
             i = 0;
             for (; i < shavedtwo.length; i++)
             {
                 if (upgrades[13].ToString() == shavedtwo[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_shaved")] = (object)2;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_shaved")] = 2;
                     i = 500;
                 }
                 else if (upgrades[13].ToString() == shavedone[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_shaved")] = (object)1;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_shaved")] = 1;
                     i = 500;
                 }
             }
-            Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_flipper")] = (object)0;
-            Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_suspension")] = (object)0;
+            Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_flipper")] = 0;
+            Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_suspension")] = 0;
             i = 0;
             for (; i < flipper.length; i++)
             {
                 if (upgrades[13].ToString() == flipper[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_flipper")] = (object)1;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_flipper")] = 1;
                     i = 500;
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_suspension")] = (object)4;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_suspension")] = 4;
                 }
                 else if (upgrades[13].ToString() == suspension4[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_suspension")] = (object)4;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_suspension")] = 4;
                     i = 500;
                 }
                 else if (upgrades[13].ToString() == suspension3[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_suspension")] = (object)3;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_suspension")] = 3;
                     i = 500;
                 }
                 else if (upgrades[13].ToString() == suspension2[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_suspension")] = (object)2;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_suspension")] = 2;
                     i = 500;
                 }
                 else if (upgrades[13].ToString() == suspension1[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_suspension")] = (object)1;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_suspension")] = 1;
                     i = 500;
                 }
             }
-            Globals.loaddata[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_suspension")] = (object)Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_suspension")].ToString();
-            Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_frontlights")] = (object)0;
+            Globals.loaddata[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_suspension")] = Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_suspension")].ToString();
+            Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_frontlights")] = 0;
             i = 0;
             for (; i < frontlights1.length; i++)
             {
                 if (upgrades[15].ToString() == frontlights4[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_frontlights")] = (object)4;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_frontlights")] = 4;
                     i = 500;
                 }
                 else if (upgrades[15].ToString() == frontlights3[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_frontlights")] = (object)3;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_frontlights")] = 3;
                     i = 500;
                 }
                 else if (upgrades[15].ToString() == frontlights2[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_frontlights")] = (object)2;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_frontlights")] = 2;
                     i = 500;
                 }
                 else if (upgrades[15].ToString() == frontlights1[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_frontlights")] = (object)1;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_frontlights")] = 1;
                     i = 500;
                 }
             }
-            Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_backlights")] = (object)0;
+            Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_backlights")] = 0;
             i = 0;
             for (; i < backlights1.length; i++)
             {
                 if (upgrades[15].ToString() == backlights4[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_backlights")] = (object)4;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_backlights")] = 4;
                     i = 500;
                 }
                 else if (upgrades[15].ToString() == backlights3[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_backlights")] = (object)3;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_backlights")] = 3;
                     i = 500;
                 }
                 else if (upgrades[15].ToString() == backlights2[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_backlights")] = (object)2;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_backlights")] = 2;
                     i = 500;
                 }
                 else if (upgrades[15].ToString() == backlights1[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_backlights")] = (object)1;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_backlights")] = 1;
                     i = 500;
                 }
             }
-            Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_splitbumper")] = (object)0;
+            Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_splitbumper")] = 0;
             i = 0;
             for (; i < splitbumper.length; i++)
             {
                 if (upgrades[15].ToString() == splitbumper[i].ToString())
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_splitbumper")] = (object)1;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_splitbumper")] = 1;
                     i = 500;
                 }
             }
             int tirestyle;
-            if (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Globals.logindata[(object)"challenge"], (object)"1") && Boo.Lang.Runtime.RuntimeServices.EqualityOperator(number, (object)2))
+            if (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Globals.logindata["challenge"], "1") && Boo.Lang.Runtime.RuntimeServices.EqualityOperator(number, 2))
             {
-                if (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Globals.loaddata[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_carmodel")], (object)6) || !Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Globals.loaddata[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_carmodel")], (object)1) || !Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Globals.loaddata[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_carmodel")], (object)2))
+                if (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Globals.loaddata[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_carmodel")], 6) || !Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Globals.loaddata[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_carmodel")], 1) || !Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Globals.loaddata[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_carmodel")], 2))
                 {
-                    if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Globals.loaddata[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_carmodel")], (object)3) || Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Globals.loaddata[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_carmodel")], (object)4))
+                    if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Globals.loaddata[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_carmodel")], 3) || Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Globals.loaddata[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_carmodel")], 4))
                     {
-                        Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_toptype")] = (object)UnityEngine.Random.Range(1, 5);
+                        Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_toptype")] = UnityEngine.Random.Range(1, 5);
                     }
-                    else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Globals.loaddata[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_carmodel")], (object)3))
+                    else if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Globals.loaddata[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_carmodel")], 3))
                     {
-                        Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_toptype")] = (object)UnityEngine.Random.Range(1, 3);
+                        Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_toptype")] = UnityEngine.Random.Range(1, 3);
                     }
                 }
-                Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_shavedbackwindow")] = (object)UnityEngine.Random.Range(0, 2);
-                Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_shaved")] = (object)UnityEngine.Random.Range(0, 3);
-                Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_frontlights")] = (object)UnityEngine.Random.Range(0, 5);
-                Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_backlights")] = (object)UnityEngine.Random.Range(0, 5);
-                Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_splitbumper")] = (object)UnityEngine.Random.Range(0, 2);
-                Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_moldedbumper")] = (object)UnityEngine.Random.Range(0, 2);
-                if (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_moldedbumper")], (object)1))
+                Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_shavedbackwindow")] = UnityEngine.Random.Range(0, 2);
+                Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_shaved")] = UnityEngine.Random.Range(0, 3);
+                Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_frontlights")] = UnityEngine.Random.Range(0, 5);
+                Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_backlights")] = UnityEngine.Random.Range(0, 5);
+                Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_splitbumper")] = UnityEngine.Random.Range(0, 2);
+                Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_moldedbumper")] = UnityEngine.Random.Range(0, 2);
+                if (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_moldedbumper")], 1))
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_shavedbumper")] = (object)UnityEngine.Random.Range(0, 2);
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_shavedbumper")] = UnityEngine.Random.Range(0, 2);
                 }
-                Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_moldedgrill")] = (object)UnityEngine.Random.Range(0, 2);
-                Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_shavedmouldings")] = (object)UnityEngine.Random.Range(0, 6);
-                if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Globals.loaddata[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_carmodel")], (object)6))
+                Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_moldedgrill")] = UnityEngine.Random.Range(0, 2);
+                Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_shavedmouldings")] = UnityEngine.Random.Range(0, 6);
+                if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Globals.loaddata[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_carmodel")], 6))
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_grill")] = (object)UnityEngine.Random.Range(1, 5);
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_grill")] = UnityEngine.Random.Range(1, 5);
                 }
-                else if (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Globals.loaddata[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_carmodel")], (object)1))
+                else if (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Globals.loaddata[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_carmodel")], 1))
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_grill")] = (object)UnityEngine.Random.Range(1, 4);
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_grill")] = UnityEngine.Random.Range(1, 4);
                 }
                 else
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_grill")] = (object)UnityEngine.Random.Range(1, 3);
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_grill")] = UnityEngine.Random.Range(1, 3);
                 }
-                Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = (object)UnityEngine.Random.Range(0, 36);
-                Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_bumperkit")] = (object)UnityEngine.Random.Range(0, 3);
-                Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_skirts")] = (object)UnityEngine.Random.Range(0, 3);
-                Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_moulding")] = (object)UnityEngine.Random.Range(1, 3);
-                Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_shavedjams")] = (object)UnityEngine.Random.Range(0, 2);
-                Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_ko")] = (object)UnityEngine.Random.Range(0, 7);
-                Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_wheels")] = (object)UnityEngine.Random.Range(0, 5);
-                Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_top")] = (object)UnityEngine.Random.Range(0, 7);
-                if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Globals.loaddata[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_carmodel")], (object)2))
+                Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_interior")] = UnityEngine.Random.Range(0, 36);
+                Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_bumperkit")] = UnityEngine.Random.Range(0, 3);
+                Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_skirts")] = UnityEngine.Random.Range(0, 3);
+                Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_moulding")] = UnityEngine.Random.Range(1, 3);
+                Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_shavedjams")] = UnityEngine.Random.Range(0, 2);
+                Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_ko")] = UnityEngine.Random.Range(0, 7);
+                Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_wheels")] = UnityEngine.Random.Range(0, 5);
+                Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_top")] = UnityEngine.Random.Range(0, 7);
+                if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Globals.loaddata[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_carmodel")], 2))
                 {
-                    if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_top")], (object)1) || Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_top")], (object)5) || Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_top")], (object)2))
+                    if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_top")], 1) || Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_top")], 5) || Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_top")], 2))
                     {
-                        Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_top")] = (object)0;
+                        Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_top")] = 0;
                     }
                 }
                 tirestyle = UnityEngine.Random.Range(0, 4);
                 if (tirestyle == 3)
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_vougue")] = (object)1;
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_fatwhites")] = (object)0;
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_thickwhites")] = (object)0;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_vougue")] = 1;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_fatwhites")] = 0;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_thickwhites")] = 0;
                 }
                 else if (tirestyle == 2)
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_vougue")] = (object)0;
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_fatwhites")] = (object)1;
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_thickwhites")] = (object)0;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_vougue")] = 0;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_fatwhites")] = 1;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_thickwhites")] = 0;
                 }
                 else if (tirestyle == 1)
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_vougue")] = (object)0;
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_fatwhites")] = (object)0;
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_thickwhites")] = (object)1;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_vougue")] = 0;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_fatwhites")] = 0;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_thickwhites")] = 1;
                 }
-                if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_moldedbumper")], (object)1) || Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_shavedbumper")], (object)1))
+                if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_moldedbumper")], 1) || Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_shavedbumper")], 1))
                 {
-                    Globals.upgrades[(object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_bumperkit")] = (object)0;
+                    Globals.upgrades[Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("c", number), "_bumperkit")] = 0;
                 }
             }
         }
